@@ -1,0 +1,13 @@
+namespace MT8852BPlugIn.Standards
+{
+    /// <summary>
+    /// A result tied to one hop stage.
+    /// </summary>
+    public interface IBaseStageResult : IBaseResult
+    {
+        HopStage HopStage
+        {
+            get;
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System.Windows.Forms;
+using Rendalor.SELNOVAN.CombiTest.PlugIn.Common;
+using Rendalor.SELNOVAN.CombiTest.PlugIn.Interfaces;
+using Rendalor.SELNOVAN.CombiTest.Common;
+using MT8852BPlugIn.Language;
+using MT8852BPlugIn.Standards.LowEnergy.PERTestMode;
+using CmdHelp = MT8852BPlugIn.Standards.LowEnergy.PERTestMode.PERTestModeCmd;
+
+namespace MT8852BPlugIn.TaskFactories
+{
+    /// <summary>
+    /// The dummy validator class.
+    /// </summary>
+    class DummyValidator : IValidate
+    {
+        /// <summary>
+        /// Validates this instance.
+        /// </summary>
+        /// <returns>
+        /// True if validation succeeds otherwise false.
+        /// </returns>
+        public bool Validate()
+        {
+            // Always passes, for tasks that have nothing to validate.
+            return true;
+        }
+
+        /// <summary>
+        /// Gets the validation message.
+        /// </summary>
+        /// <value>
+        /// The validation message.
+        /// </value>
+        public string ValidationMessage
+        {
+            get
+            {
+                // Empty because Validate never fails.
+                return string.Empty;
+            }
+        }
+    }
+}
