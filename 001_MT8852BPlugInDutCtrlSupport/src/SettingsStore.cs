@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.IO;
 using Microsoft.VisualBasic;
-using DUT_Ctrl;
+using MT8852BPlugIn.DutCtrl.Support.DUT_Ctrl;
 
 namespace MT8852BPlugIn.DutCtrl.Support
 {
