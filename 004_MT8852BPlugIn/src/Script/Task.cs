@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Rendalor.SELNOVAN.CombiTest;
 using Rendalor.SELNOVAN.CombiTest.Diagnostics;
 using Rendalor.SELNOVAN.CombiTest.PlugIn.Interfaces;
 using Rendalor.SELNOVAN.CombiTest.Task;
