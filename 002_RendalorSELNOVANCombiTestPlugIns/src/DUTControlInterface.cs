@@ -74,7 +74,13 @@ namespace Rendalor.SELNOVAN.CombiTest.PlugIns.MT8860x.DUTControl
       CalRunning,
       CalStopped,
       CalError,
-      CalComplete
+      CalComplete,
+
+      //Names used by the MT8852B plug-in for the same values
+      EXECUTING = CalRunning,
+      COMPLETE_UNSUCCESSFULLY = CalStopped,
+      COMPLETE_ERROR = CalError,
+      COMPLETE_SUCCESSFULLY = CalComplete
     }
 
     public enum CustomCalType : int
@@ -209,7 +215,19 @@ namespace Rendalor.SELNOVAN.CombiTest.PlugIns.MT8860x.DUTControl
       /// IndexMax equals the count of standard functions (75) and must match the size of
       /// mFunctionInfo.
       /// </summary>
-      IndexMax
+      IndexMax,
+
+      //Names used by the MT8852B plug-in for the Bluetooth slots above (not counted in IndexMax)
+      DUT_CTRL_DLL_GET_SUPPORT_INFO = DUT_BT_Support_Info,
+      E_OPEN_EUT_INTERFACE = DUT_BT_Open,
+      E_CLOSE_EUT_INTERFACE = DUT_BT_Close,
+      E_START = DUT_BT_Cal_Start,
+      E_STOP = DUT_BT_Cal_Stop,
+      E_REQ_STATUS_AND_MESSAGE = DUT_BT_Get_Custom_Cal_Status,
+      E_REQUEST_CAL_PARAMETERS = DUT_BT_Get_Custom_Cal_Config,
+      E_SEND_CAL_RESULT = DUT_BT_Custom_Cal_Result,
+      BluetoothTaskStarted = DUT_Open,
+      BluetoothTaskFinished = DUT_Close
     }
 
     //Added struct FunctionInfo after the initial release (in PlugIn 1.0.0.3)
