@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 
 using MT8852BPlugIn.Units;
-using Rendalor.SELNOVAN.CombiTest.PlugIn.Interfaces;
 
 namespace MT8852BPlugIn
 {

@@ -3,16 +3,13 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.IO;
 
-using Rendalor.SELNOVAN.CombiTest;
 using Rendalor.SELNOVAN.CombiTest.Diagnostics;
 using Rendalor.SELNOVAN.CombiTest.PlugIn.Common;
 using Rendalor.SELNOVAN.CombiTest.PlugIn.Interfaces;
-using Rendalor.SELNOVAN.CombiTest.CSVExport;
 using MT8852BPlugIn.GPIBComms;
 using MT8852BPlugIn.InstrSystem;
 using MT8852BPlugIn.Script;
 using MT8852BPlugIn.Standards;
-using MT8852BPlugIn.Standards.BasicRateDataRate;
 using MT8852BPlugIn.Standards.EnhancedDataRate;
 using MT8852BPlugIn.Bluetooth;
 

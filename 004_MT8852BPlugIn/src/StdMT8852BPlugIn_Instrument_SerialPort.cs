@@ -4,18 +4,6 @@ using System;
 namespace MT8852BPlugIn
 {
     /// <summary>
-    /// Used to indicate the DUT serial port.
-    /// </summary>
-    [Serializable]
-    public enum SerialPort
-    {
-        PortA,
-        PortB,
-        PortC,
-        PortD
-    };
-
-    /// <summary>
     /// Extension methods for SerialPort Enum.
     /// </summary>
     [Serializable]

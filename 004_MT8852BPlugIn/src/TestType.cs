@@ -1,12 +1,11 @@
 using System;
-using HelperFunctions;
 
 namespace MT8852BPlugIn
 {
   /// <summary>
   /// The test type selection.
   /// </summary>
-  [SerializableEnum("TestType")]
+  [Serializable]
   public enum TestType
   {
     /// <summary>

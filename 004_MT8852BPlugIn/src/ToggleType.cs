@@ -1,14 +1,6 @@
 using System;
-using Rendalor.SELNOVAN.CombiTest.PlugIn.Common;
-using Rendalor.SELNOVAN.CombiTest.Common;
-using Rendalor.SELNOVAN.CombiTest.PlugIn.Interfaces;
-using MT8852BPlugIn.InstErrorHelp;
-using MT8852BPlugIn.Standards.Bluetooth;
 using MT8852BPlugIn.Standards.LowEnergy;
 
-using Rendalor.Instruments.VisaHelpers;
-using Rendalor.SELNOVAN.CombiTest.Diagnostics;
-using ResourceNames = MT8852BPlugIn.Language.LangResources;
 
 namespace MT8852BPlugIn
 {

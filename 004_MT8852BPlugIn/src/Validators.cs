@@ -3,7 +3,6 @@ namespace MT8852BPlugIn
     using System;
     using System.Windows.Forms;
     using System.Globalization;
-    using Rendalor.SELNOVAN.CombiTest.PlugIn.Misc;
 
     /// <summary>
     /// Validation methods class

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Windows.Forms;
-using CombiTest.Common;
 
 namespace MT8852BPlugIn.Bluetooth
 {

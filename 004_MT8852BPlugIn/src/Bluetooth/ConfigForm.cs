@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Linq;
 using System.ComponentModel;
-using Agilent.TMFT.Common.Utilities;
 using MT8852BPlugIn.UIControls;
 using System.Threading;
 

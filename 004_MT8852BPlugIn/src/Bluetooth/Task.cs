@@ -3,9 +3,7 @@ using System.Xml;
 using System.Windows.Forms;
 using System.Collections.ObjectModel;
 
-using Rendalor.Instruments.VisaHelpers;
 using Rendalor.SELNOVAN.CombiTest;
-using Rendalor.SELNOVAN.CombiTest.PlugIn.Common;
 using Rendalor.SELNOVAN.CombiTest.PlugIn.Interfaces;
 using Rendalor.SELNOVAN.CombiTest.PlugIns.MT8860x.DUTControl;
 using Rendalor.SELNOVAN.CombiTest.Common;

@@ -1,7 +1,6 @@
 using System;
 
 using MT8852BPlugIn.InstrSystem;
-using Rendalor.SELNOVAN.CombiTest.PlugIn.Common;
 using System.Collections.ObjectModel;
 
 

@@ -1,6 +1,5 @@
 using MT8852BPlugIn.DutCtrl.Support;
 using MT8852BPlugIn.Validation;
-using Rendalor.SELNOVAN.CombiTest.PlugIn.Interfaces;
 using System;
 
 namespace MT8852BPlugIn.InstrSystem

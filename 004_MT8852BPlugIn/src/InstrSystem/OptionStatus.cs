@@ -1,7 +1,6 @@
 namespace MT8852BPlugIn.InstrSystem
 {
     using System;
-    using Rendalor.SELNOVAN.CombiTest.PlugIn.Misc;
     using MT8852BPlugIn.GPIBComms;
 
     /// <summary>

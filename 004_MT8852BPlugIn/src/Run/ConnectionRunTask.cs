@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Rendalor.SELNOVAN.CombiTest.Diagnostics;
-using MT8852BPlugIn.HandleDUT;
 using MT8852BPlugIn.InstrSystem;
 using MT8852BPlugIn.GPIBComms;
 

@@ -4,11 +4,7 @@ using System.Linq;
 using System.Diagnostics;
 using Rendalor.SELNOVAN.CombiTest.PlugIn.Interfaces;
 using Rendalor.SELNOVAN.CombiTest.Task;
-using Rendalor.SELNOVAN.CombiTest.Test;
 using Rendalor.SELNOVAN.CombiTest.Diagnostics;
-using Rendalor.SELNOVAN.CombiTest.Parameters.Interfaces;
-using Rendalor.SELNOVAN.CombiTest.Parameters.Classes;
-using CombiTest.Common.Helpers;
 using MT8852BPlugIn.GPIBComms;
 
 namespace MT8852BPlugIn.Run

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using CTS.TML.PlugInCommon;
 using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;

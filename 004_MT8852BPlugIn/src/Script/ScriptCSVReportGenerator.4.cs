@@ -1,8 +1,5 @@
 using MT8852BPlugIn.Standards;
-using MT8852BPlugIn.Standards.BluetoothLowEnergy;
-using MT8852BPlugIn.Standards.BluetoothLowEnergy.Base;
 using MT8852BPlugIn.Standards.EnhancedDataRate;
-using MT8852BPlugIn.Standards.BasicDataRate;
 using System.Collections.ObjectModel;
 namespace MT8852BPlugIn.Script
 {

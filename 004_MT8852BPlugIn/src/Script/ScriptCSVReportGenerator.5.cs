@@ -1,18 +1,10 @@
 using System;
 using System.Reflection;
 using MT8852BPlugIn.Standards;
-using MT8852BPlugIn.Standards.AdvancedAudio;
 using MT8852BPlugIn.Standards.BasicRate;
-using MT8852BPlugIn.Standards.BasicRate.Common;
-using MT8852BPlugIn.Standards.BasicRate.Hopping;
-using MT8852BPlugIn.Standards.Common;
 using MT8852BPlugIn.Standards.EnhancedDataRate;
 using MT8852BPlugIn.Standards.LowEnergy;
 using MT8852BPlugIn.Standards.LowEnergy.OutputPower;
-using MT8852BPlugIn.Standards.LowEnergy.PER;
-using MT8852BPlugIn.Standards.LowEnergy.PER.Config;
-using MT8852BPlugIn.Standards.LowEnergy.PER.Results;
-using DatarateCombination = MT8852BPlugIn.Standards.BasicRate.Common.DatarateCombination;
 using EDRSensitivityResults = MT8852BPlugIn.Standards.EnhancedDataRate.Sensitivity.MaxPower.Results;
 using EDRSensitivityLimits = MT8852BPlugIn.Standards.EnhancedDataRate.Sensitivity.MaxPower.Limits;
 using ThresholdEDRSensitivityResults = MT8852BPlugIn.Standards.EnhancedDataRate.Sensitivity.Threshold.Results;

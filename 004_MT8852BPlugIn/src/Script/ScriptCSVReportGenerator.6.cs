@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
-using Common;
 using MT8852BPlugIn.Standards;
 using MT8852BPlugIn.Standards.LowEnergy;
 using MT8852BPlugIn.Standards.LowEnergy.CarrierDrift;

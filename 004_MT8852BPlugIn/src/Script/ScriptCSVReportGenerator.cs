@@ -2,11 +2,8 @@ using System;
 using System.Collections.ObjectModel;
 using System.Text;
 using Rendalor.SELNOVAN.CombiTest.PlugIn;
-using MT8852BPlugIn.Results;
 using MT8852BPlugIn.Standards;
-using DUTControlSupport;
 using System.Collections.Generic;
-using MT8852BPlugIn.Results.Measurements;
 
 
 namespace MT8852BPlugIn.Script

@@ -11,7 +11,6 @@ using System.Xml.Serialization;
 using System.Xml.Xsl;
 using Rendalor.SELNOVAN.CombiTest;
 using Rendalor.SELNOVAN.CombiTest.PlugIn.Interfaces;
-using MT8852BPlugin.Standards;
 using MT8852BPlugIn.Standards;
 using CarrierDrift = MT8852BPlugIn.Standards.LowEnergy.CarrierDrift;
 using ModIndex = MT8852BPlugIn.Standards.LowEnergy.ModIndex;

@@ -1,7 +1,5 @@
 using System;
-using Rendalor.SELNOVAN.DataModels.Generic;
 using Rendalor.SELNOVAN.CombiTest.PlugIn.Common;
-using Rendalor.SELNOVAN.DataModels.CombiTest;
 using System.Xml.Serialization;
 using Rendalor.SELNOVAN.CombiTest.PlugIn.Interfaces;
 using MT8852BPlugIn.Standards;

@@ -1,10 +1,5 @@
 using System.Windows.Forms;
-using Rendalor.SELNOVAN.CombiTest.PlugIn.Common;
 using Rendalor.SELNOVAN.CombiTest.PlugIn.Interfaces;
-using Rendalor.SELNOVAN.CombiTest.Common;
-using MT8852BPlugIn.Language;
-using MT8852BPlugIn.Standards.LowEnergy.PERTestMode;
-using CmdHelp = MT8852BPlugIn.Standards.LowEnergy.PERTestMode.PERTestModeCmd;
 
 namespace MT8852BPlugIn.TaskFactories
 {

@@ -1,8 +1,6 @@
 using System;
-using Rendalor.SELNOVAN.CombiTest;
 using Rendalor.SELNOVAN.CombiTest.PlugIn.Common;
 using Rendalor.SELNOVAN.CombiTest.PlugIn.Interfaces;
-using Rendalor.SELNOVAN.CombiTest.PlugIn;
 using MT8852BPlugIn;
 using MT8852BPlugIn.Standards;
 

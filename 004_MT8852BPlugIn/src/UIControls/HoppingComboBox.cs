@@ -1,5 +1,3 @@
-using UIControls;
-
 namespace MT8852BPlugIn.UIControls
 {
     /// <summary>

@@ -8,7 +8,6 @@ using System.ComponentModel.Design;
 using MT8852BPlugIn.Script;
 
 using Rendalor.SELNOVAN.CombiTest.PlugIn.Interfaces;
-using Rendalor.SELNOVAN.CombiTest.Common.Result;
 #endregion
 
 namespace MT8852BPlugIn.UIControls

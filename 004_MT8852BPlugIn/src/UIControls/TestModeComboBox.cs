@@ -1,5 +1,3 @@
-using MT8852BPlugIn.Standards.Common;
-
 namespace MT8852BPlugIn.UIControls
 {
     /// <summary>

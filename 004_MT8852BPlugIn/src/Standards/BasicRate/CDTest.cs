@@ -4,7 +4,6 @@ namespace MT8852BPlugIn.Standards.BasicRate
     using System.Diagnostics.CodeAnalysis;
     using System.Windows.Forms;
 
-    using MT8852BPlugIn.BluetoothStandard;
     using MT8852BPlugIn.Standards;
     using MT8852BPlugIn.TypesAndExtensions;
 

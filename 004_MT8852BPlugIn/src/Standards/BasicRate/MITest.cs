@@ -1,8 +1,6 @@
 using System;
 using System.Xml.Serialization;
 
-using CombiTestNS;
-using TestItemFactory.MPTest;
 using MT8852BPlugIn.Standards.BasicRate.ModIndex;
 
 namespace MT8852BPlugIn.Standards.BasicRate

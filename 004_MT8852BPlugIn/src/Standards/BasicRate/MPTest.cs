@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using CombiTestNS;
 using MT8852BPlugIn.Standards.BasicRate.Sensitivity;
-using TestItemFactory.MPTest;
 
 namespace MT8852BPlugIn.Standards.BasicRate
 {

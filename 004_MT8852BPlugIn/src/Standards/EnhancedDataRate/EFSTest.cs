@@ -6,7 +6,6 @@ namespace MT8852BPlugIn.Standards.EnhancedDataRate
     using System;
     using System.Xml.Linq;
     
-    using Common;
     using Sensitivity.Threshold.BERFloor;
     using Sensitivity.Threshold;
 

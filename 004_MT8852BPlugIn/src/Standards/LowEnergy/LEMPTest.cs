@@ -1,4 +1,3 @@
-using Rendalor.SELNOVAN.CombiTest;
 using MT8852BPlugIn.Standards.LowEnergy.Sensitivity;
 using System;
 using System.Collections.Generic;

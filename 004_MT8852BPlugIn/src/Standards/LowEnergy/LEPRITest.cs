@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using MT8852BPlugIn.Standards.CommonSettings;
 using ConfigPriPerInt = MT8852BPlugIn.Standards.LowEnergy.PERIntegrity.Config;
 using LimitsPriPerInt= MT8852BPlugIn.Standards.LowEnergy.PERIntegrity.Limits;
 using ResultsPriPerInt = MT8852BPlugIn.Standards.LowEnergy.PERIntegrity.Results;
 using System.Collections.ObjectModel;
-using MT8852BPlugIn.Standards.LowEnergy.LowEnergyTxMeasurement;
 
 namespace MT8852BPlugIn.Standards.LowEnergy
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using MT8852BPlugIn.Standards;
-using DRANEBEX.Utilities;
 
 namespace MT8852BPlugIn.Standards.LowEnergy
 {

@@ -2,7 +2,6 @@ using System;
 using Rendalor.SELNOVAN.CombiTest.PlugIn.Common;
 using EPCTest = MT8852BPlugIn.Standards.BasicRate.EPCTest;
 using EPCConfigForm = MT8852BPlugIn.Standards.BasicRate.EnhancedPowerControl.ConfigForm;
-using AbrivatedTestNames = MT8852BPlugIn.Standards.AbrivatedTestNames;
 using MT8852BPlugIn.Standards;
 
 namespace MT8852BPlugIn.TaskFactories.BasicRate

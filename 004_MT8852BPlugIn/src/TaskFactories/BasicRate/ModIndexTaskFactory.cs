@@ -1,6 +1,5 @@
 using System;
 
-using Rendalor.SELNOVAN.CombiTest.PlugIn.Common;
 using MT8852BPlugIn.TaskFactories;
 using MT8852BPlugIn.Standards.BasicRate;
 using MT8852BPlugIn.Standards.BasicRate.ModIndex;

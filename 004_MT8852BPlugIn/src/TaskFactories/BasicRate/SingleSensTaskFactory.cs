@@ -2,7 +2,6 @@ using System;
 using Rendalor.SELNOVAN.CombiTest.PlugIn.Common;
 using SSTest = MT8852BPlugIn.Standards.BasicRate.SSTest;
 using GenConfigForm = MT8852BPlugIn.Standards.BasicRate.Sensitivity.Slot.Single.ConfigForm;
-using AbrivatedTestNames = MT8852BPlugIn.Standards.AbrivatedTestNames;
 using MT8852BPlugIn.Standards;
 
 namespace MT8852BPlugIn.TaskFactories.BasicRate

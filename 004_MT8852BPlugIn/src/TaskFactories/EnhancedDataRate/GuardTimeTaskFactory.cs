@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Rendalor.SELNOVAN.CombiTest.DUTControl;
 using Rendalor.SELNOVAN.CombiTest.PlugIn.Common;
 using MT8852BPlugIn.Standards;
 using MT8852BPlugIn.Standards.EnhancedDataRate;

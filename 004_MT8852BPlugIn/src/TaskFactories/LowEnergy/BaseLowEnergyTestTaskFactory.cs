@@ -1,6 +1,5 @@
 using System;
 using Rendalor.SELNOVAN.CombiTest.PlugIn.Common;
-using Rendalor.SELNOVAN.CombiTest.PlugIn.Interfaces;
 using MT8852BPlugIn.Standards;
 
 namespace MT8852BPlugIn.TaskFactories.LowEnergy

@@ -1,7 +1,6 @@
 using System;
 
 using Rendalor.SELNOVAN.CombiTest.PlugIn.Common;
-using Rendalor.SELNOVAN.CombiTest.PlugIn.Interfaces;
 using MT8852BPlugIn.Standards.LowEnergy;
 using MT8852BPlugIn.Standards.LowEnergy.PERIntegrity;
 

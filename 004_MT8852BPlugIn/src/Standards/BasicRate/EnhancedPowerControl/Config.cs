@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Rendalor.SELNOVAN.CombiTest.PlugIn.Common;
 using MT8852BPlugIn.TypesAndExtensions;
 
 namespace MT8852BPlugIn.Standards.BasicRate.EnhancedPowerControl

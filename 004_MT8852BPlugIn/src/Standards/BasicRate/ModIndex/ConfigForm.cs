@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using MT8852BPlugIn.CollectionExtensions;
 using MT8852BPlugIn.UIControls;
 
 namespace MT8852BPlugIn.Standards.BasicRate.ModIndex

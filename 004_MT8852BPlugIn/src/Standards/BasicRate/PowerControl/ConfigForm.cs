@@ -3,7 +3,6 @@ namespace MT8852BPlugIn.Standards.BasicRate.PowerControl
     using System;
     using System.Linq;
     using System.Windows.Forms;
-    using Bluetooth;
     using MT8852BPlugIn.UIControls;
 
     /// <summary>

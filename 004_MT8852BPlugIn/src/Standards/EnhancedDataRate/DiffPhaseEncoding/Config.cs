@@ -5,7 +5,6 @@ namespace MT8852BPlugIn.Standards.EnhancedDataRate.DiffPhaseEncoding
     using System.Xml.Schema;
     using System.Xml.Serialization;
 
-    using global::MT8852BPlugIn.BluetoothStandard;
     using MT8852BPlugIn.Standards;
     using MT8852BPlugIn.TypesAndExtensions;
 

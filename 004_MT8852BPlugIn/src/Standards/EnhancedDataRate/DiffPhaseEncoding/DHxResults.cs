@@ -4,10 +4,7 @@ namespace MT8852BPlugIn.Standards.EnhancedDataRate.DiffPhaseEncoding
     using System.Xml;
     using System.Xml.Serialization;
     using System.Xml.Schema;
-    using Rendalor.SELNOVAN.CombiTest.PlugIn.Misc;
     using MT8852BPlugIn.Units;
-    using MT8852BPlugIn.Misc;
-    using MT8852BPlugIn.Results;
 
     /// <summary>
     /// This class wraps up the basic DHx data, including number of packets, and measurements.

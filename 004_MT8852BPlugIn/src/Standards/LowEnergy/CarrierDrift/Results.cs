@@ -4,11 +4,8 @@ namespace MT8852BPlugIn.Standards.LowEnergy.CarrierDrift
     using System.Xml;
     using System.Xml.Serialization;
     using System.Xml.Schema;
-    using Rendalor.SELNOVAN.CombiTest.PlugIn.Misc;
     using MT8852BPlugIn.GPIBComms;
     using MT8852BPlugIn.Units;
-    using MT8852BPlugIn.Misc;
-    using MT8852BPlugIn.Results;
 
     /// <summary>
     /// The Carrier drift results 

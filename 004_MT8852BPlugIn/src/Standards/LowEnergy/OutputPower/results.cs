@@ -1,12 +1,8 @@
 using System;
 using System.Xml.Serialization;
-using Rendalor.SELNOVAN.CombiTest;
-using Rendalor.SELNOVAN.CombiTest.Diagnostics;
-using Rendalor.SELNOVAN.CombiTest.PlugIn.Common;
 using MT8852BPlugIn.Standards;
 using System.Xml;
 using System.Xml.Schema;
-using MT8852BPlugIn.Standards.CommonSettings;
 
 namespace MT8852BPlugIn.Standards.LowEnergy.OutputPower
 {

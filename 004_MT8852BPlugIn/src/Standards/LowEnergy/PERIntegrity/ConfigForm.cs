@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using System.Windows.Forms;
-using MT8852BPlugIn.BluetoothStandard;
 using MT8852BPlugIn.Standards;
 using MT8852BPlugIn.TypesAndExtensions;
 using MT8852BPlugIn.UIControls;

@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.Xml;
-using CMBTMUComms.Parameter;
 using MT8852BPlugIn.Units;
 
 namespace MT8852BPlugIn.Standards.LowEnergy.PERIntegrity

@@ -4,8 +4,6 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.Collections.ObjectModel;
 
-using Rendalor.SELNOVAN.CombiTest.PlugIn.Common;
-using Rendalor.SELNOVAN.CombiTest.PlugIn.Interfaces;
 
 namespace MT8852BPlugIn.Standards.LowEnergy.TxPowerStability
 {

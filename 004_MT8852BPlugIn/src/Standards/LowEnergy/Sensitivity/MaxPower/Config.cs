@@ -5,7 +5,6 @@ namespace MT8852BPlugIn.Standards.LowEnergy.Sensitivity.MaxPower
     using System.Xml;
     using System.Xml.Serialization;
     using System.Xml.Schema;
-    using Rendalor.SELNOVAN.CombiTest.PlugIn.Misc;
     using MT8852BPlugIn.GPIBComms;
 
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using MT8852BPlugIn.Standards.Scenario;
 using MT8852BPlugIn.Standards.LowEnergy.Sensitivity;
 using MT8852BPlugIn.UIControls;
 
