@@ -4,7 +4,6 @@ namespace MT8852BPlugIn.Calibration
 
 	using System;
 	using MT8852BPlugIn.DutCtrl.Support.DUT_Ctrl;
-	using Rendalor.SELNOVAN.CombiTest.DUTControl;
     using Rendalor.SELNOVAN.CombiTest.PlugIns.MT8860x.DUTControl;
 
 	#endregion
@@ -110,6 +109,18 @@ namespace MT8852BPlugIn.Calibration
 		#endregion
 
 		#region Private Methods
+
+		/// <summary>
+		/// Creates the DUT interface in the controller's own AppDomain and reads the support flags
+		/// the DLL reports.
+		/// </summary>
+		private bool CreateDUTControlInterface(DUTType dUTType, string filePath)
+		{
+			this.CreateDUTControlDomain(dUTType);
+			this.dutInterface = (DUTInterface)this.mDUTControlAppDomain.CreateInstanceFromAndUnwrap(typeof(DUTInterface).Assembly.Location, typeof(DUTInterface).FullName, false, 0, null, new object[] { filePath }, null, null);
+			this.dutInterface.GetDUTSupportInfo(ref this.mDUTControlDLLData.DUT_Support);
+			return this.dutInterface != null;
+		}
 
 		/// <summary>
 		/// Destroy the DUT Control Interface reference and AppDomain

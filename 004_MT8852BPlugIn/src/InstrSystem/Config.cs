@@ -1,5 +1,4 @@
 using MT8852BPlugIn.DutCtrl.Support;
-using MT8852BPlugIn.Validation;
 using System;
 
 namespace MT8852BPlugIn.InstrSystem

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Data;
 
 using MT8852BPlugIn.DutCtrl.Support;
+using DUT_Ctrl = MT8852BPlugIn.DutCtrl.Support.DUT_Ctrl;
 
 namespace MT8852BPlugIn.InstrSystem
 {
