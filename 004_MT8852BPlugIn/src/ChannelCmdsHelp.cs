@@ -31,7 +31,7 @@ namespace MT8852BPlugIn
           else if (TxOrRx == TXorRXTestType.Receiver)
             cmds.Add(header + channels[(int)ChannelType].EUTRx.ToCommandString());
         }
-        else if (testType == TestType.NonSignaling)
+        else if (testType == TestType.Loopback)
         {
           cmds.Add(header + channels[(int)ChannelType].EUTTx.ToCommandString());
           cmds.Add(header + channels[(int)ChannelType].EUTRx.ToCommandString());

@@ -1,11 +1,11 @@
 namespace MT8852BPlugIn
 {
-    internal class LEPSlotDurationExtensions
+    internal static class LEPSlotDurationExtensions
     {
         /// <summary>
         /// Any value other than the two known durations is shown as "2US".
         /// </summary>
-        public static string ToDisplayName(LESlotDuration packetType)
+        public static string ToDisplayName(this LESlotDuration packetType)
         {
             string slotDuration;
             switch (packetType)

@@ -7,9 +7,9 @@ namespace MT8852BPlugIn
     /// <summary>
     /// Any unlisted packet type falls to the default, which is displayed as "BLE".
     /// </summary>
-    internal class LEPacketTypeExtensions
+    internal static class LEPacketTypeExtensions
     {
-        public static string ToDisplayName(LEPacketType packetType)
+        public static string ToDisplayName(this LEPacketType packetType)
         {
             string returnValue;
             switch (packetType)

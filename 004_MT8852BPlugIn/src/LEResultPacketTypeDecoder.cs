@@ -1,12 +1,12 @@
 namespace MT8852BPlugIn
 {
-    class LEResultPacketTypeDecoder
+    static class LEResultPacketTypeDecoder
     {
         /// <summary>
         /// Order matters: "LR8" and "LR2" are tested before "2M", and anything unmatched falls back
         /// to LE1Mbps, so a null name throws.
         /// </summary>
-        public static LEPacketType GetLePacketTypeFromResultName(string resultName)
+        public static LEPacketType GetLePacketTypeFromResultName(this string resultName)
         {
             if (resultName.ToUpper().Contains("LR8")) return LEPacketType.BLR8;
             if (resultName.ToUpper().Contains("LR2")) return LEPacketType.BLR2;

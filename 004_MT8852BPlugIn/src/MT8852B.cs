@@ -1018,8 +1018,7 @@ namespace MT8852BPlugIn
 
             if (LeTestsPresent)
             {
-                if ((this.bluetoothConfig.AddressSource == AddressSource.Inquiry) ||
-                    (this.bluetoothConfig.AddressSource == AddressSource.Unspecified))
+                if (this.bluetoothConfig.AddressSource == AddressSource.Inquiry)
                 {
                     // LE tests need a fixed address source, so Inquiry and Unspecified are
                     // rejected.

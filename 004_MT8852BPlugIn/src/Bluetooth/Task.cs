@@ -167,7 +167,7 @@ namespace MT8852BPlugIn.Bluetooth
         {
 			// Prompt for the BD address
 			// only if Address source in Manual mode
-			if (this.config.AddressSource == BluetoothAddressProcedureType.Manual && this.config.ManualInputBTAddress) {
+			if (this.config.AddressSource == AddressSource.Manual && this.config.ManualInputBTAddress) {
 				// The dialog is seeded with the last address so repeated runs only need
 				// confirming.
 				UserInputDialogBox dialogBox = new UserInputDialogBox("Enter Bluetooth Address", this.config.EUTBluetoothAddress);
@@ -247,7 +247,7 @@ namespace MT8852BPlugIn.Bluetooth
 		{
             // True whenever a prompt is needed, since skipping Initialize would skip asking the
             // user.
-            get { return this.config.UserInputSerialId || (this.config.AddressSource == BluetoothAddressProcedureType.Manual && this.config.ManualInputBTAddress); }
+            get { return this.config.UserInputSerialId || (this.config.AddressSource == AddressSource.Manual && this.config.ManualInputBTAddress); }
 		}
 
 		/// <summary>

@@ -365,11 +365,11 @@ namespace MT8852BPlugIn.Run
             bool ok = true;
             // Reading this status clears it on the instrument, so it is read only once per run.
             MT8852BErrorStatus errorStatus = CommsHelp.ErrorStatus(CommsInterface);
-            if (errorStatus.HciCommStatus != HciCommStatus.Success ||
+            if (errorStatus.HciCommStatus != HCICommStatus.OK ||
                 errorStatus.EutHciError != 0 ||
                 errorStatus.InternalHciError != 0)
             {
-                if (errorStatus.HciCommStatus != HciCommStatus.Success)
+                if (errorStatus.HciCommStatus != HCICommStatus.OK)
                 {
                     UserMessage(Severity.Error, "Error: "
                         + errorStatus.HciCommStatus.ToString().Seperate());

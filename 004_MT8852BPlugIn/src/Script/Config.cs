@@ -968,7 +968,7 @@ namespace MT8852BPlugIn.Script
                     if (mt8852b.OptionStatus.Bt5p1Supported)
                     {
                         //////    LE 1M packet control method selected
-                        if (le1MControlMethod == LE1MControlMethod.None)
+                        if (le1MControlMethod == LE1MControlMethod.BT4Control)
                         {
                             // The ScriptNumber argument is not used by this format string, so the
                             // command is sent exactly as written.
@@ -986,7 +986,7 @@ namespace MT8852BPlugIn.Script
                     else
                     {
                         //////    LE 1M packet control method not selected
-                        if (le1MControlMethod == LE1MControlMethod.None)
+                        if (le1MControlMethod == LE1MControlMethod.BT4Control)
                         {
                             commands.Add(String.Format("LE1MCMDVER 0", ScriptNumber));    //////    Bt5.0
                         }

@@ -10,6 +10,11 @@ namespace MT8852BPlugIn.Script
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.Reflection;
+    using CarrierDrift = MT8852BPlugIn.Standards.BasicRate.CarrierDrift;
+    using ModIndex = MT8852BPlugIn.Standards.BasicRate.ModIndex;
+    using RelativeTransmitPower = MT8852BPlugIn.Standards.EnhancedDataRate.RelativeTransmitPower;
+    using Sensitivity = MT8852BPlugIn.Standards.BasicRate.Sensitivity;
+    using Slot = MT8852BPlugIn.Standards.BasicRate.Sensitivity.Slot;
 
     public partial class ScriptCSVReportGenerator
     {

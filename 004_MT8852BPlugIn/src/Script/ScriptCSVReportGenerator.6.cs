@@ -7,6 +7,7 @@ using MT8852BPlugIn.Standards.LowEnergy.CarrierDrift;
 using MT8852BPlugIn.Standards.LowEnergy.ModIndex;
 using MT8852BPlugIn.Standards.LowEnergy.Sensitivity;
 using MT8852BPlugIn.Standards.LowEnergy.TxPowerStability;
+using LowEnergy = MT8852BPlugIn.Standards.LowEnergy;
 
 namespace MT8852BPlugIn.Script
 {
@@ -322,7 +323,7 @@ namespace MT8852BPlugIn.Script
 
                                             // BLR8 packets get no F2 limit headers. In the Output
                                             // pass, the BLR8 branch writes no F2 limits either.
-                                            if (result.PacketType != LowEnergy.LEPacketType.BLR8)
+                                            if (result.PacketType != LEPacketType.BLR8)
                                             {
                                                 AddHeaderLimit(F2MaxLimitName, string.Format("\"{0}{1}{2}\"", testLimits, newLine, unitskHz), rootKey, testName);
                                                 AddHeaderLimit(F2MaxPassRateLimit, string.Format("\"{0}{1}{2}\"", testLimits, newLine, unitsPercentage), rootKey, testName);
@@ -358,7 +359,7 @@ namespace MT8852BPlugIn.Script
                                         // their own limit fields, and every other packet type uses
                                         // the default fields. The F1 average limit is shown as a
                                         // range, for example "min<F1Avg<max".
-                                        if (result.PacketType == LowEnergy.LEPacketType.LE2Mbps)
+                                        if (result.PacketType == LEPacketType.LE2Mbps)
                                         {
                                             AddOutputLimit(F1AverageLimitName, string.Format("\"{0}<{1}<{2}\"", results.Limits.F1AverageMinimum2Le, "F1Avg", results.Limits.F1AverageMaximum2Le), rootKey, testName);
                                             AddOutputLimit(F2MaxLimitName, string.Format("\">= {0}\"", results.Limits.F2Maximum2Le), rootKey, testName);

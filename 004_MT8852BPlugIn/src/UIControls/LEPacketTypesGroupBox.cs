@@ -81,8 +81,8 @@ namespace MT8852BPlugIn.UIControls
             this.enabledPacketTypes = enabledPacketTypes;
             le1leRadioButton.Checked = this.enabledPacketTypes[(int)LEPacketType.LE1Mbps];
             le2leRadioButton.Checked = this.enabledPacketTypes[(int)LEPacketType.LE2Mbps];
-            leblr2RadioButton.Checked = this.enabledPacketTypes[(int)LEPacketType.LeBLR2];
-            leblr8RadioButton.Checked = this.enabledPacketTypes[(int)LEPacketType.LeBLR8];
+            leblr2RadioButton.Checked = this.enabledPacketTypes[(int)LEPacketType.BLR2];
+            leblr8RadioButton.Checked = this.enabledPacketTypes[(int)LEPacketType.BLR8];
             le1leCTERadioButton.Checked = this.enabledPacketTypes[(int)LEPacketType.LE1MbpsCTE];
             le2leCTERadioButton.Checked = this.enabledPacketTypes[(int)LEPacketType.LE2MbpsCTE];
         }
@@ -94,8 +94,8 @@ namespace MT8852BPlugIn.UIControls
         {
             enabledPacketTypes[(int)LEPacketType.LE1Mbps] = le1leRadioButton.Checked;
             enabledPacketTypes[(int)LEPacketType.LE2Mbps] = le2leRadioButton.Checked;
-            enabledPacketTypes[(int)LEPacketType.LeBLR2] = leblr2RadioButton.Checked;
-            enabledPacketTypes[(int)LEPacketType.LeBLR8] = leblr8RadioButton.Checked;
+            enabledPacketTypes[(int)LEPacketType.BLR2] = leblr2RadioButton.Checked;
+            enabledPacketTypes[(int)LEPacketType.BLR8] = leblr8RadioButton.Checked;
             enabledPacketTypes[(int)LEPacketType.LE1MbpsCTE] = le1leCTERadioButton.Checked;
             enabledPacketTypes[(int)LEPacketType.LE2MbpsCTE] = le2leCTERadioButton.Checked;
             return enabledPacketTypes;

@@ -12,7 +12,7 @@ namespace MT8852BPlugIn.Standards.EnhancedDataRate
 		/// Creates a new ESSTTest test given a script number
 		/// </summary>
 		/// <param name="scriptNumber">Script number for this test instance</param>
-        public ESSTTest(int scriptNumber) : base(scriptNumber, AbrivatedTestNames.EST, new BasicRate.HopStage[] { BasicRate.HopStage.HopOffL, BasicRate.HopStage.HopOffM, BasicRate.HopStage.HopOffH })
+        public ESSTTest(int scriptNumber) : base(scriptNumber, AbrivatedTestNames.EST, new HopStage[] { HopStage.HopOffL, HopStage.HopOffM, HopStage.HopOffH })
         {
             // The base constructor's Initialise call is not relied on, so defaults are applied
             // here for this test.

@@ -76,12 +76,12 @@ namespace MT8852BPlugIn.Standards.LowEnergy
                 this.AddAllHopStagesResultsCommands(cmds, AbrivatedTestName.ToString());
             }
 
-            if (Config.PacketTypes[(int)LEPacketType.BLECTE])
+            if (Config.PacketTypes[(int)LEPacketType.LE1MbpsCTE])
             {
                 this.AddAllHopStagesResultsCommands(cmds, AbrivatedTestName.ToString() + "BLECTE");
             }
 
-            if (Config.PacketTypes[(int)LEPacketType.BLE2MbpsCTE])
+            if (Config.PacketTypes[(int)LEPacketType.LE2MbpsCTE])
             {
                 this.AddAllHopStagesResultsCommands(cmds, AbrivatedTestName.ToString() + "2LECTE");
             }

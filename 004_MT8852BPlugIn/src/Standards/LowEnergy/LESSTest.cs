@@ -12,7 +12,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy
 		/// Creates a new LESSTest test given a script number
 		/// </summary>
 		/// <param name="scriptNumber">Script number for this test instance</param>
-        public LESSTest(int scriptNumber) : base(scriptNumber, AbrivatedTestNames.LESS, new Standards.BasicRate.HopStage[] { Standards.BasicRate.HopStage.HopOffL, Standards.BasicRate.HopStage.HopOffM, Standards.BasicRate.HopStage.HopOffH })
+        public LESSTest(int scriptNumber) : base(scriptNumber, AbrivatedTestNames.LESS, new HopStage[] { HopStage.HopOffL, HopStage.HopOffM, HopStage.HopOffH })
 		{
             Initialise();
             
@@ -75,16 +75,16 @@ namespace MT8852BPlugIn.Standards.LowEnergy
                
                 // Order is LR8, LR2, 2M, then 1M, each adding one command per hop stage; with
                 // three stages and all rates selected, 12 commands result.
-                if (Config.PacketTypes[Standards.EnhancedDataRate.DataRates.MBPS8])
+                if (Config.PacketTypes[(int)LEPacketType.BLR8])
                     AddAllHopStagesResultsCommands(cmds, AbrivatedTestName.ToString() + "LR8");
               
-                if (Config.PacketTypes[Standards.EnhancedDataRate.DataRates.MBPS3])
+                if (Config.PacketTypes[(int)LEPacketType.BLR2])
                     AddAllHopStagesResultsCommands(cmds, AbrivatedTestName.ToString() + "LR2");
             
-                if (Config.PacketTypes[Standards.EnhancedDataRate.DataRates.MBPS2])
+                if (Config.PacketTypes[(int)LEPacketType.LE2Mbps])
                     AddAllHopStagesResultsCommands(cmds, AbrivatedTestName.ToString() + "2M");
           
-                if (Config.PacketTypes[Standards.EnhancedDataRate.DataRates.MBPS1])
+                if (Config.PacketTypes[(int)LEPacketType.LE1Mbps])
                     AddAllHopStagesResultsCommands(cmds, AbrivatedTestName.ToString());
            
                 return cmds;
@@ -94,7 +94,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy
         // Add all hop stages results commands
         private void AddAllHopStagesResultsCommands(System.Collections.ObjectModel.Collection<string> cmds, string testName)
         {
-            foreach (Standards.BasicRate.HopStage stage in Stages)
+            foreach (HopStage stage in Stages)
             {
                 // For example, stage HopOffL with extension code 3 gives "XResult
                 // LESSLR8,HopOffL,3"; the code is appended only when above zero.

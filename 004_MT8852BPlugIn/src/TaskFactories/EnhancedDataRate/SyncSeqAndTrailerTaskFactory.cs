@@ -37,7 +37,7 @@ namespace MT8852BPlugIn.TaskFactories.EnhancedDataRate
         {
             // The task uses the EST test from the EnhancedDataRateTests of the current script on
             // the instrument set up by the base constructor.
-            this.testTask = new BaseTask<ESSTTest, SyncSeqAndTrailer.ConfigForm>(mt8852b[scriptNumber].EnhancedDataRateTests[AbrivatedTestNames.EST], mt8852b);   
+            this.testTask = new BaseTask<ESSTTest, Standards.EnhancedDataRate.SyncSeqAndTrailer.ConfigForm>(mt8852b[scriptNumber].EnhancedDataRateTests[AbrivatedTestNames.EST], mt8852b);   
         }
         #endregion
 

@@ -115,15 +115,15 @@ namespace MT8852BPlugIn.Standards.EnhancedDataRate.CarrierFreqAndMod
             base.Parse(result, 7);
             if (base.ParseBeginningParts())
             {
-                GetNext<double>(out this.rms);
-                GetNext<double>(out this.peak);
-                GetNext<double>(out this.packets);
-                GetNext<double>(out this.avgRMS);
-                GetNext<double>(out this.initFreq);
-                GetNext<double>(out this.freq); 
+                GetNext(out this.rms);
+                GetNext(out this.peak);
+                GetNext(out this.packets);
+                GetNext(out this.avgRMS);
+                GetNext(out this.initFreq);
+                GetNext(out this.freq); 
                 // Order must match the instrument's field order. Swapping two reads silently swaps
                 // two measurements.
-                GetNext<double>(out this.block);
+                GetNext(out this.block);
 
                 
                 // The pass part follows the seven values, so it must be parsed after them.

@@ -242,7 +242,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.ModIndex
         /// Writes the XML.
         /// </summary>
         /// <param name="writer">The writer.</param>
-        public override void WriteXml(System.Xml.XmlWriter writer)
+        public new void WriteXml(System.Xml.XmlWriter writer)
         {
             base.WriteXml(writer);
 

@@ -183,7 +183,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.Sensitivity
             }
 
             // Either coded type, BLR2s or BLR8, counts as BLR.
-            return packetTypes[(int)LEPacketType.BLR2s] || packetTypes[(int)LEPacketType.BLR8];
+            return packetTypes[(int)LEPacketType.BLR2] || packetTypes[(int)LEPacketType.BLR8];
         }
 
         /// <summary>
@@ -226,7 +226,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.Sensitivity
             }
             packetTypes[(int)LEPacketType.LE1Mbps] = false;
             packetTypes[(int)LEPacketType.LE2Mbps] = false;
-            packetTypes[(int)LEPacketType.BLR2s] = false;
+            packetTypes[(int)LEPacketType.BLR2] = false;
             packetTypes[(int)LEPacketType.BLR8] = false;
             packetTypes[(int)LEPacketType.LE1MbpsCTE] = false;
             packetTypes[(int)LEPacketType.LE2MbpsCTE] = false;
@@ -280,7 +280,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.Sensitivity
                 packetTypes = new bool[6];
                 packetTypes[(int)LEPacketType.LE1Mbps] = true;
                 packetTypes[(int)LEPacketType.LE2Mbps] = false;
-                packetTypes[(int)LEPacketType.BLR2s] = false;
+                packetTypes[(int)LEPacketType.BLR2] = false;
                 packetTypes[(int)LEPacketType.BLR8] = false;
                 packetTypes[(int)LEPacketType.LE1MbpsCTE] = false;
                 packetTypes[(int)LEPacketType.LE2MbpsCTE] = false;
@@ -327,7 +327,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.Sensitivity
             // indexed.
             writer.WriteElementString("PacketTypeBleSelected", PacketTypes[(int)LEPacketType.LE1Mbps].ToString());
             writer.WriteElementString("PacketType2leSelected", PacketTypes[(int)LEPacketType.LE2Mbps].ToString());
-            writer.WriteElementString("PacketTypeBlr2Selected", PacketTypes[(int)LEPacketType.BLR2s].ToString());
+            writer.WriteElementString("PacketTypeBlr2Selected", PacketTypes[(int)LEPacketType.BLR2].ToString());
             writer.WriteElementString("PacketTypeBlr8Selected", PacketTypes[(int)LEPacketType.BLR8].ToString());
             writer.WriteElementString("PacketTypeBleCTESelected", PacketTypes[(int)LEPacketType.LE1MbpsCTE].ToString());
             writer.WriteElementString("PacketType2leCTESelected", PacketTypes[(int)LEPacketType.LE2MbpsCTE].ToString());

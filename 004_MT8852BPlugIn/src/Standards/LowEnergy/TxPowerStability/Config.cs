@@ -65,8 +65,8 @@ namespace MT8852BPlugIn.Standards.LowEnergy.TxPowerStability
             this.SetPacketType(LEPacketType.LE1MbpsCTE);
             CreateSlotDuration();
             // Defaults select only the 2 µs slot, matching CreateSlotDuration's new array.
-            slotDuration[(int)LESlotDurationIndex.TwoMicroSeconds] = true;
-            slotDuration[(int)LESlotDurationIndex.OneMicroSeconds] = false;
+            slotDuration[(int)LESlotDuration.SLOTDURATION_2US] = true;
+            slotDuration[(int)LESlotDuration.SLOTDURATION_1US] = false;
             antennaSwitchingPattern = LEAntennaSwitchingPattern.PatternA;
             antennaSwitchingPatternList = new LEAntennaSwitchingPatternList();
             bt52LeSupported = false;
@@ -241,8 +241,8 @@ namespace MT8852BPlugIn.Standards.LowEnergy.TxPowerStability
 			if (this.Bt5CTESupported)
 			{
                 CreateSlotDuration();
-				cmds.Add(header + LESlotDurationCmd.ToCommandString(LESlotDuration.SLOTDURATION_1US, slotDuration[(int)LESlotDurationIndex.OneMicroSeconds]));
-                cmds.Add(header + LESlotDurationCmd.ToCommandString(LESlotDuration.SLOTDURATION_2US, slotDuration[(int)LESlotDurationIndex.TwoMicroSeconds]));
+				cmds.Add(header + LESlotDurationCmd.ToCommandString(LESlotDuration.SLOTDURATION_1US, slotDuration[(int)LESlotDuration.SLOTDURATION_1US]));
+                cmds.Add(header + LESlotDurationCmd.ToCommandString(LESlotDuration.SLOTDURATION_2US, slotDuration[(int)LESlotDuration.SLOTDURATION_2US]));
 				cmds.Add(("*OPC?"));
 			}
 
@@ -449,8 +449,8 @@ namespace MT8852BPlugIn.Standards.LowEnergy.TxPowerStability
             writer.WriteElementString("PacketTypeBleCTESelected", this.PacketTypes[(int)LEPacketType.LE1MbpsCTE].ToString());
             writer.WriteElementString("PacketType2leCTESelected", this.PacketTypes[(int)LEPacketType.LE2MbpsCTE].ToString());
             // Reads the field directly, so slotDuration must already exist or this will throw.
-            writer.WriteElementString("SlotDuration1USSelected", this.slotDuration[(int)LESlotDurationIndex.OneMicroSeconds].ToString());
-            writer.WriteElementString("SlotDuration2USSelected", this.slotDuration[(int)LESlotDurationIndex.TwoMicroSeconds].ToString());
+            writer.WriteElementString("SlotDuration1USSelected", this.slotDuration[(int)LESlotDuration.SLOTDURATION_1US].ToString());
+            writer.WriteElementString("SlotDuration2USSelected", this.slotDuration[(int)LESlotDuration.SLOTDURATION_2US].ToString());
             writer.WriteElementString("NumberOfAntennaeMode", this.leNumberofAntennaeConfig.NumberOfAntennaeMode.ToString());
             writer.WriteElementString("NumberOfAntennae", this.leNumberofAntennaeConfig.NumberOfAntennae.ToString());
             writer.WriteElementString("AntennaSwitchingPattern", this.antennaSwitchingPattern.ToString());
