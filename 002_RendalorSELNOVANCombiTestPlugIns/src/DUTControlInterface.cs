@@ -924,9 +924,9 @@ namespace Rendalor.SELNOVAN.CombiTest.PlugIns.MT8860x.DUTControl
     public bool SetControlSettingsFilePath(string filePath)
     {
       System.Text.ASCIIEncoding encoding = new System.Text.ASCIIEncoding();
-      // The bytes are passed with no terminating zero added, so the string's end depends on how
-      // the marshaller and the library handle the buffer. Non-ASCII characters become '?'.
-      object[] paramVals = new object[] { encoding.GetBytes(filePath), true };
+      // A terminating zero is added so the library can find the string's end in the buffer.
+      // Non-ASCII characters become '?'.
+      object[] paramVals = new object[] { encoding.GetBytes(filePath + "\0"), true };
       return CallDLL(FunctionIndex.DUT_Settings_File_Path, ref paramVals);
     }
 
