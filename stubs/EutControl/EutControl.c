@@ -38,13 +38,13 @@ static void copyText(char *dst, const char *src, size_t size)
 }
 
 /* The default settings file is EutControl.txt in the folder of this library. */
-static void defaultSettingsPath(void)
+static void defaultSettingsPath(char path[201])
 {
 	Dl_info info;
 	char full[PATH_MAX];
 
-	if (dladdr((void *)defaultSettingsPath, &info) && realpath(info.dli_fname, full))
-		snprintf(settingsPath, sizeof settingsPath, "%s/EutControl.txt", dirname(full));
+	if (dladdr((void *)copyText, &info) && realpath(info.dli_fname, full))
+		snprintf(path, 201, "%s/EutControl.txt", dirname(full));
 }
 
 static void record(const char *format, double a, double b)
@@ -53,7 +53,7 @@ static void record(const char *format, double a, double b)
 	FILE *f;
 
 	if (settingsPath[0] == '\0')
-		defaultSettingsPath();
+		defaultSettingsPath(settingsPath);
 	snprintf(path, sizeof path, "%s.results", settingsPath);
 	if ((f = fopen(path, "a")) != NULL) {
 		fprintf(f, format, a, b);
@@ -96,16 +96,20 @@ EXPORT BOOL DLL_Info(char desc[31], char pnum[11], char vnum[11])
 	return 1;
 }
 
-/* Read: fills a 201-byte buffer. Write: takes the path the plug-in selected. */
+/*
+ * Read: fills a 201-byte buffer with the package's default settings file (as a freshly loaded
+ * library would; the library stays loaded between controllers where it cannot be freed).
+ * Write: takes the settings file the plug-in selected.
+ */
 EXPORT BOOL DUT_Settings_File_Path(char *buf, BOOL write)
 {
-	if (settingsPath[0] == '\0')
-		defaultSettingsPath();
-	if (write)
+	if (write) {
 		copyText(settingsPath, buf, sizeof settingsPath);
-	else
-		copyText(buf, settingsPath, 201);
-	return settingsPath[0] != '\0';
+		return 1;
+	}
+	buf[0] = '\0';
+	defaultSettingsPath(buf);
+	return buf[0] != '\0';
 }
 
 /* Bit 0: vendor-specific calibration; bit 1: EUT control during validation. */
