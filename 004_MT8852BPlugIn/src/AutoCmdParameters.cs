@@ -8,6 +8,8 @@ namespace MT8852BPlugIn
     [Serializable]
     public abstract class AutoCmdParameters : IWriteConfigCmd
     {
+        protected const string FMT_Zero = "0";
+
         private Collection<IToCommandString> parameters;
 
         [XmlIgnore()]

@@ -32,6 +32,30 @@ namespace MT8852BPlugIn
         }
     }
     [Serializable]
+    public static class HopModeCmd
+    {
+        /// <summary>
+        /// A value outside the three cases yields an empty string rather than a command.
+        /// </summary>
+        public static string ToCommandString(this HoppingTestMode hopMode)
+        {
+            string result = string.Empty;
+            switch (hopMode)
+            {
+                case HoppingTestMode.Defined:
+                    result = "HOPMODE,DEFINED";
+                    break;
+                case HoppingTestMode.All:
+                    result = "HOPMODE,ALL";
+                    break;
+                case HoppingTestMode.Any:
+                    result = "HOPMODE,ANY";
+                    break;
+            }
+            return result;
+        }
+    }
+    [Serializable]
     public class NumberParserInt : INumberParser
     {
         public object Parse(string text, NumberStyles styles)

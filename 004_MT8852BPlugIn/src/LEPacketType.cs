@@ -14,6 +14,7 @@ namespace MT8852BPlugIn
         BLR8,
         LE1MbpsCTE,
         LE2MbpsCTE,
-        Max
+        Max,
+        Off
     }
 }

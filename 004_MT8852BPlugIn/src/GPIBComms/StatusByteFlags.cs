@@ -8,6 +8,7 @@ namespace MT8852BPlugIn.GPIBComms
     [Flags]
     public enum StatusByteFlags
     {
+        EUT = 0x02,
         /// <summary>
         /// These are bits 4, 5 and 6 of the status byte; test them by masking.
         /// </summary>

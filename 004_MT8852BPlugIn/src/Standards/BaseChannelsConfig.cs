@@ -9,6 +9,8 @@ namespace MT8852BPlugIn.Standards
   [Serializable]
   public class BaseChannelsConfig : IChannels, IXmlSerializable
   {
+    protected const string CMD_OPC_Quest = "*OPC?", FMT_Zero = "0", FMT_OneDP = "0.0";
+
     [NonSerialized]
     private TXorRXTestType txOrRxType;
 

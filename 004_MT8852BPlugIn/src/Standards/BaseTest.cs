@@ -186,6 +186,23 @@ namespace MT8852BPlugIn.Standards
 
 		#region " Test Methods "
 
+		/// <summary>
+		/// One line switches the test on or off in its script; only when on (standard enabled and
+		/// test to run) follow its config and limits commands, under a header such as "OPCFG 3,".
+		/// </summary>
+		public virtual IEnumerable<string> InstrumentSetCommands(bool standardEnabled)
+		{
+			bool on = standardEnabled && ToExecute;
+			Collection<string> cmds = new Collection<string>();
+			cmds.Add("SCPTTST " + ScriptNumber.ToString() + "," + AbrivatedTestName.ToString() + "," + (on ? "ON" : "OFF"));
+			if (on)
+			{
+				string header = AbrivatedTestName.ToString() + "CFG " + ScriptNumber.ToString() + ",";
+				return cmds.Concat(config.InstrumentSetCommands(header, Locked)).Concat(limits.InstrumentSetCommands(header, Locked));
+			}
+			return cmds;
+		}
+
 		public void ClearResults()
 		{
 			results.Clear();

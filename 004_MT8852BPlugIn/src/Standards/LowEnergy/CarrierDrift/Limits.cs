@@ -524,6 +524,8 @@ namespace MT8852BPlugIn.Standards.LowEnergy.CarrierDrift
             return null;
         }
 
+        public void ReadXml(XmlReader reader) { throw new NotSupportedException(); }
+
         /// <summary>
         /// Which elements are written depends on selectedPacketType from LoadParameters. Any value
         /// other than BLR8, LE2Mbps, LE1MbpsCTE or LE2MbpsCTE falls through to the plain 1 Mbps

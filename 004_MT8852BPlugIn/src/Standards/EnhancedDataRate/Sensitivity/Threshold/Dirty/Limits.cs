@@ -85,6 +85,8 @@ namespace MT8852BPlugIn.Standards.EnhancedDataRate.Sensitivity.Threshold.Dirty
             return null;
         }
 
+        public void ReadXml(XmlReader reader) { throw new NotSupportedException(); }
+
         public void WriteXml(XmlWriter writer)
         {
             // Only the values are written, not their units or limits.
