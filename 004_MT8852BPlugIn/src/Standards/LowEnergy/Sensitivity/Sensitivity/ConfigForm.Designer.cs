@@ -1,0 +1,335 @@
+namespace MT8852BPlugIn.Standards.LowEnergy.Sensitivity.Sensitivity
+{
+    partial class ConfigForm
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.okButton = new System.Windows.Forms.Button();
+            this.cancelButton = new System.Windows.Forms.Button();
+            this.tabControl = new System.Windows.Forms.TabControl();
+            this.config = new System.Windows.Forms.TabPage();
+            this.label1 = new System.Windows.Forms.Label();
+            this.numberOfPacketsTextBox = new MT8852BPlugIn.UIControls.NumberBox();
+            this.label2 = new System.Windows.Forms.Label();
+            this.txPowerTextBox = new MT8852BPlugIn.UIControls.NumberBox();
+            this.label3 = new System.Windows.Forms.Label();
+            this.label4 = new System.Windows.Forms.Label();
+            this.txPowerLR2TextBox = new MT8852BPlugIn.UIControls.NumberBox();
+            this.label5 = new System.Windows.Forms.Label();
+            this.label6 = new System.Windows.Forms.Label();
+            this.txPowerLR8TextBox = new MT8852BPlugIn.UIControls.NumberBox();
+            this.label7 = new System.Windows.Forms.Label();
+            this.dirtyTransmitterCheckBox = new System.Windows.Forms.CheckBox();
+            this.driftCheckBox = new System.Windows.Forms.CheckBox();
+            this.lePacketTypesGroupBox = new MT8852BPlugIn.UIControls.LEPacketTypesGroupBoxNew();
+            this.limits = new System.Windows.Forms.TabPage();
+            this.label8 = new System.Windows.Forms.Label();
+            this.FERTextBox = new MT8852BPlugIn.UIControls.NumberBox();
+            this.label9 = new System.Windows.Forms.Label();
+            this.toolTip = new System.Windows.Forms.ToolTip(this.components);
+            this.defaultButton = new System.Windows.Forms.Button();
+            this.tabControl.SuspendLayout();
+            this.config.SuspendLayout();
+            this.limits.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // okButton
+            // 
+            this.okButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.okButton.Location = new System.Drawing.Point(210, 255);
+            this.okButton.Name = "okButton";
+            this.okButton.Size = new System.Drawing.Size(75, 23);
+            this.okButton.TabIndex = 1;
+            this.okButton.Text = "OK";
+            this.okButton.UseVisualStyleBackColor = true;
+            this.okButton.Click += new System.EventHandler(this.okButton_Click);
+            // 
+            // cancelButton
+            // 
+            this.cancelButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.cancelButton.Location = new System.Drawing.Point(291, 255);
+            this.cancelButton.Name = "cancelButton";
+            this.cancelButton.Size = new System.Drawing.Size(75, 23);
+            this.cancelButton.TabIndex = 2;
+            this.cancelButton.Text = "Cancel";
+            this.cancelButton.UseVisualStyleBackColor = true;
+            // 
+            // tabControl
+            // 
+            this.tabControl.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+                        | System.Windows.Forms.AnchorStyles.Left)
+                        | System.Windows.Forms.AnchorStyles.Right)));
+            this.tabControl.Controls.Add(this.config);
+            this.tabControl.Controls.Add(this.limits);
+            this.tabControl.Location = new System.Drawing.Point(12, 12);
+            this.tabControl.Name = "tabControl";
+            this.tabControl.SelectedIndex = 0;
+            this.tabControl.Size = new System.Drawing.Size(354, 234);
+            this.tabControl.TabIndex = 0;
+            // 
+            // config
+            // 
+            this.config.Controls.Add(this.label1);
+            this.config.Controls.Add(this.numberOfPacketsTextBox);
+            this.config.Controls.Add(this.label2);
+            this.config.Controls.Add(this.txPowerTextBox);
+            this.config.Controls.Add(this.label3);
+            this.config.Controls.Add(this.label4);
+            this.config.Controls.Add(this.txPowerLR2TextBox);
+            this.config.Controls.Add(this.label5);
+            this.config.Controls.Add(this.label6);
+            this.config.Controls.Add(this.txPowerLR8TextBox);
+            this.config.Controls.Add(this.label7);
+            this.config.Controls.Add(this.dirtyTransmitterCheckBox);
+            this.config.Controls.Add(this.driftCheckBox);
+            this.config.Controls.Add(this.lePacketTypesGroupBox);
+            this.config.Location = new System.Drawing.Point(4, 22);
+            this.config.Name = "config";
+            this.config.Padding = new System.Windows.Forms.Padding(3);
+            this.config.Size = new System.Drawing.Size(346, 208);
+            this.config.TabIndex = 0;
+            this.config.Text = "Configuration";
+            this.config.UseVisualStyleBackColor = true;
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(16, 33);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(101, 13);
+            this.label1.TabIndex = 0;
+            this.label1.Text = "Number of Packets:";
+            // 
+            // numberOfPacketsTextBox
+            // 
+            this.numberOfPacketsTextBox.Location = new System.Drawing.Point(123, 30);
+            this.numberOfPacketsTextBox.Name = "numberOfPacketsTextBox";
+            this.numberOfPacketsTextBox.Size = new System.Drawing.Size(90, 21);
+            this.numberOfPacketsTextBox.TabIndex = 1;
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Location = new System.Drawing.Point(8, 60);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(109, 13);
+            this.label2.TabIndex = 2;
+            this.label2.Text = "Test Transmit Power:";
+            // 
+            // txPowerTextBox
+            // 
+            this.txPowerTextBox.Location = new System.Drawing.Point(123, 57);
+            this.txPowerTextBox.Name = "txPowerTextBox";
+            this.txPowerTextBox.Size = new System.Drawing.Size(56, 21);
+            this.txPowerTextBox.TabIndex = 3;
+            // 
+            // label3
+            // 
+            this.label3.AutoSize = true;
+            this.label3.Location = new System.Drawing.Point(185, 60);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(27, 13);
+            this.label3.TabIndex = 4;
+            this.label3.Text = "dBm";
+            // 
+            // label4
+            // 
+            this.label4.AutoSize = true;
+            this.label4.Location = new System.Drawing.Point(20, 87);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(97, 13);
+            this.label4.TabIndex = 5;
+            this.label4.Text = "Transmit Power LR2:";
+            // 
+            // txPowerLR2TextBox
+            // 
+            this.txPowerLR2TextBox.Location = new System.Drawing.Point(123, 84);
+            this.txPowerLR2TextBox.Name = "txPowerLR2TextBox";
+            this.txPowerLR2TextBox.Size = new System.Drawing.Size(56, 21);
+            this.txPowerLR2TextBox.TabIndex = 6;
+            // 
+            // label5
+            // 
+            this.label5.AutoSize = true;
+            this.label5.Location = new System.Drawing.Point(185, 87);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(27, 13);
+            this.label5.TabIndex = 7;
+            this.label5.Text = "dBm";
+            // 
+            // label6
+            // 
+            this.label6.AutoSize = true;
+            this.label6.Location = new System.Drawing.Point(20, 114);
+            this.label6.Name = "label6";
+            this.label6.Size = new System.Drawing.Size(97, 13);
+            this.label6.TabIndex = 8;
+            this.label6.Text = "Transmit Power LR8:";
+            // 
+            // txPowerLR8TextBox
+            // 
+            this.txPowerLR8TextBox.Location = new System.Drawing.Point(123, 111);
+            this.txPowerLR8TextBox.Name = "txPowerLR8TextBox";
+            this.txPowerLR8TextBox.Size = new System.Drawing.Size(56, 21);
+            this.txPowerLR8TextBox.TabIndex = 9;
+            // 
+            // label7
+            // 
+            this.label7.AutoSize = true;
+            this.label7.Location = new System.Drawing.Point(185, 114);
+            this.label7.Name = "label7";
+            this.label7.Size = new System.Drawing.Size(27, 13);
+            this.label7.TabIndex = 10;
+            this.label7.Text = "dBm";
+            // 
+            // dirtyTransmitterCheckBox
+            // 
+            this.dirtyTransmitterCheckBox.AutoSize = true;
+            this.dirtyTransmitterCheckBox.Location = new System.Drawing.Point(123, 140);
+            this.dirtyTransmitterCheckBox.Name = "dirtyTransmitterCheckBox";
+            this.dirtyTransmitterCheckBox.Size = new System.Drawing.Size(107, 17);
+            this.dirtyTransmitterCheckBox.TabIndex = 11;
+            this.dirtyTransmitterCheckBox.Text = "Dirty Transmitter";
+            this.dirtyTransmitterCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // driftCheckBox
+            // 
+            this.driftCheckBox.AutoSize = true;
+            this.driftCheckBox.Location = new System.Drawing.Point(123, 163);
+            this.driftCheckBox.Name = "driftCheckBox";
+            this.driftCheckBox.Size = new System.Drawing.Size(47, 17);
+            this.driftCheckBox.TabIndex = 12;
+            this.driftCheckBox.Text = "Drift";
+            this.driftCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // lePacketTypesGroupBox
+            // 
+            this.lePacketTypesGroupBox.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.lePacketTypesGroupBox.Location = new System.Drawing.Point(234, 22);
+            this.lePacketTypesGroupBox.Name = "lePacketTypesGroupBox";
+            this.lePacketTypesGroupBox.Size = new System.Drawing.Size(100, 139);
+            this.lePacketTypesGroupBox.TabIndex = 13;
+            this.lePacketTypesGroupBox.TabStop = false;
+            this.lePacketTypesGroupBox.Text = "Packet Types";
+            // 
+            // limits
+            // 
+            this.limits.Controls.Add(this.label8);
+            this.limits.Controls.Add(this.FERTextBox);
+            this.limits.Controls.Add(this.label9);
+            this.limits.Location = new System.Drawing.Point(4, 22);
+            this.limits.Name = "limits";
+            this.limits.Padding = new System.Windows.Forms.Padding(3);
+            this.limits.Size = new System.Drawing.Size(346, 208);
+            this.limits.TabIndex = 1;
+            this.limits.Text = "Limits";
+            this.limits.UseVisualStyleBackColor = true;
+            // 
+            // label8
+            // 
+            this.label8.AutoSize = true;
+            this.label8.Location = new System.Drawing.Point(50, 45);
+            this.label8.Name = "label8";
+            this.label8.Size = new System.Drawing.Size(67, 13);
+            this.label8.TabIndex = 14;
+            this.label8.Text = "Overall FER:";
+            // 
+            // FERTextBox
+            // 
+            this.FERTextBox.Location = new System.Drawing.Point(123, 42);
+            this.FERTextBox.Name = "FERTextBox";
+            this.FERTextBox.Size = new System.Drawing.Size(56, 21);
+            this.FERTextBox.TabIndex = 15;
+            // 
+            // label9
+            // 
+            this.label9.AutoSize = true;
+            this.label9.Location = new System.Drawing.Point(185, 45);
+            this.label9.Name = "label9";
+            this.label9.Size = new System.Drawing.Size(18, 13);
+            this.label9.TabIndex = 16;
+            this.label9.Text = "%";
+            // 
+            // defaultButton
+            // 
+            this.defaultButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.defaultButton.Location = new System.Drawing.Point(12, 255);
+            this.defaultButton.Name = "defaultButton";
+            this.defaultButton.Size = new System.Drawing.Size(75, 23);
+            this.defaultButton.TabIndex = 4;
+            this.defaultButton.Text = "Default";
+            this.defaultButton.UseVisualStyleBackColor = true;
+            this.defaultButton.Click += new System.EventHandler(this.defaultButton_Click);
+            // 
+            // ConfigForm
+            // 
+            this.AcceptButton = this.okButton;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.CancelButton = this.cancelButton;
+            this.ClientSize = new System.Drawing.Size(378, 290);
+            this.Controls.Add(this.defaultButton);
+            this.Controls.Add(this.cancelButton);
+            this.Controls.Add(this.okButton);
+            this.Controls.Add(this.tabControl);
+            this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "ConfigForm";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "LE Receiver Sensitivity";
+            this.tabControl.ResumeLayout(false);
+            this.config.ResumeLayout(false);
+            this.config.PerformLayout();
+            this.limits.ResumeLayout(false);
+            this.limits.PerformLayout();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.TabControl tabControl;
+        private System.Windows.Forms.TabPage limits;
+        private System.Windows.Forms.TabPage config;
+        private System.Windows.Forms.Button okButton;
+        private System.Windows.Forms.Button cancelButton;
+        private System.Windows.Forms.ToolTip toolTip;
+        private System.Windows.Forms.Button defaultButton;
+        private System.Windows.Forms.Label label1;
+        private MT8852BPlugIn.UIControls.NumberBox numberOfPacketsTextBox;
+        private System.Windows.Forms.Label label2;
+        private MT8852BPlugIn.UIControls.NumberBox txPowerTextBox;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label4;
+        private MT8852BPlugIn.UIControls.NumberBox txPowerLR2TextBox;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label label6;
+        private MT8852BPlugIn.UIControls.NumberBox txPowerLR8TextBox;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.CheckBox dirtyTransmitterCheckBox;
+        private System.Windows.Forms.CheckBox driftCheckBox;
+        private MT8852BPlugIn.UIControls.LEPacketTypesGroupBoxNew lePacketTypesGroupBox;
+        private System.Windows.Forms.Label label8;
+        private MT8852BPlugIn.UIControls.NumberBox FERTextBox;
+        private System.Windows.Forms.Label label9;
+    }
+}
