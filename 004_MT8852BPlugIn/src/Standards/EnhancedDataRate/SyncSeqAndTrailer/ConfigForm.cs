@@ -1,0 +1,147 @@
+using System.Windows.Forms;
+
+using MT8852BPlugIn.UIControls;
+
+namespace MT8852BPlugIn.Standards.EnhancedDataRate.SyncSeqAndTrailer
+{
+	/// <summary>
+	/// Test configuration from for Enhanced Data Rate Synchronization Sequence and Trailer test
+	/// </summary>
+    public partial class ConfigForm : FreqForm, ITestConfigForm<ESSTTest>
+	{
+        ESSTTest test;
+
+        /// <summary>
+		/// Creates a new ConfigForm for setting up a EDR Synchronization Sequence and Trailer test
+		/// </summary>
+		public ConfigForm() 
+		{
+			InitializeComponent();
+        }
+
+        public void SetTest(ESSTTest test)
+        {
+            this.test = test;
+
+            // Initialize must run before WriteConfig, which uses the frequency tab it sets up.
+            Initialize(test, tabControl, config, limits);
+
+            WriteConfig();
+
+            Text = test.AbrivatedTestName.FullSpecificationName();
+
+            // Applied last so locking acts on controls already filled with the test's values.
+            this.SetLockStatus(test);
+        }
+
+        void WriteConfig()
+        {
+            freqTabPage.WriteConfig();
+
+            testTypeComboBox.SetChoice(test.Config.TestType);
+           
+            numberOfPacketsTextBox.SetNumber(toolTip, test.Config.NumberOfPackets);
+            syncSeqBitsErrorTextBox.SetNumber(toolTip, test.Limits.SyncSeqBitsError2Mbps);
+            trailerBitsErrorTextBox.SetNumber(toolTip, test.Limits.TrailerBitsError2Mbps);
+
+            edrPacketTypesGroupBox.SetTest(test.Config.PacketTypes);
+        }
+
+        bool ReadConfig()
+        {
+            // Parse errors of the three kinds caught below turn into a false result instead of
+            // escaping the click handler.
+            bool passed = true;
+
+            try
+            {
+                test.Config.TestType = testTypeComboBox.Choice;
+
+                test.Config.NumberOfPackets.Parse(numberOfPacketsTextBox.Text);
+
+                // A failure part way through leaves the fields already parsed changed on the test.
+                edrPacketTypesGroupBox.ReadConfig();
+            }
+            catch (System.ArgumentOutOfRangeException)
+            {
+                passed = false;
+            }
+            catch (System.FormatException)
+            {
+                passed = false;
+            }
+            catch (System.OverflowException)
+            {
+                passed = false;
+            }
+
+            return passed;
+        }
+
+        bool ReadLimits()
+        {
+            bool passed = true;
+
+            try
+            {
+                test.Limits.SyncSeqBitsError2Mbps.Parse(syncSeqBitsErrorTextBox.Text);
+                test.Limits.TrailerBitsError2Mbps.Parse(trailerBitsErrorTextBox.Text);
+            }
+            catch (System.ArgumentOutOfRangeException)
+            {
+                passed = false;
+            }
+            catch (System.FormatException)
+            {
+                passed = false;
+            }
+            catch (System.OverflowException)
+            {
+                passed = false;
+            }
+
+            return passed;
+        }
+
+        void okButton_Click(object sender, System.EventArgs e)
+		{
+            // Checked in order, so only the first invalid section is reported and later sections
+            // are not read.
+            if (!ReadConfig())
+            {  
+                MessageBox.Show("Invalid Configuration");
+                return;
+            }
+            else if (!ReadLimits())
+            {   
+                MessageBox.Show("Invalid Limits");
+                return;
+            }
+            else if (!freqTabPage.ReadChannels())
+            {
+                MessageBox.Show("Invalid Frequency");
+                return;
+            }
+
+            // Setting DialogResult closes the modal dialog; each early return above keeps it open.
+            DialogResult = DialogResult.OK;
+        }
+       
+        void defaultButton_Click(object sender, System.EventArgs e)
+        {
+            // Resets the test to its defaults, then refreshes every control from them.
+            test.Initialise();
+
+            WriteConfig();
+        }
+
+        void testTypeComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            // The combo text has its spaces removed so it matches a TestType member name; text
+            // matching no member throws.
+            TestType choice = (TestType)System.Enum.Parse(typeof(TestType), testTypeComboBox.Text.Replace(" ", string.Empty));
+
+            freqTabPage.SetTestType(choice);
+        }
+    }
+}
