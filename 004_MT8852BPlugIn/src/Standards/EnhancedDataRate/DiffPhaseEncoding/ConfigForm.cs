@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 
-using MT8852BPlugIn.UIControls;
-
 namespace MT8852BPlugIn.Standards.EnhancedDataRate.DiffPhaseEncoding
 {
     /// <summary>
