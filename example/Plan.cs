@@ -72,6 +72,7 @@ namespace MT8852BPlugIn.Example
             };
             if (node.Factory.CanConfigure)
                 node.Config = node.Factory.CreateConfigureObject().SetDefault();
+            node.Factory.Enable = capability.EnabledDefault;
             Nodes.Add(node);
             return node;
         }

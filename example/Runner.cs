@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
+using System.Linq;
 using Rendalor.SELNOVAN.CombiTest.PlugIn;
 using Rendalor.SELNOVAN.CombiTest.PlugIn.Common;
 using Rendalor.SELNOVAN.CombiTest.PlugIn.Interfaces;
@@ -86,9 +87,11 @@ namespace MT8852BPlugIn.Example
                     AddPreviewNodes(child, tree.Add(new PreviewNode(child.Factory)));
         }
 
-        private static bool Enabled(PlanNode node)
+        /// <summary>An item runs when it and every item above it are ticked.</summary>
+        private bool Enabled(PlanNode node)
         {
-            return node.Factory.Enable;
+            return plan.Nodes.Where(n => node.Path == n.Path || node.Path.StartsWith(n.Path + "."))
+                             .All(n => n.Factory.Enable);
         }
 
         private bool Execute(PlanNode node, RunSettings runSettings)
