@@ -74,6 +74,10 @@ namespace MT8852BPlugIn.Example
                 node.Config = node.Factory.CreateConfigureObject().SetDefault();
             node.Factory.Enable = capability.EnabledDefault;
             Nodes.Add(node);
+            // Items whose children are created automatically bring all of them into the plan.
+            if (capability.AutoCreateChildren)
+                foreach (string child in capability.Capabilities.Keys)
+                    Add(entry, path + "." + child);
             return node;
         }
 

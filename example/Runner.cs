@@ -103,7 +103,9 @@ namespace MT8852BPlugIn.Example
                 started.Add(node);
                 if (!factory.CreateInitializeObject().Initialize(runSettings))
                 {
-                    log.WriteLine("{0}: initialise failed", node.Path);
+                    IDiagnostics diagnostics = factory.CreateDiagnosticsObject();
+                    log.WriteLine("{0}: initialise failed{1}", node.Path,
+                        diagnostics != null && diagnostics.LastMessage != null ? ": " + diagnostics.LastMessage.Message : "");
                     return false;
                 }
             }
