@@ -49,7 +49,7 @@ namespace MT8852BPlugIn.GPIBComms
         {
             // CreateInterface must have run before this call, or the session is null and a
             // NullReferenceException is thrown. The same applies to Write, Read and Query.
-            return messageBasedSession.ReadStatusByte();
+            return (StatusByteFlags)messageBasedSession.ReadStatusByte();
         }
 
         /// <summary>
@@ -137,6 +137,38 @@ namespace MT8852BPlugIn.GPIBComms
             messageBasedSession.Clear();
 
             return true;
+        }
+
+        /// <summary>
+        /// Check that an instrument answers at a GPIB address, using a short session of its own
+        /// </summary>
+        /// <param name="GPIBAddress">GPIB address of the instrument</param>
+        /// <returns>True if the instrument replied to *IDN?</returns>
+        /// <exception cref="ArgumentException">No GPIB devices found</exception>
+        public bool CheckDeviceIsPresent(int GPIBAddress)
+        {
+            gpib probe = new gpib();
+            try
+            {
+                probe.Open("GPIB::" + GPIBAddress.ToString());
+                return !string.IsNullOrEmpty(probe.Query("*IDN?"));
+            }
+            catch (ArgumentException)
+            {
+                throw;
+            }
+            catch
+            {
+                return false;
+            }
+            finally
+            {
+                try
+                {
+                    probe.Dispose();
+                }
+                catch { }
+            }
         }
 
         /// <summary>
