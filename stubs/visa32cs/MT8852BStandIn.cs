@@ -418,7 +418,11 @@ namespace visa32cs
                     break;
                 case "INQRSP?":
                     // count, then address, (unused), name for each device found
-                    reply = "1," + data.EutAddress + ",0," + data.EutName;
+                    reply = data.Euts.Count.ToString(CultureInfo.InvariantCulture);
+                    foreach (string[] eut in data.Euts)
+                    {
+                        reply += "," + eut[0] + ",0," + eut[1];
+                    }
                     break;
                 case "SYSCFG?":
                     if (string.Join(",", parts).Equals("EUTADDR", StringComparison.OrdinalIgnoreCase))

@@ -10,8 +10,8 @@ namespace visa32cs
     /// <summary>
     /// The user's data file for the MT8852B stand-in. Each line is "key = value"; empty lines, lines
     /// starting with '#' and lines without '=' are ignored, and a later line with the same key wins.
-    /// Settings: ADDRESS (GPIB address), OPTIONS (option codes), EUT (address,name of the device in
-    /// range). Every other key is a query exactly as the plug-in sends it (spaces after commas and letter
+    /// Settings: ADDRESS (GPIB address), OPTIONS (option codes), EUT (address,name of each device in
+    /// range, ';' between devices). Every other key is a query exactly as the plug-in sends it (spaces after commas and letter
     /// case do not matter) and its value is the instrument's reply to it (the tail after the test name
     /// and stage for result queries).
     /// </summary>
@@ -33,8 +33,7 @@ namespace visa32cs
         private readonly string path;
         private readonly int address;
         private readonly int[] options;
-        private readonly string eutAddress;
-        private readonly string eutName;
+        private readonly List<string[]> euts = new List<string[]>();
 
         private MT8852BStandInData(string path)
         {
@@ -59,9 +58,11 @@ namespace visa32cs
                 options[i] = int.Parse(codes[i]);
             }
 
-            string[] eut = Setting("EUT", null, "001122334455,EUT").Split(new char[] { ',' }, 2);
-            eutAddress = eut[0].Trim();
-            eutName = eut.Length > 1 ? eut[1].Trim() : string.Empty;
+            foreach (string device in Setting("EUT", null, "001122334455,EUT").Split(';'))
+            {
+                string[] eut = device.Split(new char[] { ',' }, 2);
+                euts.Add(new string[] { eut[0].Trim(), eut.Length > 1 ? eut[1].Trim() : string.Empty });
+            }
         }
 
         /// <summary>
@@ -100,16 +101,16 @@ namespace visa32cs
             get { return options; }
         }
 
-        /// <summary>Bluetooth address of the device in range (found by INQUIRY, linked by RUN).</summary>
+        /// <summary>Bluetooth address of the first device in range (linked by RUN unless SYSCFG EUTADDR names another).</summary>
         public string EutAddress
         {
-            get { return eutAddress; }
+            get { return euts[0][0]; }
         }
 
-        /// <summary>Name of the device in range.</summary>
-        public string EutName
+        /// <summary>Address and name of each device in range (found by INQUIRY).</summary>
+        public List<string[]> Euts
         {
-            get { return eutName; }
+            get { return euts; }
         }
 
         /// <summary>
