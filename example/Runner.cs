@@ -178,7 +178,8 @@ namespace MT8852BPlugIn.Example
                 return;
             object headerText = header.ExportReportHeader(settings, outputFolder, false, type, default(ExportMethod), configuration);
             object row = factory.CreateExportObject(result).ExportReport(settings, outputFolder, false, type, default(ExportMethod), configuration);
-            File.WriteAllText(file, string.Concat(headerText, row));
+            // The host writes the header line, then one line per result.
+            File.WriteAllText(file, headerText + "\n" + row + "\n");
             Exports.Add(file);
         }
     }

@@ -19,11 +19,14 @@ namespace Rendalor.SELNOVAN.CombiTest.PlugIn
         CarriageReturnLineFeed
     }
 
-    /// <summary>The CSV exporter's configuration, passed to IExport as exportConfiguration.</summary>
+    /// <summary>
+    /// The CSV exporter's configuration, passed to IExport as exportConfiguration. It starts with a comma
+    /// between fields and a semicolon inside them, the plug-in's own defaults: the two must differ.
+    /// </summary>
     public class CSVReportExporterConfiguration
     {
-        public CSVReportExporterDelimiterListSeparator Delimiter { get; set; }
-        public CSVReportExporterDelimiterListSeparator ListSeparator { get; set; }
+        public CSVReportExporterDelimiterListSeparator Delimiter { get; set; } = CSVReportExporterDelimiterListSeparator.Comma;
+        public CSVReportExporterDelimiterListSeparator ListSeparator { get; set; } = CSVReportExporterDelimiterListSeparator.Semicolon;
         public CSVReportExporterNewLine NewLine { get; set; }
     }
 }
