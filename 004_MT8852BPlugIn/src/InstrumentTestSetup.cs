@@ -31,7 +31,6 @@ namespace MT8852BPlugIn
             return result;
         }
     }
-    [Serializable]
     public static class HopModeCmd
     {
         /// <summary>
