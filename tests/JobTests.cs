@@ -1,0 +1,211 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MT8852BPlugIn.DutCtrl.Support;
+using MT8852BPlugIn.Example;
+using MT8852BPlugIn.Standards;
+using MT8852BPlugIn.UIControls;
+using Rendalor.SELNOVAN.CombiTest;
+using Rendalor.SELNOVAN.CombiTest.PlugIn.Common;
+using Rendalor.SELNOVAN.CombiTest.PlugIn.Interfaces;
+using Rendalor.SELNOVAN.CombiTest.Task;
+using Xunit;
+
+namespace MT8852BPlugIn.Tests
+{
+    /// <summary>One test per job of shared/docs/jobs.md, through the example host.</summary>
+    public class JobTests
+    {
+        private static readonly string OP = Host.TestPath(AbrivatedTestNames.OP);
+        private static readonly string IC = Host.TestPath(AbrivatedTestNames.IC);
+
+        private static void Walk(Capability capability, string path, List<string> paths)
+        {
+            paths.Add(path);
+            foreach (Capability child in capability.Capabilities.Values)
+                Walk(child, path + "." + child.Name, paths);
+        }
+
+        [Fact]
+        public void J01_LoadBuildsTheWholeCapabilityTree()
+        {
+            var paths = new List<string>();
+            Walk(Host.Entry, Host.Entry.Name, paths);
+
+            // root, Calibration, Vendor Specific, Bluetooth, 10 scripts x 3 standards, 12 quick + 9 x 24 tests
+            Assert.Equal(1 + 2 + 1 + 10 + 30 + 12 + 9 * 24, paths.Count);
+            Capability bluetooth = Host.Entry.Capabilities["Bluetooth"];
+            Capability quick = bluetooth.Capabilities["Script 1 (Quick Test)"];
+            Assert.All(quick.Capabilities.Values.SelectMany(s => s.Capabilities.Values), t => Assert.True(t.Locked && !t.Selectable));
+            Assert.False(quick.Capabilities["Low Energy"].EnabledDefault);
+            Assert.True(bluetooth.Capabilities["Script 2 (Full Test)"].AutoCreateChildren);
+            Assert.True(bluetooth.Capabilities["Script 3"].Capabilities["Basic Rate"].Capabilities["Output Power"].Selectable);
+            // every item of the tree can be added to a plan (its factory builds)
+            Assert.Equal(paths.Count, Host.NewPlan(paths.ToArray()).Nodes.Count);
+        }
+
+        [Fact]
+        public void J02_APlanIsSavedReopenedAndAnOlderPlanUpgraded()
+        {
+            Collection<Type> types = Host.Entry.ObjectTypes();
+            // all but the comms driver, which the instrument keeps out of the plan ([NonSerialized])
+            Assert.All(types.Where(t => !typeof(GPIBComms.IBaseComms).IsAssignableFrom(t)), t => Assert.True(t.IsSerializable, t.FullName));
+            Assert.Contains(types, t => t.Name == "NIVisa");
+
+            Plan plan = Host.NewPlan(OP);
+            Host.TestOf(plan, OP).Channels[0].EUTTx.Value = 2410;
+            // As a plan of plug-in 1.0 deserializes: no creation stamp, no Low Energy tests.
+            MT8852B old = Host.Instrument(plan);
+            typeof(MT8852B).GetField("createdVersion", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(old, null);
+            for (int i = 0; i < MT8852B.Max_Number_of_Scripts; i++)
+                old[i].LowEnergyTests.Clear();
+            string file = Path.Combine(Host.Temp, "plan.bin");
+            plan.Save(file);
+
+            Plan reopened = Plan.Load(file);
+            Assert.Equal(2410, Host.TestOf(reopened, OP).Channels[0].EUTTx.Value);
+            reopened.Add(Host.Entry, Host.TestPath(AbrivatedTestNames.LEOP));
+            Assert.Equal(7, Host.Instrument(reopened)[2].LowEnergyTests.Count);
+        }
+
+        [Fact]
+        public void J04_InstrumentConfigDialogWritesTheGpibAddressBack()
+        {
+            Plan plan = Host.NewPlan();
+            IConfigure configure = plan.Nodes[0].Factory.CreateConfigureObject();
+            object config = Ui.Drive(() => configure.ShowConfig(configure.SetDefault()), form =>
+            {
+                Ui.Find<NumericUpDown>(form, "gpibNumericUpDown").Value = 5;
+                Ui.Click(form, "OK");
+            });
+            Assert.True(configure.SetConfig(config));
+            Assert.Equal(5, Host.Instrument(plan).MT8852BConfig.GPIBAddress.Value);
+            Assert.Equal(27, ((InstrSystem.Config)configure.SetDefault()).GPIBAddress.Value);
+        }
+
+        [Fact]
+        public void J05_PreviewNeedsAScriptAndMarksTheTestsInThePlan()
+        {
+            bool ran;
+            string log;
+            Host.Run(Host.NewPlan("MT8852B.Bluetooth"), out ran, out log);
+            Assert.False(ran);
+            Assert.Contains("No scripts enabled in the test plan", log);
+
+            Plan plan = Host.NewPlan(OP);
+            plan.Nodes[0].Factory.CreatePreviewObject().Preview(Tree(plan));
+            Assert.True(Host.TestOf(plan, OP).ToExecute);
+            Assert.False(Host.Instrument(plan)[2].BasicRateTests[AbrivatedTestNames.IC].ToExecute);
+            Assert.Equal(3, Host.Instrument(plan).FirstScriptNumber);
+        }
+
+        private static NodeTree<PreviewNode> Tree(Plan plan)
+        {
+            var tree = new NodeTree<PreviewNode>(new PreviewNode(plan.Nodes[0].Factory));
+            var added = new Dictionary<string, NodeTree<PreviewNode>> { { plan.Nodes[0].Path, tree } };
+            foreach (PlanNode node in plan.Nodes.Skip(1))
+                added[node.Path] = added[node.Path.Substring(0, node.Path.LastIndexOf('.'))].Add(new PreviewNode(node.Factory));
+            return tree;
+        }
+
+        [Fact]
+        public void J06_ValidateRefusesLowEnergyTestsWithInquiry()
+        {
+            Plan plan = Host.NewPlan(Host.TestPath(AbrivatedTestNames.LEOP));
+            bool ran;
+            string log;
+            Host.Run(plan, out ran, out log);
+            Assert.False(ran);
+            Assert.Contains("Bluetooth Address source must be RS232, USB or 2-Wire", log);
+
+            Host.Instrument(plan).BluetoothConfig.AddressSource = AddressSource.RS232;
+            Assert.True(plan.Nodes[0].Factory.CreateValidationObject().Validate());
+        }
+
+        [Fact]
+        public void J07_InitializeStartsTheInstrumentAndFinalizeReleasesIt()
+        {
+            Plan plan = Host.NewPlan();
+            IInitialize init = plan.Nodes[0].Factory.CreateInitializeObject();
+            List<string> sent = Host.Sent(() => Assert.True(init.Initialize(new RunSettings())));
+            MT8852B mt = Host.Instrument(plan);
+            Assert.Equal("000001", mt.Identity.Serial);
+            Assert.True(mt.OptionStatus.EnhancedDataRate);
+            Host.InOrder(sent, "*IDN?", "BOOTSTATUS?", "CONT", "STERR", "OPTSTATUS?", "*IDN?", "*RST", "*SRE 35", "PATHTBLCLR 5");
+            Assert.True(init.Finalize());
+        }
+
+        [Fact]
+        public void J15_J16_ScriptRunsAndItsHtmlReportShowsTheResults()
+        {
+            Plan plan = Host.NewPlan(OP, IC);
+            bool ran = false;
+            string log = null;
+            Runner runner = null;
+            string data = Host.DataFile(new[] { "XResult OP,HopOffL", "XResult IC,HopOffL" }, "XResult IC,HopOffL = TRUE,1,1,1,3,10,FAIL");
+            List<string> sent = Host.Sent(() => Host.WithEnv(() => runner = Host.Run(plan, out ran, out log), Host.DataVariable, data));
+            Assert.True(ran, log);
+            MT8852B mt = Host.Instrument(plan);
+            // the Bluetooth node selects the first script, then the script run selects, clears ERRLST, runs and checks it
+            Assert.Equal(new[] { "SCPTSEL 3", "SCPTSEL 3", "ERRLST", "RUN", "ERRLST" }, sent.Where(c => c == "SCPTSEL 3" || c == "RUN" || c == "ERRLST"));
+            Assert.Contains(Host.Script3 + ": Completed", log);
+            Assert.Equal(850, mt.ConnectionTime.TotalMilliseconds);
+            Assert.Equal(2, mt.PreviousScriptRun); // index of script 3
+
+            Assert.Contains(IC + ": Failed", log);
+            Assert.Contains(Host.Script3 + ": result Fail", log);
+            string html = File.ReadAllText(runner.Reports.Single());
+            Assert.Contains("MT8852B Script 3", html);
+            Assert.Contains("Output Power (OP)", html);
+            Assert.Contains("000001", html);
+        }
+    
+        public static IEnumerable<object[]> TestNames()
+        {
+            return Enum.GetValues(typeof(AbrivatedTestNames)).Cast<object>().Select(n => new[] { n });
+        }
+
+        private static int[] Frequencies(IBaseTest test)
+        {
+            return test.Channels.SelectMany(c => new[] { c.EUTTx.Value, c.EUTRx.Value }).ToArray();
+        }
+
+        /// <summary>J18-J41: the test's dialog writes a changed frequency back, the run sends it to the
+        /// instrument and the test's results are read and parsed.</summary>
+        [Theory]
+        [MemberData(nameof(TestNames))]
+        public void J18_J41_TestItemIsConfiguredRunAndItsResultsRead(AbrivatedTestNames name)
+        {
+            string path = Host.TestPath(name);
+            Plan plan = Host.NewPlan(path);
+            Host.Instrument(plan).BluetoothConfig.AddressSource = AddressSource.RS232;
+            IBaseTest test = Host.TestOf(plan, path);
+            IConfigure configure = plan.Find(path).Factory.CreateConfigureObject();
+            int edited = 0;
+            object config = Ui.Drive(() => configure.ShowConfig(plan.Find(path).Config), form =>
+            {
+                NumberBox box = new[] { "LowTxNumberBox", "LowRxNumberBox", "frequencyNumberBox" }
+                    .SelectMany(n => form.Controls.Find(n, true)).OfType<NumberBox>().First(b => b.Enabled);
+                edited = int.Parse(box.Text) < 2480 ? int.Parse(box.Text) + 2 : 2478;
+                box.Text = edited.ToString();
+                Ui.Click(form, "OK");
+            });
+            Assert.Same(test, config);
+            Assert.True(configure.SetConfig(config));
+            Assert.Contains(edited, Frequencies(test));
+
+            bool ran = false;
+            string log = null;
+            string data = Host.DataFile(test.GetAllHopStagesResultsCommands());
+            List<string> sent = Host.Sent(() => Host.WithEnv(() => Host.Run(plan, out ran, out log), Host.DataVariable, data));
+            Assert.True(ran, log);
+            Assert.Contains(sent, c => c.StartsWith(name + "CFG 3,") && c.Contains(edited.ToString()));
+            Assert.Equal(ResultType.Passed, ((IResultData)plan.Find(path).Factory.CreateResultObject(null)).Status);
+        }
+    }
+}
