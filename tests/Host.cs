@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using MT8852BPlugIn.DutCtrl.Support;
+using MT8852BPlugIn.DutCtrl.Support.DUT_Ctrl;
 using MT8852BPlugIn.Example;
 using MT8852BPlugIn.GPIBComms;
 using MT8852BPlugIn.Standards;
@@ -160,6 +162,24 @@ namespace MT8852BPlugIn.Tests
                 if (saved != null) File.WriteAllBytes(file, saved);
                 else File.Delete(file);
             }
+        }
+
+        /// <summary>
+        /// Registers the EUT-control stand-in as the registration dialog does (controller, store) and
+        /// returns its entry, with its own copy of the package's settings file.
+        /// </summary>
+        public static DUT_Ctrl_DLL_Data_Struct RegisterEut()
+        {
+            DUT_Ctrl_DLL_Data_Struct data;
+            using (var controller = new Calibration.DUTController(0, EutPackage))
+                data = controller.DUTControlDLLData;
+            SettingsStore store = new SettingsStore();
+            store.LoadSettings();
+            store.AddDUTControlDLL(data);
+            store.SaveSettings();
+            data.DLL_Info.SPath = Path.Combine(Temp, Guid.NewGuid().ToString("N") + ".txt");
+            File.Copy(Path.ChangeExtension(EutPackage, ".txt"), data.DLL_Info.SPath);
+            return data;
         }
 
         public static string EutPackage

@@ -207,5 +207,250 @@ namespace MT8852BPlugIn.Tests
             Assert.Contains(sent, c => c.StartsWith(name + "CFG 3,") && c.Contains(edited.ToString()));
             Assert.Equal(ResultType.Passed, ((IResultData)plan.Find(path).Factory.CreateResultObject(null)).Status);
         }
+    
+        [Fact]
+        public void J03_RegisteredEutsDialogAddsThePackageToTheStore()
+        {
+            Host.KeepingEutSettings(() =>
+            {
+                new SettingsStore().SaveSettings(); // defaults: only "No EUT Control"
+                Ui.Drive(() => { Host.Entry.ContextMenu.MenuItems[0].PerformClick(); return 0; },
+                    form => { Ui.Click(form, "Add..."); Ui.Click(form, "Close"); },
+                    fileDialog =>
+                    {
+                        foreach (ComboBox box in Ui.All(fileDialog).OfType<ComboBox>().Where(c => c.DropDownStyle == ComboBoxStyle.DropDown))
+                            box.Text = Host.EutPackage;
+                        Ui.Click(fileDialog, "Open");
+                    });
+                SettingsStore store = new SettingsStore();
+                store.LoadSettings();
+                var entry = store.Settings.DUT_Ctrl_DLL_Data.Single(d => d.DLL_Info.Valid);
+                Assert.Equal(Host.EutPackage, entry.DLL_Info.Path);
+                Assert.True(entry.DUT_Support.Cal_Vendor_Specific && entry.DUT_Support.Val_Eut_Control);
+                Assert.Equal(1, store.SearchForDUTControlDLL(entry.DLL_Info));
+            });
+        }
+    
+        private static object Configure(Plan plan, string path, Action<Form> edit)
+        {
+            IConfigure configure = plan.Find(path).Factory.CreateConfigureObject();
+            object config = Ui.Drive(() => configure.ShowConfig(plan.Find(path).Config), edit);
+            Assert.True(configure.SetConfig(config));
+            return config;
+        }
+
+        private static List<string> RunSending(Plan plan, out bool ran, out string log, out Runner runner, params string[] queries)
+        {
+            bool r = false;
+            string l = null;
+            Runner n = null;
+            List<string> sent = Host.Sent(() => Host.WithEnv(() => n = Host.Run(plan, out r, out l), Host.DataVariable, Host.DataFile(queries)));
+            ran = r;
+            log = l;
+            runner = n;
+            return sent;
+        }
+
+        [Fact]
+        public void J08_BluetoothConfigDialogWritesBack()
+        {
+            Plan plan = Host.NewPlan("MT8852B.Bluetooth");
+            Configure(plan, "MT8852B.Bluetooth", form =>
+            {
+                Ui.Find<NumericUpDown>(form, "inquiryResponsesNumericUpDown").Value = 7;
+                Ui.Click(form, "OK");
+            });
+            Assert.Equal(7, Host.Instrument(plan).BluetoothConfig.InquiryNumResponses.Value);
+        }
+
+        [Fact]
+        public void J09_BluetoothStartPromptsForTheAddressAndStartsTheEutPackage()
+        {
+            Host.KeepingEutSettings(() =>
+            {
+                Plan plan = Host.NewPlan(OP);
+                MT8852B mt = Host.Instrument(plan);
+                mt.MT8852BConfig.DUTControlData = Host.RegisterEut();
+                mt.BluetoothConfig.AddressSource = AddressSource.Manual;
+                mt.BluetoothConfig.ManualInputBTAddress = true;
+                bool ran = false;
+                string log = null;
+                Runner runner;
+                List<string> sent = Ui.Drive(() => RunSending(plan, out ran, out log, out runner), prompt =>
+                {
+                    Ui.All(prompt).OfType<TextBox>().Single().Text = "0A0B0C0D0E0F";
+                    Ui.Click(prompt, "OK");
+                });
+                Assert.True(ran, log);
+                Assert.Contains("SYSCFG EUTADDR,0A0B0C0D0E0F", sent);
+                Assert.Equal("0A0B0C0D0E0F", mt.BluetoothConfig.EUTBluetoothAddress);
+                Assert.Equal(new[] { "bluetooth task started", "bluetooth task finished" },
+                    File.ReadAllLines(mt.MT8852BConfig.DUTControlData.DLL_Info.SPath + ".results"));
+            });
+        }
+
+        [Fact]
+        public void J10_BluetoothNodeFindsTheEutByInquiry()
+        {
+            Plan plan = Host.NewPlan(OP);
+            bool ran;
+            string log;
+            Runner runner;
+            List<string> sent = RunSending(plan, out ran, out log, out runner, "XResult OP,HopOffL");
+            Assert.True(ran, log);
+            Host.InOrder(sent, "INQUIRY", "INQRSP?", "SYSCFG EUTADDR, 001122334455", "RUN");
+            Assert.Contains("Found Bluetooth device: 0x001122334455", log);
+        }
+
+        [Fact]
+        public void J11_BluetoothScriptAndCalibrationNodesValidateTheEutPackage()
+        {
+            Host.KeepingEutSettings(() =>
+            {
+                const string vendor = "MT8852B.Calibration.Vendor Specific";
+                Plan plan = Host.NewPlan(OP, vendor);
+                Host.Instrument(plan).MT8852BConfig.DUTControlData = Host.RegisterEut();
+                string[] nodes = { "MT8852B.Bluetooth", Host.Script3, vendor };
+                Assert.All(nodes, n => Assert.True(plan.Find(n).Factory.CreateValidationObject().Validate(), n));
+
+                new SettingsStore().SaveSettings(); // the package is no longer registered
+                Assert.All(nodes, n =>
+                {
+                    IValidate validate = plan.Find(n).Factory.CreateValidationObject();
+                    Assert.False(validate.Validate(), n);
+                    Assert.Contains("not registered", validate.ValidationMessage);
+                });
+            });
+        }
+
+        [Fact]
+        public void J12_ScriptConfigDialogWritesThePowerLevelBack()
+        {
+            Plan plan = Host.NewPlan(Host.Script3);
+            Configure(plan, Host.Script3, form =>
+            {
+                Ui.Find<NumberBox>(form, "powerLevelNumberBox").Text = "-30";
+                Ui.Click(form, "OK");
+            });
+            Assert.Equal(-30.0, Host.Instrument(plan)[2].PowerConfig.PowerLevelAtEUT.Value);
+        }
+
+        [Fact]
+        public void J13_UntickingAStandardKeepsItsTestsOffTheInstrument()
+        {
+            Plan plan = Host.NewPlan(OP, Host.TestPath(AbrivatedTestNames.EDP));
+            plan.Find(Host.Script3 + ".Enhanced Data Rate").Factory.Enable = false;
+            MT8852B mt = Host.Instrument(plan);
+            Assert.False(mt[2].GetStandardEnable(Types.EnhancedDataRate));
+            bool ran;
+            string log;
+            Runner runner;
+            List<string> sent = RunSending(plan, out ran, out log, out runner, "XResult OP,HopOffL");
+            Assert.True(ran, log);
+            Assert.Contains(sent, c => c.StartsWith("OPCFG 3,"));
+            Assert.DoesNotContain(sent, c => c.StartsWith("EDPCFG"));
+            plan.Find(Host.Script3).Factory.Enable = false;
+            Assert.False(mt[2].Enabled);
+        }
+
+        [Fact]
+        public void J14_ScriptStartWritesTheScriptConfig()
+        {
+            Plan plan = Host.NewPlan(OP);
+            bool ran;
+            string log;
+            Runner runner;
+            List<string> sent = RunSending(plan, out ran, out log, out runner, "XResult OP,HopOffL");
+            Assert.True(ran, log);
+            Host.InOrder(sent, "SCRIPTMODE 3,STANDARD", "SCPTTSTGP 3,EDRTSTS,OFF", "SCPTTST 3,OP,ON", "OPCFG 3,AVGMXLIM,20.0",
+                "SCPTTST 3,PC,OFF", "SCPTSEL 3", "RUN");
+        }
+
+        [Fact]
+        public void J17_ScriptResultsAreExportedAsCsv()
+        {
+            Plan plan = Host.NewPlan(OP);
+            bool ran;
+            string log;
+            Runner runner;
+            RunSending(plan, out ran, out log, out runner, "XResult OP,HopOffL");
+            Assert.True(ran, log);
+            string csv = File.ReadAllText(runner.Exports.Single());
+            Assert.Contains("Output Power", csv);
+            Assert.Contains("Passed,MT8852B,", csv);
+        }
+
+        [Fact]
+        public void J42_CalibrationGroupValidatesTheEutPackage()
+        {
+            Host.KeepingEutSettings(() =>
+            {
+                Plan plan = Host.NewPlan("MT8852B.Calibration");
+                TaskFactory calibration = plan.Find("MT8852B.Calibration").Factory;
+                Assert.False(calibration.CreateValidationObject().Validate());
+                Host.Instrument(plan).MT8852BConfig.DUTControlData = Host.RegisterEut();
+                Assert.True(calibration.CreateValidationObject().Validate());
+            });
+        }
+
+        [Fact]
+        public void J43_VendorSpecificCalibrationRunsThroughTheEutPackage()
+        {
+            Host.KeepingEutSettings(() =>
+            {
+                const string vendor = "MT8852B.Calibration.Vendor Specific";
+                Plan plan = Host.NewPlan(vendor);
+                MT8852B mt = Host.Instrument(plan);
+                mt.MT8852BConfig.DUTControlData = Host.RegisterEut();
+                bool ran;
+                string log;
+                Runner runner;
+                List<string> sent = RunSending(plan, out ran, out log, out runner);
+                Assert.True(ran, log);
+                Host.InOrder(sent, "OPMD?", "OPMD CWMEAS", "CWRESULT POWER", "CWRESULT FREQOFF", "OPMD SCRIPT");
+                Assert.Equal(new[] { "power channel=0 result=7.4", "frequency channel=39 result=-71300", "complete" },
+                    File.ReadAllLines(mt.MT8852BConfig.DUTControlData.DLL_Info.SPath + ".results"));
+                Assert.Equal(ResultType.PASS, ((IResultData)plan.Find(vendor).Factory.CreateResultObject(null)).Status);
+                Assert.Contains("Chipset Vendor Defined Calibration", File.ReadAllText(runner.Reports.Single()));
+            });
+        }
+
+        /// <summary>The plug-in reads the switch from its own command line, so the example host runs
+        /// in a process of its own, with its own data folder. With the switch the Bluetooth config
+        /// (here a manual EUT address) is not written; the instrument's serial is stored on the first
+        /// run and, being the same, not again on the second.</summary>
+        [Fact]
+        public void J44_OptimizeSwitchSkipsConfigWritesAndKeepsTheSerial()
+        {
+            string folder = Path.Combine(Host.Temp, "j44-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Plan plan = Host.NewPlan(OP);
+            Host.Instrument(plan).BluetoothConfig.AddressSource = AddressSource.Manual;
+            Host.Instrument(plan).BluetoothConfig.EUTBluetoothAddress = "0A0B0C0D0E0F";
+            plan.Save(Path.Combine(folder, "plan.bin"));
+            string data = Host.DataFile(new[] { "XResult OP,HopOffL" });
+            Func<string> run = () =>
+            {
+                // relative paths: the example host leaves every argument starting with '/' to the plug-in
+                var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "example.exe") +
+                    "\" --plan plan.bin run out /OPTIMIZE_CMD_SEQ")
+                { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = folder };
+                start.EnvironmentVariables["XDG_DATA_HOME"] = folder;
+                start.EnvironmentVariables[Host.DataVariable] = data;
+                using (Process process = Process.Start(start))
+                {
+                    string output = process.StandardOutput.ReadToEnd();
+                    process.WaitForExit();
+                    return output;
+                }
+            };
+            string cps = Path.Combine(folder, "CombiTest", "MT8852BPlugIn.cps");
+            string first = run();
+            Assert.Contains("Connection made to EUT: 0x001122334455", first);
+            Assert.Contains("<Mt8852BSerial>000001</Mt8852BSerial>", File.ReadAllText(cps));
+            File.SetLastWriteTime(cps, new DateTime(2000, 1, 1));
+            Assert.Contains(OP + ": result Passed", run());
+            Assert.Equal(2000, File.GetLastWriteTime(cps).Year);
+        }
     }
 }
