@@ -192,7 +192,7 @@ namespace MT8852BPlugIn.Standards.EnhancedDataRate.SyncSeqAndTrailer
             // label6
             // 
             this.label6.AutoSize = true;
-            this.label6.Location = new System.Drawing.Point(195, 46);
+            this.label6.Location = new System.Drawing.Point(213, 46);
             this.label6.Name = "label6";
             this.label6.Size = new System.Drawing.Size(18, 13);
             this.label6.TabIndex = 6;
@@ -200,7 +200,7 @@ namespace MT8852BPlugIn.Standards.EnhancedDataRate.SyncSeqAndTrailer
             // 
             // syncSeqBitsErrorTextBox
             // 
-            this.syncSeqBitsErrorTextBox.Location = new System.Drawing.Point(147, 43);
+            this.syncSeqBitsErrorTextBox.Location = new System.Drawing.Point(165, 43);
             this.syncSeqBitsErrorTextBox.Name = "syncSeqBitsErrorTextBox";
             this.syncSeqBitsErrorTextBox.Size = new System.Drawing.Size(42, 21);
             this.syncSeqBitsErrorTextBox.TabIndex = 5;
@@ -208,7 +208,7 @@ namespace MT8852BPlugIn.Standards.EnhancedDataRate.SyncSeqAndTrailer
             // label5
             // 
             this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(6, 46);
+            this.label5.Location = new System.Drawing.Point(24, 46);
             this.label5.Name = "label5";
             this.label5.Size = new System.Drawing.Size(135, 13);
             this.label5.TabIndex = 4;
@@ -217,7 +217,7 @@ namespace MT8852BPlugIn.Standards.EnhancedDataRate.SyncSeqAndTrailer
             // label2
             // 
             this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(195, 73);
+            this.label2.Location = new System.Drawing.Point(213, 73);
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(18, 13);
             this.label2.TabIndex = 9;
@@ -225,7 +225,7 @@ namespace MT8852BPlugIn.Standards.EnhancedDataRate.SyncSeqAndTrailer
             // 
             // trailerBitsErrorTextBox
             // 
-            this.trailerBitsErrorTextBox.Location = new System.Drawing.Point(147, 70);
+            this.trailerBitsErrorTextBox.Location = new System.Drawing.Point(165, 70);
             this.trailerBitsErrorTextBox.Name = "trailerBitsErrorTextBox";
             this.trailerBitsErrorTextBox.Size = new System.Drawing.Size(42, 21);
             this.trailerBitsErrorTextBox.TabIndex = 8;
@@ -233,7 +233,7 @@ namespace MT8852BPlugIn.Standards.EnhancedDataRate.SyncSeqAndTrailer
             // label1
             // 
             this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(51, 73);
+            this.label1.Location = new System.Drawing.Point(69, 73);
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(90, 13);
             this.label1.TabIndex = 7;

@@ -72,7 +72,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.CarrierDrift
             // okButton
             // 
             this.okButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.okButton.Location = new System.Drawing.Point(292, 255);
+            this.okButton.Location = new System.Drawing.Point(312, 270);
             this.okButton.Name = "okButton";
             this.okButton.Size = new System.Drawing.Size(75, 23);
             this.okButton.TabIndex = 1;
@@ -84,7 +84,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.CarrierDrift
             // 
             this.cancelButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.cancelButton.Location = new System.Drawing.Point(373, 255);
+            this.cancelButton.Location = new System.Drawing.Point(393, 270);
             this.cancelButton.Name = "cancelButton";
             this.cancelButton.Size = new System.Drawing.Size(75, 23);
             this.cancelButton.TabIndex = 2;
@@ -101,7 +101,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.CarrierDrift
             this.tabControl.Location = new System.Drawing.Point(12, 12);
             this.tabControl.Name = "tabControl";
             this.tabControl.SelectedIndex = 0;
-            this.tabControl.Size = new System.Drawing.Size(436, 234);
+            this.tabControl.Size = new System.Drawing.Size(456, 249);
             this.tabControl.TabIndex = 0;
             // 
             // config
@@ -112,7 +112,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.CarrierDrift
             this.config.Location = new System.Drawing.Point(4, 22);
             this.config.Name = "config";
             this.config.Padding = new System.Windows.Forms.Padding(3);
-            this.config.Size = new System.Drawing.Size(428, 208);
+            this.config.Size = new System.Drawing.Size(448, 223);
             this.config.TabIndex = 0;
             this.config.Text = "Configuration";
             this.config.UseVisualStyleBackColor = true;
@@ -184,7 +184,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.CarrierDrift
             this.limits.Location = new System.Drawing.Point(4, 22);
             this.limits.Name = "limits";
             this.limits.Padding = new System.Windows.Forms.Padding(3);
-            this.limits.Size = new System.Drawing.Size(428, 208);
+            this.limits.Size = new System.Drawing.Size(448, 223);
             this.limits.TabIndex = 1;
             this.limits.Text = "Limits";
             this.limits.UseVisualStyleBackColor = true;
@@ -201,7 +201,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.CarrierDrift
             // label3
             // 
             this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(160, 10);
+            this.label3.Location = new System.Drawing.Point(165, 10);
             this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(60, 13);
             this.label3.TabIndex = 4;
@@ -210,7 +210,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.CarrierDrift
             // label4
             // 
             this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(225, 10);
+            this.label4.Location = new System.Drawing.Point(235, 10);
             this.label4.Name = "label4";
             this.label4.Size = new System.Drawing.Size(60, 13);
             this.label4.TabIndex = 5;
@@ -219,7 +219,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.CarrierDrift
             // label5
             // 
             this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(290, 10);
+            this.label5.Location = new System.Drawing.Point(305, 10);
             this.label5.Name = "label5";
             this.label5.Size = new System.Drawing.Size(60, 13);
             this.label5.TabIndex = 6;
@@ -228,7 +228,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.CarrierDrift
             // label6
             // 
             this.label6.AutoSize = true;
-            this.label6.Location = new System.Drawing.Point(355, 10);
+            this.label6.Location = new System.Drawing.Point(375, 10);
             this.label6.Name = "label6";
             this.label6.Size = new System.Drawing.Size(60, 13);
             this.label6.TabIndex = 7;
@@ -252,28 +252,28 @@ namespace MT8852BPlugIn.Standards.LowEnergy.CarrierDrift
             // 
             // maxNegativeOffsetTextBox
             // 
-            this.maxNegativeOffsetTextBox.Location = new System.Drawing.Point(160, 32);
+            this.maxNegativeOffsetTextBox.Location = new System.Drawing.Point(165, 32);
             this.maxNegativeOffsetTextBox.Name = "maxNegativeOffsetTextBox";
             this.maxNegativeOffsetTextBox.Size = new System.Drawing.Size(56, 21);
             this.maxNegativeOffsetTextBox.TabIndex = 10;
             // 
             // initialDriftRateTextBox
             // 
-            this.initialDriftRateTextBox.Location = new System.Drawing.Point(225, 32);
+            this.initialDriftRateTextBox.Location = new System.Drawing.Point(235, 32);
             this.initialDriftRateTextBox.Name = "initialDriftRateTextBox";
             this.initialDriftRateTextBox.Size = new System.Drawing.Size(56, 21);
             this.initialDriftRateTextBox.TabIndex = 11;
             // 
             // driftRateTextBox
             // 
-            this.driftRateTextBox.Location = new System.Drawing.Point(290, 32);
+            this.driftRateTextBox.Location = new System.Drawing.Point(305, 32);
             this.driftRateTextBox.Name = "driftRateTextBox";
             this.driftRateTextBox.Size = new System.Drawing.Size(56, 21);
             this.driftRateTextBox.TabIndex = 12;
             // 
             // driftTextBox
             // 
-            this.driftTextBox.Location = new System.Drawing.Point(355, 32);
+            this.driftTextBox.Location = new System.Drawing.Point(375, 32);
             this.driftTextBox.Name = "driftTextBox";
             this.driftTextBox.Size = new System.Drawing.Size(56, 21);
             this.driftTextBox.TabIndex = 13;
@@ -296,28 +296,28 @@ namespace MT8852BPlugIn.Standards.LowEnergy.CarrierDrift
             // 
             // maxNegativeOffset2LeTextBox
             // 
-            this.maxNegativeOffset2LeTextBox.Location = new System.Drawing.Point(160, 59);
+            this.maxNegativeOffset2LeTextBox.Location = new System.Drawing.Point(165, 59);
             this.maxNegativeOffset2LeTextBox.Name = "maxNegativeOffset2LeTextBox";
             this.maxNegativeOffset2LeTextBox.Size = new System.Drawing.Size(56, 21);
             this.maxNegativeOffset2LeTextBox.TabIndex = 16;
             // 
             // initialDriftRate2LeTextBox
             // 
-            this.initialDriftRate2LeTextBox.Location = new System.Drawing.Point(225, 59);
+            this.initialDriftRate2LeTextBox.Location = new System.Drawing.Point(235, 59);
             this.initialDriftRate2LeTextBox.Name = "initialDriftRate2LeTextBox";
             this.initialDriftRate2LeTextBox.Size = new System.Drawing.Size(56, 21);
             this.initialDriftRate2LeTextBox.TabIndex = 17;
             // 
             // driftRate2LeTextBox
             // 
-            this.driftRate2LeTextBox.Location = new System.Drawing.Point(290, 59);
+            this.driftRate2LeTextBox.Location = new System.Drawing.Point(305, 59);
             this.driftRate2LeTextBox.Name = "driftRate2LeTextBox";
             this.driftRate2LeTextBox.Size = new System.Drawing.Size(56, 21);
             this.driftRate2LeTextBox.TabIndex = 18;
             // 
             // drift2LeTextBox
             // 
-            this.drift2LeTextBox.Location = new System.Drawing.Point(355, 59);
+            this.drift2LeTextBox.Location = new System.Drawing.Point(375, 59);
             this.drift2LeTextBox.Name = "drift2LeTextBox";
             this.drift2LeTextBox.Size = new System.Drawing.Size(56, 21);
             this.drift2LeTextBox.TabIndex = 19;
@@ -340,28 +340,28 @@ namespace MT8852BPlugIn.Standards.LowEnergy.CarrierDrift
             // 
             // maxNegativeOffsetBlr8TextBox
             // 
-            this.maxNegativeOffsetBlr8TextBox.Location = new System.Drawing.Point(160, 86);
+            this.maxNegativeOffsetBlr8TextBox.Location = new System.Drawing.Point(165, 86);
             this.maxNegativeOffsetBlr8TextBox.Name = "maxNegativeOffsetBlr8TextBox";
             this.maxNegativeOffsetBlr8TextBox.Size = new System.Drawing.Size(56, 21);
             this.maxNegativeOffsetBlr8TextBox.TabIndex = 22;
             // 
             // initialDriftRateBlr8TextBox
             // 
-            this.initialDriftRateBlr8TextBox.Location = new System.Drawing.Point(225, 86);
+            this.initialDriftRateBlr8TextBox.Location = new System.Drawing.Point(235, 86);
             this.initialDriftRateBlr8TextBox.Name = "initialDriftRateBlr8TextBox";
             this.initialDriftRateBlr8TextBox.Size = new System.Drawing.Size(56, 21);
             this.initialDriftRateBlr8TextBox.TabIndex = 23;
             // 
             // driftRateBlr8TextBox
             // 
-            this.driftRateBlr8TextBox.Location = new System.Drawing.Point(290, 86);
+            this.driftRateBlr8TextBox.Location = new System.Drawing.Point(305, 86);
             this.driftRateBlr8TextBox.Name = "driftRateBlr8TextBox";
             this.driftRateBlr8TextBox.Size = new System.Drawing.Size(56, 21);
             this.driftRateBlr8TextBox.TabIndex = 24;
             // 
             // driftBlr8TextBox
             // 
-            this.driftBlr8TextBox.Location = new System.Drawing.Point(355, 86);
+            this.driftBlr8TextBox.Location = new System.Drawing.Point(375, 86);
             this.driftBlr8TextBox.Name = "driftBlr8TextBox";
             this.driftBlr8TextBox.Size = new System.Drawing.Size(56, 21);
             this.driftBlr8TextBox.TabIndex = 25;
@@ -384,28 +384,28 @@ namespace MT8852BPlugIn.Standards.LowEnergy.CarrierDrift
             // 
             // maxNegativeOffsetCTETextBox
             // 
-            this.maxNegativeOffsetCTETextBox.Location = new System.Drawing.Point(160, 113);
+            this.maxNegativeOffsetCTETextBox.Location = new System.Drawing.Point(165, 113);
             this.maxNegativeOffsetCTETextBox.Name = "maxNegativeOffsetCTETextBox";
             this.maxNegativeOffsetCTETextBox.Size = new System.Drawing.Size(56, 21);
             this.maxNegativeOffsetCTETextBox.TabIndex = 28;
             // 
             // initialDriftRateCTETextBox
             // 
-            this.initialDriftRateCTETextBox.Location = new System.Drawing.Point(225, 113);
+            this.initialDriftRateCTETextBox.Location = new System.Drawing.Point(235, 113);
             this.initialDriftRateCTETextBox.Name = "initialDriftRateCTETextBox";
             this.initialDriftRateCTETextBox.Size = new System.Drawing.Size(56, 21);
             this.initialDriftRateCTETextBox.TabIndex = 29;
             // 
             // driftRateCTETextBox
             // 
-            this.driftRateCTETextBox.Location = new System.Drawing.Point(290, 113);
+            this.driftRateCTETextBox.Location = new System.Drawing.Point(305, 113);
             this.driftRateCTETextBox.Name = "driftRateCTETextBox";
             this.driftRateCTETextBox.Size = new System.Drawing.Size(56, 21);
             this.driftRateCTETextBox.TabIndex = 30;
             // 
             // driftCTETextBox
             // 
-            this.driftCTETextBox.Location = new System.Drawing.Point(355, 113);
+            this.driftCTETextBox.Location = new System.Drawing.Point(375, 113);
             this.driftCTETextBox.Name = "driftCTETextBox";
             this.driftCTETextBox.Size = new System.Drawing.Size(56, 21);
             this.driftCTETextBox.TabIndex = 31;
@@ -428,28 +428,28 @@ namespace MT8852BPlugIn.Standards.LowEnergy.CarrierDrift
             // 
             // maxNegativeOffset2CTETextBox
             // 
-            this.maxNegativeOffset2CTETextBox.Location = new System.Drawing.Point(160, 140);
+            this.maxNegativeOffset2CTETextBox.Location = new System.Drawing.Point(165, 140);
             this.maxNegativeOffset2CTETextBox.Name = "maxNegativeOffset2CTETextBox";
             this.maxNegativeOffset2CTETextBox.Size = new System.Drawing.Size(56, 21);
             this.maxNegativeOffset2CTETextBox.TabIndex = 34;
             // 
             // initialDriftRate2CTETextBox
             // 
-            this.initialDriftRate2CTETextBox.Location = new System.Drawing.Point(225, 140);
+            this.initialDriftRate2CTETextBox.Location = new System.Drawing.Point(235, 140);
             this.initialDriftRate2CTETextBox.Name = "initialDriftRate2CTETextBox";
             this.initialDriftRate2CTETextBox.Size = new System.Drawing.Size(56, 21);
             this.initialDriftRate2CTETextBox.TabIndex = 35;
             // 
             // driftRate2CTETextBox
             // 
-            this.driftRate2CTETextBox.Location = new System.Drawing.Point(290, 140);
+            this.driftRate2CTETextBox.Location = new System.Drawing.Point(305, 140);
             this.driftRate2CTETextBox.Name = "driftRate2CTETextBox";
             this.driftRate2CTETextBox.Size = new System.Drawing.Size(56, 21);
             this.driftRate2CTETextBox.TabIndex = 36;
             // 
             // drift2CTETextBox
             // 
-            this.drift2CTETextBox.Location = new System.Drawing.Point(355, 140);
+            this.drift2CTETextBox.Location = new System.Drawing.Point(375, 140);
             this.drift2CTETextBox.Name = "drift2CTETextBox";
             this.drift2CTETextBox.Size = new System.Drawing.Size(56, 21);
             this.drift2CTETextBox.TabIndex = 37;
@@ -457,7 +457,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.CarrierDrift
             // label12
             // 
             this.label12.AutoSize = true;
-            this.label12.Location = new System.Drawing.Point(355, 170);
+            this.label12.Location = new System.Drawing.Point(375, 170);
             this.label12.Name = "label12";
             this.label12.Size = new System.Drawing.Size(24, 13);
             this.label12.TabIndex = 38;
@@ -466,7 +466,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.CarrierDrift
             // defaultButton
             // 
             this.defaultButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.defaultButton.Location = new System.Drawing.Point(12, 255);
+            this.defaultButton.Location = new System.Drawing.Point(12, 270);
             this.defaultButton.Name = "defaultButton";
             this.defaultButton.Size = new System.Drawing.Size(75, 23);
             this.defaultButton.TabIndex = 4;
@@ -480,7 +480,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.CarrierDrift
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.CancelButton = this.cancelButton;
-            this.ClientSize = new System.Drawing.Size(460, 290);
+            this.ClientSize = new System.Drawing.Size(480, 305);
             this.Controls.Add(this.defaultButton);
             this.Controls.Add(this.cancelButton);
             this.Controls.Add(this.okButton);

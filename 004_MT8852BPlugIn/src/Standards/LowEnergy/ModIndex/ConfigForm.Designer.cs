@@ -58,7 +58,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.ModIndex
             // okButton
             // 
             this.okButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.okButton.Location = new System.Drawing.Point(292, 220);
+            this.okButton.Location = new System.Drawing.Point(312, 220);
             this.okButton.Name = "okButton";
             this.okButton.Size = new System.Drawing.Size(75, 23);
             this.okButton.TabIndex = 1;
@@ -70,7 +70,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.ModIndex
             // 
             this.cancelButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.cancelButton.Location = new System.Drawing.Point(373, 220);
+            this.cancelButton.Location = new System.Drawing.Point(393, 220);
             this.cancelButton.Name = "cancelButton";
             this.cancelButton.Size = new System.Drawing.Size(75, 23);
             this.cancelButton.TabIndex = 2;
@@ -87,7 +87,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.ModIndex
             this.tabControl.Location = new System.Drawing.Point(12, 12);
             this.tabControl.Name = "tabControl";
             this.tabControl.SelectedIndex = 0;
-            this.tabControl.Size = new System.Drawing.Size(436, 199);
+            this.tabControl.Size = new System.Drawing.Size(456, 199);
             this.tabControl.TabIndex = 0;
             // 
             // config
@@ -100,7 +100,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.ModIndex
             this.config.Location = new System.Drawing.Point(4, 22);
             this.config.Name = "config";
             this.config.Padding = new System.Windows.Forms.Padding(3);
-            this.config.Size = new System.Drawing.Size(428, 173);
+            this.config.Size = new System.Drawing.Size(448, 173);
             this.config.TabIndex = 0;
             this.config.Text = "Configuration";
             this.config.UseVisualStyleBackColor = true;
@@ -173,7 +173,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.ModIndex
             this.limits.Location = new System.Drawing.Point(4, 22);
             this.limits.Name = "limits";
             this.limits.Padding = new System.Windows.Forms.Padding(3);
-            this.limits.Size = new System.Drawing.Size(428, 173);
+            this.limits.Size = new System.Drawing.Size(448, 173);
             this.limits.TabIndex = 1;
             this.limits.Text = "Limits";
             this.limits.UseVisualStyleBackColor = true;
@@ -190,7 +190,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.ModIndex
             // label4
             // 
             this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(160, 10);
+            this.label4.Location = new System.Drawing.Point(165, 10);
             this.label4.Name = "label4";
             this.label4.Size = new System.Drawing.Size(60, 13);
             this.label4.TabIndex = 6;
@@ -199,7 +199,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.ModIndex
             // label5
             // 
             this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(225, 10);
+            this.label5.Location = new System.Drawing.Point(235, 10);
             this.label5.Name = "label5";
             this.label5.Size = new System.Drawing.Size(60, 13);
             this.label5.TabIndex = 7;
@@ -208,7 +208,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.ModIndex
             // label6
             // 
             this.label6.AutoSize = true;
-            this.label6.Location = new System.Drawing.Point(290, 10);
+            this.label6.Location = new System.Drawing.Point(305, 10);
             this.label6.Name = "label6";
             this.label6.Size = new System.Drawing.Size(60, 13);
             this.label6.TabIndex = 8;
@@ -217,7 +217,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.ModIndex
             // label7
             // 
             this.label7.AutoSize = true;
-            this.label7.Location = new System.Drawing.Point(355, 10);
+            this.label7.Location = new System.Drawing.Point(375, 10);
             this.label7.Name = "label7";
             this.label7.Size = new System.Drawing.Size(60, 13);
             this.label7.TabIndex = 9;
@@ -241,21 +241,21 @@ namespace MT8852BPlugIn.Standards.LowEnergy.ModIndex
             // 
             // f1AvgMaxTextBox
             // 
-            this.f1AvgMaxTextBox.Location = new System.Drawing.Point(160, 32);
+            this.f1AvgMaxTextBox.Location = new System.Drawing.Point(165, 32);
             this.f1AvgMaxTextBox.Name = "f1AvgMaxTextBox";
             this.f1AvgMaxTextBox.Size = new System.Drawing.Size(56, 21);
             this.f1AvgMaxTextBox.TabIndex = 12;
             // 
             // f2MaxTextBox
             // 
-            this.f2MaxTextBox.Location = new System.Drawing.Point(225, 32);
+            this.f2MaxTextBox.Location = new System.Drawing.Point(235, 32);
             this.f2MaxTextBox.Name = "f2MaxTextBox";
             this.f2MaxTextBox.Size = new System.Drawing.Size(56, 21);
             this.f2MaxTextBox.TabIndex = 13;
             // 
             // f1F2RatioTextBox
             // 
-            this.f1F2RatioTextBox.Location = new System.Drawing.Point(290, 32);
+            this.f1F2RatioTextBox.Location = new System.Drawing.Point(305, 32);
             this.f1F2RatioTextBox.Name = "f1F2RatioTextBox";
             this.f1F2RatioTextBox.Size = new System.Drawing.Size(56, 21);
             this.f1F2RatioTextBox.TabIndex = 14;
@@ -278,21 +278,21 @@ namespace MT8852BPlugIn.Standards.LowEnergy.ModIndex
             // 
             // f1AvgMax2LeTextBox
             // 
-            this.f1AvgMax2LeTextBox.Location = new System.Drawing.Point(160, 59);
+            this.f1AvgMax2LeTextBox.Location = new System.Drawing.Point(165, 59);
             this.f1AvgMax2LeTextBox.Name = "f1AvgMax2LeTextBox";
             this.f1AvgMax2LeTextBox.Size = new System.Drawing.Size(56, 21);
             this.f1AvgMax2LeTextBox.TabIndex = 17;
             // 
             // f2Max2LeTextBox
             // 
-            this.f2Max2LeTextBox.Location = new System.Drawing.Point(225, 59);
+            this.f2Max2LeTextBox.Location = new System.Drawing.Point(235, 59);
             this.f2Max2LeTextBox.Name = "f2Max2LeTextBox";
             this.f2Max2LeTextBox.Size = new System.Drawing.Size(56, 21);
             this.f2Max2LeTextBox.TabIndex = 18;
             // 
             // f1F2Ratio2LeTextBox
             // 
-            this.f1F2Ratio2LeTextBox.Location = new System.Drawing.Point(290, 59);
+            this.f1F2Ratio2LeTextBox.Location = new System.Drawing.Point(305, 59);
             this.f1F2Ratio2LeTextBox.Name = "f1F2Ratio2LeTextBox";
             this.f1F2Ratio2LeTextBox.Size = new System.Drawing.Size(56, 21);
             this.f1F2Ratio2LeTextBox.TabIndex = 19;
@@ -315,14 +315,14 @@ namespace MT8852BPlugIn.Standards.LowEnergy.ModIndex
             // 
             // f1AvgMaxBlr8TextBox
             // 
-            this.f1AvgMaxBlr8TextBox.Location = new System.Drawing.Point(160, 86);
+            this.f1AvgMaxBlr8TextBox.Location = new System.Drawing.Point(165, 86);
             this.f1AvgMaxBlr8TextBox.Name = "f1AvgMaxBlr8TextBox";
             this.f1AvgMaxBlr8TextBox.Size = new System.Drawing.Size(56, 21);
             this.f1AvgMaxBlr8TextBox.TabIndex = 22;
             // 
             // f1MaxBlr8TextBox
             // 
-            this.f1MaxBlr8TextBox.Location = new System.Drawing.Point(355, 86);
+            this.f1MaxBlr8TextBox.Location = new System.Drawing.Point(375, 86);
             this.f1MaxBlr8TextBox.Name = "f1MaxBlr8TextBox";
             this.f1MaxBlr8TextBox.Size = new System.Drawing.Size(56, 21);
             this.f1MaxBlr8TextBox.TabIndex = 23;
@@ -353,7 +353,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.ModIndex
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.CancelButton = this.cancelButton;
-            this.ClientSize = new System.Drawing.Size(460, 255);
+            this.ClientSize = new System.Drawing.Size(480, 255);
             this.Controls.Add(this.defaultButton);
             this.Controls.Add(this.cancelButton);
             this.Controls.Add(this.okButton);

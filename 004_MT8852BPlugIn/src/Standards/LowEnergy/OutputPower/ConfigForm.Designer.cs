@@ -49,7 +49,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.OutputPower
             // okButton
             // 
             this.okButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.okButton.Location = new System.Drawing.Point(222, 255);
+            this.okButton.Location = new System.Drawing.Point(252, 255);
             this.okButton.Name = "okButton";
             this.okButton.Size = new System.Drawing.Size(75, 23);
             this.okButton.TabIndex = 1;
@@ -61,7 +61,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.OutputPower
             // 
             this.cancelButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.cancelButton.Location = new System.Drawing.Point(303, 255);
+            this.cancelButton.Location = new System.Drawing.Point(333, 255);
             this.cancelButton.Name = "cancelButton";
             this.cancelButton.Size = new System.Drawing.Size(75, 23);
             this.cancelButton.TabIndex = 2;
@@ -78,7 +78,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.OutputPower
             this.tabControl.Location = new System.Drawing.Point(12, 12);
             this.tabControl.Name = "tabControl";
             this.tabControl.SelectedIndex = 0;
-            this.tabControl.Size = new System.Drawing.Size(366, 234);
+            this.tabControl.Size = new System.Drawing.Size(396, 234);
             this.tabControl.TabIndex = 0;
             // 
             // config
@@ -89,7 +89,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.OutputPower
             this.config.Location = new System.Drawing.Point(4, 22);
             this.config.Name = "config";
             this.config.Padding = new System.Windows.Forms.Padding(3);
-            this.config.Size = new System.Drawing.Size(358, 208);
+            this.config.Size = new System.Drawing.Size(388, 208);
             this.config.TabIndex = 0;
             this.config.Text = "Configuration";
             this.config.UseVisualStyleBackColor = true;
@@ -138,7 +138,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.OutputPower
             this.limits.Location = new System.Drawing.Point(4, 22);
             this.limits.Name = "limits";
             this.limits.Padding = new System.Windows.Forms.Padding(3);
-            this.limits.Size = new System.Drawing.Size(358, 208);
+            this.limits.Size = new System.Drawing.Size(388, 208);
             this.limits.TabIndex = 1;
             this.limits.Text = "Limits";
             this.limits.UseVisualStyleBackColor = true;
@@ -148,25 +148,25 @@ namespace MT8852BPlugIn.Standards.LowEnergy.OutputPower
             this.label2.AutoSize = true;
             this.label2.Location = new System.Drawing.Point(130, 22);
             this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(66, 13);
+            this.label2.Size = new System.Drawing.Size(84, 13);
             this.label2.TabIndex = 3;
             this.label2.Text = "Min Average";
             // 
             // label3
             // 
             this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(200, 22);
+            this.label3.Location = new System.Drawing.Point(220, 22);
             this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(66, 13);
+            this.label3.Size = new System.Drawing.Size(84, 13);
             this.label3.TabIndex = 4;
             this.label3.Text = "Max Average";
             // 
             // label4
             // 
             this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(270, 22);
+            this.label4.Location = new System.Drawing.Point(310, 22);
             this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(66, 13);
+            this.label4.Size = new System.Drawing.Size(84, 13);
             this.label4.TabIndex = 5;
             this.label4.Text = "Peak to Average";
             // 
@@ -188,14 +188,14 @@ namespace MT8852BPlugIn.Standards.LowEnergy.OutputPower
             // 
             // maximumAverageTextBox
             // 
-            this.maximumAverageTextBox.Location = new System.Drawing.Point(200, 42);
+            this.maximumAverageTextBox.Location = new System.Drawing.Point(220, 42);
             this.maximumAverageTextBox.Name = "maximumAverageTextBox";
             this.maximumAverageTextBox.Size = new System.Drawing.Size(56, 21);
             this.maximumAverageTextBox.TabIndex = 8;
             // 
             // peakToAverageTextBox
             // 
-            this.peakToAverageTextBox.Location = new System.Drawing.Point(270, 42);
+            this.peakToAverageTextBox.Location = new System.Drawing.Point(310, 42);
             this.peakToAverageTextBox.Name = "peakToAverageTextBox";
             this.peakToAverageTextBox.Size = new System.Drawing.Size(56, 21);
             this.peakToAverageTextBox.TabIndex = 9;
@@ -203,7 +203,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.OutputPower
             // label6
             // 
             this.label6.AutoSize = true;
-            this.label6.Location = new System.Drawing.Point(332, 45);
+            this.label6.Location = new System.Drawing.Point(372, 45);
             this.label6.Name = "label6";
             this.label6.Size = new System.Drawing.Size(27, 13);
             this.label6.TabIndex = 10;
@@ -227,14 +227,14 @@ namespace MT8852BPlugIn.Standards.LowEnergy.OutputPower
             // 
             // maximumAverageCTETextBox
             // 
-            this.maximumAverageCTETextBox.Location = new System.Drawing.Point(200, 69);
+            this.maximumAverageCTETextBox.Location = new System.Drawing.Point(220, 69);
             this.maximumAverageCTETextBox.Name = "maximumAverageCTETextBox";
             this.maximumAverageCTETextBox.Size = new System.Drawing.Size(56, 21);
             this.maximumAverageCTETextBox.TabIndex = 13;
             // 
             // peakToAverageCTETextBox
             // 
-            this.peakToAverageCTETextBox.Location = new System.Drawing.Point(270, 69);
+            this.peakToAverageCTETextBox.Location = new System.Drawing.Point(310, 69);
             this.peakToAverageCTETextBox.Name = "peakToAverageCTETextBox";
             this.peakToAverageCTETextBox.Size = new System.Drawing.Size(56, 21);
             this.peakToAverageCTETextBox.TabIndex = 14;
@@ -242,7 +242,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.OutputPower
             // label8
             // 
             this.label8.AutoSize = true;
-            this.label8.Location = new System.Drawing.Point(332, 72);
+            this.label8.Location = new System.Drawing.Point(372, 72);
             this.label8.Name = "label8";
             this.label8.Size = new System.Drawing.Size(27, 13);
             this.label8.TabIndex = 15;
@@ -265,7 +265,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.OutputPower
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.CancelButton = this.cancelButton;
-            this.ClientSize = new System.Drawing.Size(390, 290);
+            this.ClientSize = new System.Drawing.Size(420, 290);
             this.Controls.Add(this.defaultButton);
             this.Controls.Add(this.cancelButton);
             this.Controls.Add(this.okButton);

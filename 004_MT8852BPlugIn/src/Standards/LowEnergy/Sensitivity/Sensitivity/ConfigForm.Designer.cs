@@ -150,11 +150,11 @@ namespace MT8852BPlugIn.Standards.LowEnergy.Sensitivity.Sensitivity
             // label4
             // 
             this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(20, 87);
+            this.label4.Location = new System.Drawing.Point(41, 87);
             this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(97, 13);
+            this.label4.Size = new System.Drawing.Size(76, 13);
             this.label4.TabIndex = 5;
-            this.label4.Text = "Transmit Power LR2:";
+            this.label4.Text = "Tx Power LR2:";
             // 
             // txPowerLR2TextBox
             // 
@@ -175,11 +175,11 @@ namespace MT8852BPlugIn.Standards.LowEnergy.Sensitivity.Sensitivity
             // label6
             // 
             this.label6.AutoSize = true;
-            this.label6.Location = new System.Drawing.Point(20, 114);
+            this.label6.Location = new System.Drawing.Point(41, 114);
             this.label6.Name = "label6";
-            this.label6.Size = new System.Drawing.Size(97, 13);
+            this.label6.Size = new System.Drawing.Size(76, 13);
             this.label6.TabIndex = 8;
-            this.label6.Text = "Transmit Power LR8:";
+            this.label6.Text = "Tx Power LR8:";
             // 
             // txPowerLR8TextBox
             // 
@@ -200,7 +200,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.Sensitivity.Sensitivity
             // dirtyTransmitterCheckBox
             // 
             this.dirtyTransmitterCheckBox.AutoSize = true;
-            this.dirtyTransmitterCheckBox.Location = new System.Drawing.Point(123, 140);
+            this.dirtyTransmitterCheckBox.Location = new System.Drawing.Point(16, 145);
             this.dirtyTransmitterCheckBox.Name = "dirtyTransmitterCheckBox";
             this.dirtyTransmitterCheckBox.Size = new System.Drawing.Size(107, 17);
             this.dirtyTransmitterCheckBox.TabIndex = 11;
@@ -210,7 +210,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.Sensitivity.Sensitivity
             // driftCheckBox
             // 
             this.driftCheckBox.AutoSize = true;
-            this.driftCheckBox.Location = new System.Drawing.Point(123, 163);
+            this.driftCheckBox.Location = new System.Drawing.Point(150, 145);
             this.driftCheckBox.Name = "driftCheckBox";
             this.driftCheckBox.Size = new System.Drawing.Size(47, 17);
             this.driftCheckBox.TabIndex = 12;

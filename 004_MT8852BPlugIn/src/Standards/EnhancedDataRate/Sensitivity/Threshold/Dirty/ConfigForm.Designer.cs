@@ -167,7 +167,7 @@ namespace MT8852BPlugIn.Standards.EnhancedDataRate.Sensitivity.Threshold.Dirty
             // dirtyTransmitterCheckBox
             // 
             this.dirtyTransmitterCheckBox.AutoSize = true;
-            this.dirtyTransmitterCheckBox.Location = new System.Drawing.Point(225, 126);
+            this.dirtyTransmitterCheckBox.Location = new System.Drawing.Point(225, 120);
             this.dirtyTransmitterCheckBox.Name = "dirtyTransmitterCheckBox";
             this.dirtyTransmitterCheckBox.Size = new System.Drawing.Size(107, 17);
             this.dirtyTransmitterCheckBox.TabIndex = 26;
@@ -177,7 +177,7 @@ namespace MT8852BPlugIn.Standards.EnhancedDataRate.Sensitivity.Threshold.Dirty
             // driftCheckBox
             // 
             this.driftCheckBox.AutoSize = true;
-            this.driftCheckBox.Location = new System.Drawing.Point(335, 126);
+            this.driftCheckBox.Location = new System.Drawing.Point(225, 139);
             this.driftCheckBox.Name = "driftCheckBox";
             this.driftCheckBox.Size = new System.Drawing.Size(47, 17);
             this.driftCheckBox.TabIndex = 27;
