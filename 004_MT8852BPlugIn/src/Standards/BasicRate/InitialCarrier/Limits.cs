@@ -15,8 +15,8 @@ namespace MT8852BPlugIn.Standards.BasicRate.InitialCarrier
         /// Both offsets are limited to the range -200 to 200 kHz and are shown with format "0". The
         /// second argument is the command keyword sent to the instrument.
         /// </summary>
-        private Number<int> maximumPositive = new Number<int>("Max negative offset", "MXPOSLIM", -200, 200, "0", MT8852BPlugIn.Units.Frequency.kHz());
-        private Number<int> maximumNegitive = new Number<int>("Max positive offset", "MXNEGLIM", -200, 200, "0", MT8852BPlugIn.Units.Frequency.kHz());
+        private Number<int> maximumPositive = new Number<int>("Max positive offset", "MXPOSLIM", -200, 200, "0", MT8852BPlugIn.Units.Frequency.kHz());
+        private Number<int> maximumNegitive = new Number<int>("Max negative offset", "MXNEGLIM", -200, 200, "0", MT8852BPlugIn.Units.Frequency.kHz());
 
         /// <summary>
         /// Initializes a new instance of the <see cref="Limits"/> class.
