@@ -139,8 +139,7 @@ namespace MT8852BPlugIn.Tests
                     lines.Add(query + " = TRUE,Random,1,1,1,1,PASS,PASS");
                     continue;
                 }
-                string layout = Layouts.Where(l => parts[1].StartsWith(l.Key)).OrderBy(l => -l.Key.Length).First().Value;
-                string tail = " = " + string.Join(",", layout.Select(c => c == 'V' ? "TRUE" : c == 'P' ? "PASS" : "1"));
+                string tail = " = " + Tail(parts[1]);
                 lines.Add(query + tail);
                 // LEICD gets its extension code only when the script config is written
                 lines.Add(query + ",1" + tail);
@@ -149,6 +148,13 @@ namespace MT8852BPlugIn.Tests
             string file = Path.Combine(Temp, Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllLines(file, lines);
             return file;
+        }
+
+        /// <summary>A valid, passing reply tail (after test name and stage) for a test's result name.</summary>
+        public static string Tail(string resultName)
+        {
+            string layout = Layouts.Where(l => resultName.StartsWith(l.Key)).OrderBy(l => -l.Key.Length).First().Value;
+            return string.Join(",", layout.Select(c => c == 'V' ? "TRUE" : c == 'P' ? "PASS" : "1"));
         }
 
         /// <summary>Keeps the EUT settings file (DUTSettings.52B) as it was around the action.</summary>

@@ -18,7 +18,7 @@ namespace MT8852BPlugIn.InstrSystem
         public void SetConfig(int channel, ulong modScheme, float gateWidth)
         {
             // Gate width is scaled by 0.001 before sending, e.g. 500 is sent as 0.5.
-            this.mt8852b.CommsInterface.Write(string.Format("CWMEAS CHAN, {0}, {1}", channel.ToString(), (gateWidth * 0.001).ToString()));
+            this.mt8852b.CommsInterface.Write(string.Format("CWMEAS CHAN, {0}, {1}", channel.ToString(), (gateWidth * 0.001).ToString(System.Globalization.CultureInfo.InvariantCulture)));
             // Returns only after the instrument reports completion, so later result queries see
             // the new setup.
             CommsHelp.OperationComplete(this.mt8852b.CommsInterface);
@@ -32,7 +32,7 @@ namespace MT8852BPlugIn.InstrSystem
         {
             string strPower = this.mt8852b.CommsInterface.Query("CWRESULT POWER");
 
-            if (!float.TryParse(strPower, out power))
+            if (!float.TryParse(strPower, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out power))
             {
                 throw new InvalidOperationException(string.Format("Unable to cast string '{0}' to float value.", strPower));
             }
@@ -44,7 +44,7 @@ namespace MT8852BPlugIn.InstrSystem
         {
             string strFreqOff = this.mt8852b.CommsInterface.Query("CWRESULT FREQOFF");
 
-            if (!float.TryParse(strFreqOff, out frequency))
+            if (!float.TryParse(strFreqOff, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out frequency))
             {
                 throw new InvalidOperationException(string.Format("Unable to cast string '{0}' to float value.", strFreqOff));
             }

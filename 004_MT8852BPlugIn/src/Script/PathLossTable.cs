@@ -90,7 +90,7 @@ namespace MT8852BPlugIn.Script
             commands.Add("PATHTBLCLR " + tableNumber.ToString());
             foreach (PathOffset pathOffset in table)
             {
-                commands.Add("PATHEDIT " + tableNumber.ToString() + ", FREQ, " + pathOffset.Frequency.ToString() + "MHZ, " + pathOffset.Offset.ToString());
+                commands.Add("PATHEDIT " + tableNumber.ToString() + ", FREQ, " + pathOffset.Frequency.ToString() + "MHZ, " + pathOffset.Offset.CommandFormat(pathOffset.Offset.Value));
             }
             
             return commands;
