@@ -48,6 +48,8 @@ namespace MT8852BPlugIn.Tests
         static Host()
         {
             Directory.CreateDirectory(Temp);
+            // the tests' own instrument data (address 27, every option), not the sample file in bin/
+            Environment.SetEnvironmentVariable(DataVariable, DataFile(new string[0]));
         }
 
         /// <summary>The path of a test item in script 3, e.g. "...Script 3.Basic Rate.Output Power".</summary>

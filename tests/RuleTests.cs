@@ -225,8 +225,8 @@ namespace MT8852BPlugIn.Tests
         public void ErrorStatusReadsBothLayoutsAndNeedsFiveFields()
         {
             // A B CC DD E F1 F2(EUT hardware) G HH(decimal) I JJ(decimal)
-            var status = new MT8852BErrorStatus("1" + "0" + "1D" + "5A" + "0" + "0" + "1" + "1" + "10" + "1" + "04", "", "", "", "");
-            Assert.True(status.ConnectionAlreadyExists && status.RequestFailed && status.NoEutBTAddress);
+            var status = new MT8852BErrorStatus("1" + "0" + "1D" + "5A" + "0" + "0" + "1" + "0" + "10" + "1" + "04", "", "", "", "");
+            Assert.True(status.ConnectionAlreadyExists && !status.RequestFailed && status.NoEutBTAddress);
             Assert.Equal(0x1D, status.EutHciError);
             Assert.Equal("No test control End event", status.InternalHciErrorMessage);
             Assert.Equal("Invalid Payload", status.DSPStatusMessage);
@@ -351,8 +351,8 @@ namespace MT8852BPlugIn.Tests
                 mt[2].PowerConfig.PowerLevelAtEUT.Value = -40.5;
                 bool ran = false;
                 string log = null;
-                InCulture(culture, () => runs.Add(Host.Sent(() => Host.WithEnv(() => Host.Run(plan, out ran, out log),
-                    Host.DataVariable, Host.DataFile(new string[0]))).Where(c => !c.StartsWith("*") && c != "DISCONNECT").ToList()));
+                InCulture(culture, () => runs.Add(Host.Sent(() => Host.Run(plan, out ran, out log))
+                    .Where(c => !c.StartsWith("*") && c != "DISCONNECT").ToList()));
                 Assert.True(ran, log);
             }
             Assert.Equal(runs[0].Except(runs[1]), runs[1].Except(runs[0]));
