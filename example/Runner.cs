@@ -20,6 +20,7 @@ namespace MT8852BPlugIn.Example
         private readonly Plan plan;
         private readonly TextWriter log;
         private readonly List<PlanNode> started = new List<PlanNode>();
+        private readonly HashSet<object> watched = new HashSet<object>();
         private int referenceId;
 
         public Runner(Plan plan, TextWriter log)
@@ -74,8 +75,9 @@ namespace MT8852BPlugIn.Example
                 WriteResults(outputFolder);
             for (int i = started.Count - 1; i >= 0; i--)
             {
+                IInitialize initialize = started[i].Factory.CreateInitializeObject();
                 Watch(started[i]);
-                started[i].Factory.CreateInitializeObject().Finalize();
+                initialize.Finalize();
             }
             return ran;
         }
@@ -99,9 +101,11 @@ namespace MT8852BPlugIn.Example
             TaskFactory factory = node.Factory;
             if (factory.CanInitialize)
             {
+                // A factory may hand out its diagnostics and progress from the object it made last.
+                IInitialize initialize = factory.CreateInitializeObject();
                 Watch(node);
                 started.Add(node);
-                if (!factory.CreateInitializeObject().Initialize(runSettings))
+                if (!initialize.Initialize(runSettings))
                 {
                     IDiagnostics diagnostics = factory.CreateDiagnosticsObject();
                     log.WriteLine("{0}: initialise failed{1}", node.Path,
@@ -127,14 +131,14 @@ namespace MT8852BPlugIn.Example
         private void Watch(PlanNode node)
         {
             IDiagnostics diagnostics = node.Factory.CreateDiagnosticsObject();
-            if (diagnostics != null)
+            if (diagnostics != null && watched.Add(Tuple.Create(diagnostics, "messages")))
                 diagnostics.MessageUpdated += (s, e) =>
                 {
                     if (diagnostics.LastMessage != null)
                         log.WriteLine("{0}: {1}", node.Path, diagnostics.LastMessage.Message);
                 };
             IProgress progress = node.Factory.CreateProgressObject();
-            if (progress != null)
+            if (progress != null && watched.Add(Tuple.Create(progress, "progress")))
             {
                 progress.ProgressMessageUpdated += (s, e) => log.WriteLine("{0}: {1}", node.Path, progress.ProgressMessage);
                 progress.ExecutionStatusUpdated += (s, e) => log.WriteLine("{0}: status {1}", node.Path, progress.Status);
