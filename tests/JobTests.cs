@@ -290,7 +290,7 @@ namespace MT8852BPlugIn.Tests
         }
 
         [Fact]
-        public void J10_BluetoothNodeFindsTheEutByInquiry()
+        public void J10_BluetoothNodeFindsTheEutByInquiryAndTheUserPicksOneOfSeveral()
         {
             Plan plan = Host.NewPlan(OP);
             bool ran;
@@ -300,6 +300,16 @@ namespace MT8852BPlugIn.Tests
             Assert.True(ran, log);
             Host.InOrder(sent, "INQUIRY", "INQRSP?", "SYSCFG EUTADDR, 001122334455", "RUN");
             Assert.Contains("Found Bluetooth device: 0x001122334455", log);
+
+            string devices = Host.DataFile(new[] { "XResult OP,HopOffL" }, "EUT = 001122334455,First; 0A0B0C0D0E0F,Second");
+            plan = Host.NewPlan(OP);
+            sent = Host.Sent(() => Host.WithEnv(() => Ui.Drive(() => Host.Run(plan, out ran, out log), list =>
+            {
+                Ui.Find<ListBox>(list, "eutListBox").SelectedIndex = 1;
+                Ui.Click(list, "OK");
+            }), Host.DataVariable, devices));
+            Assert.True(ran, log);
+            Host.InOrder(sent, "INQRSP?", "SYSCFG EUTADDR, 0A0B0C0D0E0F", "RUN");
         }
 
         [Fact]
