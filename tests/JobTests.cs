@@ -192,9 +192,12 @@ namespace MT8852BPlugIn.Tests
                 NumberBox box = new[] { "LowTxNumberBox", "LowRxNumberBox", "frequencyNumberBox" }
                     .SelectMany(n => form.Controls.Find(n, true)).OfType<NumberBox>().First(b => b.Enabled);
                 edited = int.Parse(box.Text) < 2480 ? int.Parse(box.Text) + 2 : 2478;
+                box.Text = "9999";
+                Ui.Click(form, "OK");
+                Assert.True(form.Visible, "an out-of-range frequency was accepted");
                 box.Text = edited.ToString();
                 Ui.Click(form, "OK");
-            });
+            }, refusal => refusal.Close());
             Assert.Same(test, config);
             Assert.True(configure.SetConfig(config));
             Assert.Contains(edited, Frequencies(test));
