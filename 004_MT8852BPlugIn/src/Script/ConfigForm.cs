@@ -24,16 +24,11 @@ namespace MT8852BPlugIn.Script
             this.config = config;
             this.mt8852b = mt8852b;
 
-            // The copies get their own lists: the PathLossTable copy constructor wraps the
-            // original list, so edits through it would reach the instrument's table at once.
+            // The form edits copies; OK writes them back to the instrument's tables.
             pathLossTables = new PathLossTable[config.PowerConfig.PathLossTableNumber.Maximum];
             for (int i = 0; i < pathLossTables.Length; i++)
             {
-                pathLossTables[i] = new PathLossTable(i + 1);
-                foreach (PathOffset pathOffset in mt8852b.PathLossTable(i).Table)
-                {
-                    pathLossTables[i].Add(pathOffset);
-                }
+                pathLossTables[i] = new PathLossTable(mt8852b.PathLossTable(i));
             }
 
             config.BackupLEPacketTypes();

@@ -25,7 +25,7 @@ namespace MT8852BPlugIn.Script
             this.tableNumber = pathLossTable.tableNumber;
             // Copies the list but shares the PathOffset objects, so an Add on either table that
             // updates an offset changes both.
-            this.table = new Collection<PathOffset>(pathLossTable.table);
+            this.table = new Collection<PathOffset>(new System.Collections.Generic.List<PathOffset>(pathLossTable.table));
         }
 
         public ReadOnlyCollection<PathOffset> Table
