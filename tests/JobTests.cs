@@ -212,13 +212,20 @@ namespace MT8852BPlugIn.Tests
         }
     
         [Fact]
-        public void J03_RegisteredEutsDialogAddsThePackageToTheStore()
+        public void J03_RegisteredEutsDialogAddsListsAndRemovesThePackage()
         {
             Host.KeepingEutSettings(() =>
             {
                 new SettingsStore().SaveSettings(); // defaults: only "No EUT Control"
-                Ui.Drive(() => { Host.Entry.ContextMenu.MenuItems[0].PerformClick(); return 0; },
-                    form => { Ui.Click(form, "Add..."); Ui.Click(form, "Close"); },
+                Func<Form, DataGrid> grid = form => Ui.Find<DataGrid>(form, "RegisteredDUTsDataGrid");
+                Action open = () => Host.Entry.ContextMenu.MenuItems[0].PerformClick();
+                Ui.Drive(() => { open(); return 0; },
+                    form =>
+                    {
+                        Ui.Click(form, "Add...");
+                        Assert.Equal(1, grid(form).VisibleRowCount);
+                        Ui.Click(form, "Close");
+                    },
                     fileDialog =>
                     {
                         foreach (ComboBox box in Ui.All(fileDialog).OfType<ComboBox>().Where(c => c.DropDownStyle == ComboBoxStyle.DropDown))
@@ -231,6 +238,21 @@ namespace MT8852BPlugIn.Tests
                 Assert.Equal(Host.EutPackage, entry.DLL_Info.Path);
                 Assert.True(entry.DUT_Support.Cal_Vendor_Specific && entry.DUT_Support.Val_Eut_Control);
                 Assert.Equal(1, store.SearchForDUTControlDLL(entry.DLL_Info));
+
+                // reopened: the package is listed, and Remove takes it out of the store
+                Ui.Drive(() => { open(); return 0; }, form =>
+                {
+                    Assert.Equal(1, grid(form).VisibleRowCount);
+                    Assert.Equal("Stand-in BT EUT", grid(form)[0, 0]);
+                    Assert.Equal("SIM-0001", grid(form)[0, 1]);
+                    grid(form).CurrentCell = new DataGridCell(0, 0);
+                    Ui.Click(form, "Remove...");
+                    Assert.Equal(0, grid(form).VisibleRowCount);
+                    Ui.Click(form, "Close");
+                });
+                store.LoadSettings();
+                Assert.DoesNotContain(store.Settings.DUT_Ctrl_DLL_Data, d => d.DLL_Info.Valid);
+                Ui.Drive(() => { open(); return 0; }, form => Ui.Click(form, "Close"));
             });
         }
     

@@ -428,6 +428,9 @@ namespace MT8852BPlugIn.InstrSystem
                     }
                 }
             }
+            // A grid bound before its table got rows neither shows them nor takes focus: bind again.
+            RegisteredDUTsDataGrid.DataSource = null;
+            RegisteredDUTsDataGrid.DataSource = DataGridRegisteredDUTsView;
         }
         #endregion
 
