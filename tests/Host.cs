@@ -132,7 +132,7 @@ namespace MT8852BPlugIn.Tests
         /// </summary>
         public static string DataFile(IEnumerable<string> queries, string extra = "")
         {
-            var lines = new List<string> { "CONTIME? = 850", "CWRESULT POWER = 7.40e+000", "CWRESULT FREQOFF = -7.13e+004" };
+            var lines = new List<string> { "CONTIME? = 1850", "CWRESULT POWER = 7.40e+000", "CWRESULT FREQOFF = -7.13e+004" };
             foreach (string query in queries)
             {
                 string[] parts = query.Split(' ', ',');

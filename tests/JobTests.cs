@@ -154,7 +154,7 @@ namespace MT8852BPlugIn.Tests
             // the Bluetooth node selects the first script, then the script run selects, clears ERRLST, runs and checks it
             Assert.Equal(new[] { "SCPTSEL 3", "SCPTSEL 3", "ERRLST", "RUN", "ERRLST" }, sent.Where(c => c == "SCPTSEL 3" || c == "RUN" || c == "ERRLST"));
             Assert.Contains(Host.Script3 + ": Completed", log);
-            Assert.Equal(850, mt.ConnectionTime.TotalMilliseconds);
+            Assert.Equal(1850, mt.ConnectionTime.TotalMilliseconds);
             Assert.Equal(2, mt.PreviousScriptRun); // index of script 3
 
             Assert.Contains(IC + ": Failed", log);
@@ -163,6 +163,7 @@ namespace MT8852BPlugIn.Tests
             Assert.Contains("MT8852B Script 3", html);
             Assert.Contains("Output Power (OP)", html);
             Assert.Contains("000001", html);
+            Assert.Matches(@"Connection Time \(ms\)</td>\s*<td>1850</td>", html);
         }
     
         public static IEnumerable<object[]> TestNames()
@@ -433,10 +434,16 @@ namespace MT8852BPlugIn.Tests
         {
             Host.KeepingEutSettings(() =>
             {
+                // added to a reopened plan whose instrument has the EUT package selected
                 const string vendor = "MT8852B.Calibration.Vendor Specific";
-                Plan plan = Host.NewPlan(vendor);
+                Plan saved = Host.NewPlan("MT8852B.Calibration");
+                Host.Instrument(saved).MT8852BConfig.DUTControlData = Host.RegisterEut();
+                string file = Path.Combine(Host.Temp, Guid.NewGuid().ToString("N") + ".bin");
+                saved.Save(file);
+                PlugInEntry.InstrumentInstance.Dispose(); // as in a new host session
+                Plan plan = Plan.Load(file);
+                plan.Add(Host.Entry, vendor).Factory.Enable = true;
                 MT8852B mt = Host.Instrument(plan);
-                mt.MT8852BConfig.DUTControlData = Host.RegisterEut();
                 bool ran;
                 string log;
                 Runner runner;
@@ -446,14 +453,18 @@ namespace MT8852BPlugIn.Tests
                 Assert.Equal(new[] { "power channel=0 result=7.4", "frequency channel=39 result=-71300", "complete" },
                     File.ReadAllLines(mt.MT8852BConfig.DUTControlData.DLL_Info.SPath + ".results"));
                 Assert.Equal(ResultType.PASS, ((IResultData)plan.Find(vendor).Factory.CreateResultObject(null)).Status);
-                Assert.Contains("Chipset Vendor Defined Calibration", File.ReadAllText(runner.Reports.Single()));
+                string report = File.ReadAllText(runner.Reports.Single());
+                Assert.Contains("Chipset Vendor Defined Calibration", report);
+                Assert.Contains("<FONT size=2>PASS</FONT>", report);
+                // the report's status cell shows the stored result the host hands back
+                Assert.Contains("<FONT size=2>FATAL</FONT>", plan.Find(vendor).Factory.CreateResultObject(ResultType.FATAL).GenerateReport(Host.Temp, false));
             });
         }
 
         /// <summary>The plug-in reads the switch from its own command line, so the example host runs
-        /// in a process of its own, with its own data folder. With the switch the Bluetooth config
-        /// (here a manual EUT address) is not written; the instrument's serial is stored on the first
-        /// run and, being the same, not again on the second.</summary>
+        /// in a process of its own, with its own data folder. With the switch the first run stores the
+        /// instrument's serial and still writes the Bluetooth config (here a manual EUT address); the
+        /// second, seeing the same serial, writes neither.</summary>
         [Fact]
         public void J44_OptimizeSwitchSkipsConfigWritesAndKeepsTheSerial()
         {
@@ -481,10 +492,13 @@ namespace MT8852BPlugIn.Tests
             };
             string cps = Path.Combine(folder, "CombiTest", "MT8852BPlugIn.cps");
             string first = run();
-            Assert.Contains("Connection made to EUT: 0x001122334455", first);
+            Assert.Contains("Connection made to EUT: 0x0A0B0C0D0E0F", first);
             Assert.Contains("<Mt8852BSerial>000001</Mt8852BSerial>", File.ReadAllText(cps));
             File.SetLastWriteTime(cps, new DateTime(2000, 1, 1));
-            Assert.Contains(OP + ": result Passed", run());
+            // the same serial: the new (stand-in) instrument is not reset nor sent the EUT address
+            string second = run();
+            Assert.Contains(OP + ": result Passed", second);
+            Assert.Contains("Connection made to EUT: 0x001122334455", second);
             Assert.Equal(2000, File.GetLastWriteTime(cps).Year);
         }
     }

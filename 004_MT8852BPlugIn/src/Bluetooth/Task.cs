@@ -227,9 +227,9 @@ namespace MT8852BPlugIn.Bluetooth
 				}
 			}
 
-            // When the optimised sequence is on, the config is not written here and is expected to
-            // be sent with the script commands instead.
-            if (!PlugInEntry.OptimizeMt8852bCommandSequence)
+            // When the optimised sequence is on (and the instrument was left unreset), the config is
+            // not written here and is expected to be sent with the script commands instead.
+            if (!mt8852b.OptimizeCommandSequence)
             {
                 CommsHelp.WriteConfig(mt8852b, config, null);
             }

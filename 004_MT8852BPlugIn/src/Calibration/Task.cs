@@ -561,7 +561,7 @@ namespace MT8852BPlugIn.Calibration
       } 
 
       /// <summary>
-      /// The report always shows PASS, whatever the stored result.
+      /// The report shows the stored result: PASS, or what the calibration ended with.
       /// </summary>
       public string GenerateReport(string reportFolderPath,
                                    bool failuresOnly) {
@@ -575,7 +575,7 @@ namespace MT8852BPlugIn.Calibration
          sb.AppendLine("<TD style='TEXT-ALIGN: center; WIDTH: 10%'><FONT size=2><B><U>Status</U></B></FONT></TD></TR>");
          sb.AppendLine("<TR>");
          sb.AppendLine("<TD style='TEXT-ALIGN: center; WIDTH: 30%'><FONT size=2>Chipset Vendor Defined Calibration</FONT></TD>");
-         sb.AppendLine("<TD style='TEXT-ALIGN: center; WIDTH: 10%'><FONT size=2>PASS</FONT></TD></TR></TBODY></TABLE><BR></BODY></HTML>");
+         sb.AppendLine("<TD style='TEXT-ALIGN: center; WIDTH: 10%'><FONT size=2>" + (resultStatus == ResultType.PASS ? "PASS" : resultStatus.ToString()) + "</FONT></TD></TR></TBODY></TABLE><BR></BODY></HTML>");
 
          return sb.ToString();
       }

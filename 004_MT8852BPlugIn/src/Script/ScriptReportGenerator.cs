@@ -567,9 +567,7 @@ namespace MT8852BPlugIn.Script
             }
             else
             {
-                // Milliseconds is only the 0 to 999 component of the TimeSpan, not the total. For
-                // example, 2.5 s writes "500".
-                connectionTime = string.Format("{0}", scriptResult.ConnectionTime.Milliseconds);
+                connectionTime = string.Format("{0}", scriptResult.ConnectionTime.TotalMilliseconds);
             }
 
             writer.WriteElementString("Result", scriptResult.OverallStatus.ToString());

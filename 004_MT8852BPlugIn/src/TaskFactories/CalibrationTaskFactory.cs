@@ -9,7 +9,7 @@ namespace MT8852BPlugIn.TaskFactories
     /// Class to create the common calibration validation task
     /// </summary>
     [Serializable]
-    class CalibrationTaskFactory : TaskFactory
+    class CalibrationTaskFactory : TaskFactory, IMT8852BInstrument
     {
         //Says whether the TaskFactory can also do Validation of the data
         const bool validation = true;
@@ -57,6 +57,15 @@ namespace MT8852BPlugIn.TaskFactories
             this.mt8852b.Upgrade();
             
         }
+
+        /// <summary>
+        /// The instrument its children (Vendor Specific) take.
+        /// </summary>
+        public MT8852B MT8852BInstrument
+        {
+            get { return mt8852b; }
+        }
+
         /// <summary>
         /// Says whether the plugin Task has validation capabilities
         /// </summary>
