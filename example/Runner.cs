@@ -35,7 +35,8 @@ namespace MT8852BPlugIn.Example
         /// <summary>The CSV files written by the last run.</summary>
         public List<string> Exports { get; } = new List<string>();
 
-        /// <summary>Runs the plan; false when preview, validation or an initialisation stops it.</summary>
+        /// <summary>Runs the plan; false when preview, validation or an initialisation stops it, or
+        /// when a plug-in call throws.</summary>
         public bool Run(string outputFolder, RunSettings runSettings)
         {
             PlanNode root = plan.Nodes[0];
@@ -72,12 +73,16 @@ namespace MT8852BPlugIn.Example
             Exports.Clear();
             bool ran = Execute(root, runSettings);
             if (ran)
-                WriteResults(outputFolder);
+                ran = WriteResults(outputFolder);
             for (int i = started.Count - 1; i >= 0; i--)
             {
-                IInitialize initialize = started[i].Factory.CreateInitializeObject();
-                Watch(started[i]);
-                initialize.Finalize();
+                PlanNode node = started[i];
+                ran &= Try(node, () =>
+                {
+                    IInitialize initialize = node.Factory.CreateInitializeObject();
+                    Watch(node);
+                    initialize.Finalize();
+                });
             }
             return ran;
         }
@@ -105,7 +110,10 @@ namespace MT8852BPlugIn.Example
                 IInitialize initialize = factory.CreateInitializeObject();
                 Watch(node);
                 started.Add(node);
-                if (!initialize.Initialize(runSettings))
+                bool initialised = false;
+                if (!Try(node, () => initialised = initialize.Initialize(runSettings)))
+                    return false;
+                if (!initialised)
                 {
                     IDiagnostics diagnostics = factory.CreateDiagnosticsObject();
                     log.WriteLine("{0}: initialise failed{1}", node.Path,
@@ -117,7 +125,9 @@ namespace MT8852BPlugIn.Example
             {
                 IExecute execute = factory.CreateExecuteObject();
                 Watch(node);
-                bool done = execute.Execute(++referenceId);
+                bool done = false;
+                if (!Try(node, () => done = execute.Execute(++referenceId)))
+                    return false;
                 IProgress progress = factory.CreateProgressObject();
                 log.WriteLine("{0}: {1}", node.Path, progress != null ? progress.Status.ToString() : done.ToString());
             }
@@ -145,27 +155,50 @@ namespace MT8852BPlugIn.Example
             }
         }
 
-        private void WriteResults(string outputFolder)
+        /// <summary>
+        /// Runs a plug-in call for the item; an exception it throws is shown against the item, which
+        /// then counts as failed (false).
+        /// </summary>
+        private bool Try(PlanNode node, Action call)
         {
-            foreach (PlanNode node in plan.Nodes)
+            try
             {
-                if (!node.Factory.ReturnsResults || !Enabled(node))
-                    continue;
-                IResult result = node.Factory.CreateResultObject(null);
-                if (result == null)
-                    continue;
-                if (result is IResultData data)
-                    log.WriteLine("{0}: result {1}", node.Path, data.Status);
-                string name = node.Path.Replace(' ', '_');
-                string html = result.GenerateReport(outputFolder, false);
-                if (!string.IsNullOrEmpty(html))
-                {
-                    string file = Path.Combine(outputFolder, name + ".html");
-                    File.WriteAllText(file, html);
-                    Reports.Add(file);
-                }
-                Export(node.Factory, result.Result, Path.Combine(outputFolder, name + ".csv"), outputFolder);
+                call();
+                return true;
             }
+            catch (Exception e)
+            {
+                log.WriteLine("{0}: {1}", node.Path, e.Message);
+                return false;
+            }
+        }
+
+        /// <summary>Writes each item's results; false when one of them throws.</summary>
+        private bool WriteResults(string outputFolder)
+        {
+            bool written = true;
+            foreach (PlanNode node in plan.Nodes)
+                if (node.Factory.ReturnsResults && Enabled(node))
+                    written &= Try(node, () => WriteResult(node, outputFolder));
+            return written;
+        }
+
+        private void WriteResult(PlanNode node, string outputFolder)
+        {
+            IResult result = node.Factory.CreateResultObject(null);
+            if (result == null)
+                return;
+            if (result is IResultData data)
+                log.WriteLine("{0}: result {1}", node.Path, data.Status);
+            string name = node.Path.Replace(' ', '_');
+            string html = result.GenerateReport(outputFolder, false);
+            if (!string.IsNullOrEmpty(html))
+            {
+                string file = Path.Combine(outputFolder, name + ".html");
+                File.WriteAllText(file, html);
+                Reports.Add(file);
+            }
+            Export(node.Factory, result.Result, Path.Combine(outputFolder, name + ".csv"), outputFolder);
         }
 
         private void Export(TaskFactory factory, object result, string file, string outputFolder)

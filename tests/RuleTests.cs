@@ -78,6 +78,44 @@ namespace MT8852BPlugIn.Tests
             Assert.False(Parse(type, reply.Replace("PASS", "FAIL")).Passed);
         }
 
+        /// <summary>The plug-in throws on a reply with the wrong part count: the host shows it against
+        /// the item, fails the run and still finalises what it started (here the EUT package).</summary>
+        [Fact]
+        public void AWrongPartCountReachesTheUserAsItsItemsMessage()
+        {
+            Host.KeepingEutSettings(() =>
+            {
+                string op = Host.TestPath(AbrivatedTestNames.OP);
+                Plan plan = Host.NewPlan(op);
+                MT8852B mt = Host.Instrument(plan);
+                mt.MT8852BConfig.DUTControlData = Host.RegisterEut();
+                bool ran = true;
+                string log = null;
+                string data = Host.DataFile(new[] { "XResult OP,HopOffL" }, "XResult OP,HopOffL = TRUE,1,1,1,1,1,PASS");
+                Host.WithEnv(() => Host.Run(plan, out ran, out log), Host.DataVariable, data);
+                Assert.False(ran, log);
+                Assert.Contains(op + ": Result string does not contain the correct number of comma seperated parts.", log);
+                Assert.Equal("bluetooth task finished", File.ReadAllLines(mt.MT8852BConfig.DUTControlData.DLL_Info.SPath + ".results").Last());
+            });
+        }
+
+        /// <summary>EPC results differ only by their data rate attribute: each row of the report shows it.</summary>
+        [Fact]
+        public void ReportRowsShowTheirResultsAttributes()
+        {
+            string epc = Host.TestPath(AbrivatedTestNames.EPC);
+            Plan plan = Host.NewPlan(epc);
+            bool ran = false;
+            string log = null;
+            string data = Host.DataFile(Host.TestOf(plan, epc).GetAllHopStagesResultsCommands());
+            Runner runner = null;
+            Host.WithEnv(() => runner = Host.Run(plan, out ran, out log), Host.DataVariable, data);
+            Assert.True(ran, log);
+            string html = File.ReadAllText(runner.Reports.Single());
+            foreach (string rate in new[] { "MBPS1", "MBPS2", "MBPS3" })
+                Assert.Matches(@"<tr>\s*<td>" + rate + @"\s*</td>\s*<td>Frequency=Low", html);
+        }
+
         [Fact]
         public void ResultNamesAndNumbersAreReadTheInstrumentsWay()
         {

@@ -3,7 +3,8 @@
   Shared layout of the per-test reports. The input is one test as TestResultPackage.WriteXml
   writes it: <ABBR><AbrivatedName/><FullName/><Configuration/><Limits/><HopResults><HopMode/>
   <Result/>...</HopResults>...</ABBR>. Configuration and limits become name/value tables; each
-  hop mode becomes one table with a row per result. The verdict is FAIL when any result has
+  hop mode becomes one table with a row per result, led by the result's attributes (such as the
+  EPC data rate) when results have any. The verdict is FAIL when any result has
   Passed = False.
 -->
 <xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform">
@@ -45,9 +46,13 @@
   <xsl:template match="HopResults">
     <xsl:variable name="hop" select="generate-id()" />
     <xsl:variable name="columns" select="Result/*[generate-id() = generate-id(key('column', concat($hop, '|', name()))[1])]" />
+    <xsl:variable name="attributed" select="boolean(Result/@*)" />
     <i>Results, hopping <xsl:value-of select="HopMode" /></i>
     <table border="1" cellpadding="2" cellspacing="0">
       <tr>
+        <xsl:if test="$attributed">
+          <th><xsl:for-each select="Result[@*][1]/@*"><xsl:value-of select="name()" /><xsl:text> </xsl:text></xsl:for-each></th>
+        </xsl:if>
         <xsl:for-each select="$columns">
           <th><xsl:value-of select="name()" /></th>
         </xsl:for-each>
@@ -55,6 +60,9 @@
       <xsl:for-each select="Result">
         <xsl:variable name="result" select="." />
         <tr>
+          <xsl:if test="$attributed">
+            <td><xsl:for-each select="@*"><xsl:value-of select="." /><xsl:text> </xsl:text></xsl:for-each></td>
+          </xsl:if>
           <xsl:for-each select="$columns">
             <xsl:variable name="column" select="name()" />
             <td>
