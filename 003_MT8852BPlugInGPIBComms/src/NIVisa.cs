@@ -115,6 +115,7 @@ namespace MT8852BPlugIn.GPIBComms
                 Console.WriteLine("\nSource ---\n{0}", e.Source);
                 Console.WriteLine("\nStackTrace ---\n{0}", e.StackTrace);
                 Console.WriteLine("\nTargetSite ---\n{0}", e.TargetSite);
+                messageBasedSession = null;
             }
 
             // If the interface was established
