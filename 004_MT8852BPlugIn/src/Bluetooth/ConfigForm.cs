@@ -704,9 +704,9 @@ namespace MT8852BPlugIn.Bluetooth {
 		}
 
 		private void okButton_Click(object sender, EventArgs e) {
-			// Only the PIN is checked here; the manual address is checked when its box loses
-			// focus.
-			if (authenticationPinCodeTextBox_Validating()) {
+			// Only the PIN is checked here, and only with authentication on; the manual address is
+			// checked when its box loses focus.
+			if (!authenticationEnabledCheckBox.Checked || authenticationPinCodeTextBox_Validating()) {
 				ReadConfig();
 				DialogResult = DialogResult.OK;
 			}
