@@ -22,7 +22,7 @@ namespace MT8852BPlugIn.Run
 
         bool scriptComplete;
         bool quit;
-        bool finishedConnection;
+        bool finishedConnection = true;
 
         // progress vars
         private StatusType status;
@@ -89,7 +89,7 @@ namespace MT8852BPlugIn.Run
             } 
 
             // Blocks the caller in 250 ms steps until Execute has finished. If Execute has never
-            // run, finishedConnection is still false and this never returns.
+            // run, finishedConnection is still true and this returns after one step.
             WaitForConnectionToFinish();
         }
 

@@ -21,7 +21,7 @@ namespace MT8852BPlugIn.Run
         [NonSerialized]
         private Stopwatch scriptRunningStopWatch;
         private MT8852B mt8852b;
-        private bool scriptComplete;
+        private bool scriptComplete = true;
         private bool quit;
         private StatusType status;
         private int progress;
