@@ -118,21 +118,25 @@ namespace MT8852BPlugIn.Run
             // Cleared before any instrument traffic so that a concurrent Abort waits for this run;
             // it is set again only after the disconnect and inquiry steps return.
             this.finishedConnection = false;
-
-            // reset connection
-            Status = StatusType.Idle;
-
-            // The first script is selected before the status check and the inquiry, so the power
-            // settings that follow apply to that script.
-            mt8852b.CommsInterface.Write("SCPTSEL " + mt8852b.FirstScriptNumber);
-
-            if (this.HandleDisconnect(true))
+            try
             {
-                success = HandleInquiry();
+                // reset connection
+                Status = StatusType.Idle;
+
+                // The first script is selected before the status check and the inquiry, so the power
+                // settings that follow apply to that script.
+                mt8852b.CommsInterface.Write("SCPTSEL " + mt8852b.FirstScriptNumber);
+
+                if (this.HandleDisconnect(true))
+                {
+                    success = HandleInquiry();
+                }
             }
-            // Abort and StopRequest poll this flag, so it must be set on every normal return; an
-            // exception thrown earlier leaves it false and an abort would then spin forever.
-            this.finishedConnection = true;
+            finally
+            {
+                // Abort and StopRequest poll this flag, so it is set however Execute ends.
+                this.finishedConnection = true;
+            }
 
             return success;
         }

@@ -67,48 +67,52 @@ namespace MT8852BPlugIn.Run
 
             finishedInquiry = false;
             this.UpdateProgress = updateProgress;
-            
-            // Begin an inquiry
-            mt8852b.CommsInterface.Write("INQUIRY");
-            CommsHelp.OperationComplete(mt8852b.CommsInterface);
-
-            // Initialise to ensure the instrument status is cleared
-            mt8852b.GetInstrumentStatus(true);
-            mt8852b.CommsInterface.EnableSRQPolling(true);
-
-            // Listen to EUTs
-            inqResp = new InquiryResponse(mt8852b);
-
-            // Wait until the inquiry is complete or cancelled
-            if (WaitForInquiryComplete())
+            try
             {
-                // Responses are read only when the instrument reports the inquiry as complete. A
-                // timeout, a cancel or an event-status stop yields false with no selection.
-                inqResp.GetInquiryResponses();
+                // Begin an inquiry
+                mt8852b.CommsInterface.Write("INQUIRY");
+                CommsHelp.OperationComplete(mt8852b.CommsInterface);
 
-                // if there is only one waring no need to prompt response
-                // just select that one by default.
-                if (inqResp.Count == 1)
+                // Initialise to ensure the instrument status is cleared
+                mt8852b.GetInstrumentStatus(true);
+                mt8852b.CommsInterface.EnableSRQPolling(true);
+
+                // Listen to EUTs
+                inqResp = new InquiryResponse(mt8852b);
+
+                // Wait until the inquiry is complete or cancelled
+                if (WaitForInquiryComplete())
                 {
-                    selectedEUT = inqResp[0];
-                    success = true;
-                }
-                else if (inqResp.Count > 1)
-                {
-                    DisplayEUTList tmp = new DisplayEUTList(inqResp);
-                    // A device is only accepted when the dialog returns OK and the chosen entry
-                    // has a non-empty Bluetooth address.
-                    if (tmp.ShowDialog() == DialogResult.OK && string.IsNullOrEmpty(tmp.SelectedEUT.BTAddress) == false)
+                    // Responses are read only when the instrument reports the inquiry as complete. A
+                    // timeout, a cancel or an event-status stop yields false with no selection.
+                    inqResp.GetInquiryResponses();
+
+                    // if there is only one waring no need to prompt response
+                    // just select that one by default.
+                    if (inqResp.Count == 1)
                     {
-                        selectedEUT = tmp.SelectedEUT;
+                        selectedEUT = inqResp[0];
                         success = true;
+                    }
+                    else if (inqResp.Count > 1)
+                    {
+                        DisplayEUTList tmp = new DisplayEUTList(inqResp);
+                        // A device is only accepted when the dialog returns OK and the chosen entry
+                        // has a non-empty Bluetooth address.
+                        if (tmp.ShowDialog() == DialogResult.OK && string.IsNullOrEmpty(tmp.SelectedEUT.BTAddress) == false)
+                        {
+                            selectedEUT = tmp.SelectedEUT;
+                            success = true;
+                        }
                     }
                 }
             }
-
-            mt8852b.CommsInterface.EnableSRQPolling(false);
-            // Setting this releases any thread waiting in Quit.
-            finishedInquiry = true;
+            finally
+            {
+                mt8852b.CommsInterface.EnableSRQPolling(false);
+                // Setting this releases any thread waiting in Quit.
+                finishedInquiry = true;
+            }
             return success;
         }
 

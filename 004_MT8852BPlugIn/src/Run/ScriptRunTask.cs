@@ -118,21 +118,26 @@ namespace MT8852BPlugIn.Run
             // discarded.
             quit = false;
             ScriptComplete = false;
+            try
+            {
+                ConfigureStartOfTest();
 
-            ConfigureStartOfTest();
+                result = RunScript();
 
-            result = RunScript();
+                // The stopwatch is created in ConfigureStartOfTest and is not serialized. It is only
+                // valid after ConfigureStartOfTest has run in this call.
+                scriptRunningStopWatch.Stop();
+                // The elapsed time covers script selection, the connection wait and the script run.
+                mt8852b.ElapsedTime = new TimeSpan(scriptRunningStopWatch.Elapsed.Ticks);
 
-            // The stopwatch is created in ConfigureStartOfTest and is not serialized. It is only
-            // valid after ConfigureStartOfTest has run in this call.
-            scriptRunningStopWatch.Stop();
-            // The elapsed time covers script selection, the connection wait and the script run.
-            mt8852b.ElapsedTime = new TimeSpan(scriptRunningStopWatch.Elapsed.Ticks);
-
-            // An empty message clears the last status text shown to the user.
-            UserMessage(Severity.Information, string.Empty);
-
-            ScriptComplete = true;
+                // An empty message clears the last status text shown to the user.
+                UserMessage(Severity.Information, string.Empty);
+            }
+            finally
+            {
+                // Abort waits for this flag, so it is set however Execute ends.
+                ScriptComplete = true;
+            }
 
             return result;            
         }
