@@ -23,8 +23,8 @@ namespace MT8852BPlugIn.Script
         public PathLossTable(PathLossTable pathLossTable)
         {
             this.tableNumber = pathLossTable.tableNumber;
-            // Copies the list but shares the PathOffset objects, so an Add on either table that
-            // updates an offset changes both.
+            // Copies the list but shares the PathOffset objects; an Add replaces an entry rather than
+            // changing it, so neither table's edits reach the other.
             this.table = new Collection<PathOffset>(new System.Collections.Generic.List<PathOffset>(pathLossTable.table));
         }
 
@@ -46,8 +46,8 @@ namespace MT8852BPlugIn.Script
             PathOffset entry = FindEntry(pathOffset);
             if (entry != null)
             {
-                //  We already had the same frequency so we don't need a new entry.
-                entry.Offset.Value = pathOffset.Offset.Value;
+                //  We already had the same frequency, so the new entry takes its place.
+                table[table.IndexOf(entry)] = pathOffset;
                 return;
             }
 
@@ -70,9 +70,8 @@ namespace MT8852BPlugIn.Script
             PathOffset entry = null;
             foreach (var e in table)
             {
-                // Frequencies are compared as object references, so two boxed or separate values
-                // with the same number do not match and Add would append a duplicate.
-                if ((object)pathOffset.Frequency == (object)e.Frequency)
+                // Frequencies are compared by value, so separate objects holding the same number match.
+                if (pathOffset.Frequency.Value == e.Frequency.Value)
                 {
                     entry = e;
                     break;
