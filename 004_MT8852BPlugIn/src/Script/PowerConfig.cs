@@ -114,6 +114,7 @@ namespace MT8852BPlugIn.Script
 
       // The pad offset is created separately because objects from old files may not have it; it
       // ranges from -35 to 0 dB.
+      padOffset = null;
       CreatepadOffset();
     }
 
