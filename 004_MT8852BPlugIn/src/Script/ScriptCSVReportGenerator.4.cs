@@ -299,6 +299,8 @@ namespace MT8852BPlugIn.Script
                                         testLimits2 = string.Format("{0}{1} {2}", testTemp, testLimitsEDRGuardTimeMinGuardTime, unitsMicroSeconds);
                                         testLimits3 = string.Format("{0}{1} {2}", testTemp, testLimitsEDRGuardTimePercentage, unitsPercentage);
 
+                                        testResult1 = string.Format("{0}{1}", testTemp, testResultStatus);
+
                                         switch (parseOption)
                                         {
                                             case ScriptCSVReportGenerator.ParseOption.Header:
@@ -433,6 +435,8 @@ namespace MT8852BPlugIn.Script
 
                                         testLimits1 = string.Format("{0}{1}", testTemp, testLimitsEDRSyncSeqAndTrailerSyncSequenceBitsInError);
                                         testLimits2 = string.Format("{0}{1}", testTemp, testLimitsEDRSyncSeqAndTrailerBitsInError);
+
+                                        testResult1 = string.Format("{0}{1}", testTemp, testResultStatus);
 
                                         switch (parseOption)
                                         {
