@@ -287,6 +287,7 @@ namespace MT8852BPlugIn.Script
                                 F2MaxLimitName     = string.Format("{0}{1} {2}", resultName, "F2 Max", testLimits);
                                 F2MaxPassRateLimit = string.Format("{0}{1} {2}", resultName, "F2 Max Pass Rate", testLimits);
                                 F1F2RatioLimitName = string.Format("{0}{1} {2}", resultName, "F1/F2 Ratio", testLimits);
+                                F1MaxLimitName     = string.Format("{0}{1} {2}", resultName, "F1 Max", testLimits);
                                 TestedCount        = string.Format("{0}{1}", resultName, "Total Packets Tested");
                                 ResultStatusName   = string.Format("{0}{1}", resultName, testResultStatus);
 
@@ -307,11 +308,10 @@ namespace MT8852BPlugIn.Script
                                         if (result.IsBlrNewFormat)
                                         {
                                             AddHeader(F1MaxLowerName);
-                                            // The F1 max limit key is never given a value in this
-                                            // method, so this header's key remains an empty
-                                            // string. On the Output side, the F1 max limit is
-                                            // written to that same empty key.
-                                            AddHeader(F1MaxLimitName);
+                                            // The F1 max limit header follows the per-test limits
+                                            // setting. On the Output side, the F1 max limit is
+                                            // written to this same key.
+                                            AddHeaderLimit(F1MaxLimitName, string.Format("\"{0}{1}{2}\"", testLimits, newLine, unitskHz), rootKey, testName);
                                             AddHeader(F1MaxPassRate);
                                         }
                                         else
