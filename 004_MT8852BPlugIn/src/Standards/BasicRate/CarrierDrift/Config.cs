@@ -161,8 +161,8 @@ namespace MT8852BPlugIn.Standards.BasicRate.CarrierDrift
             writer.WriteElementString("NumberOfPackets", numberOfPackets.ToString());
             writer.WriteElementString("TestType", TestType.ToString());
             writer.WriteElementString("OneSlot", packetSizes[PacketSize.OneSlot].ToString());
-            writer.WriteElementString("ThreeSlot", packetSizes[PacketSize.OneSlot].ToString());
-            writer.WriteElementString("FiveSlot", packetSizes[PacketSize.OneSlot].ToString());
+            writer.WriteElementString("ThreeSlot", packetSizes[PacketSize.ThreeSlot].ToString());
+            writer.WriteElementString("FiveSlot", packetSizes[PacketSize.FiveSlot].ToString());
         }
     }
 }
