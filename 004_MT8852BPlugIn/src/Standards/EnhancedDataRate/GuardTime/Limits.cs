@@ -54,8 +54,8 @@ namespace MT8852BPlugIn.Standards.EnhancedDataRate.GuardTime
         private Number<double> lowerLimit = new Number<double>("Minimum guard time", "GDTIMELL", 4.5, 4.75, "0.00", Units.Other.None());
         private Number<double> upperLimit = new Number<double>("Maximum guard time", "GDTIMELH", 5.25, 5.5, "0.00", Units.Other.None());
         /// <summary>
-        /// Only this parameter is registered for instrument commands. The guard time limits are
-        /// written to the report XML only.
+        /// This parameter and the guard time limits are registered for instrument commands and
+        /// written to the report XML.
         /// </summary>
         private Number<double> percentOfPackets = new Number<double>("Percent of packets", "PCTPKT", 99.0, 1.0, 99.0, "0", Units.Other.Percent());
 
@@ -67,7 +67,7 @@ namespace MT8852BPlugIn.Standards.EnhancedDataRate.GuardTime
             Initialise();
             // If PercentOfPackets is replaced through its setter, the parameter registered here is
             // still the original object.
-            LoadParamaters(new IToCommandString[] { percentOfPackets });
+            LoadParamaters(new IToCommandString[] { lowerLimit, upperLimit, percentOfPackets });
         }
 
         /// <summary>
