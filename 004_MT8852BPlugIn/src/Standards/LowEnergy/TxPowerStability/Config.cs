@@ -333,7 +333,8 @@ namespace MT8852BPlugIn.Standards.LowEnergy.TxPowerStability
                 return;
             }
 
-            // Leaves exactly one type selected; this assumes the array already has six entries.
+            // Leaves exactly one type selected; an older shorter array is resized to six entries first.
+            CreatePacketTypes();
             this.packetTypes[0] = false;
             this.packetTypes[1] = false;
             this.packetTypes[2] = false;
