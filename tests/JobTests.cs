@@ -209,6 +209,8 @@ namespace MT8852BPlugIn.Tests
             List<string> sent = Host.Sent(() => Host.WithEnv(() => Host.Run(plan, out ran, out log), Host.DataVariable, data));
             Assert.True(ran, log);
             Assert.Contains(sent, c => c.StartsWith(name + "CFG 3,") && c.Contains(edited.ToString()));
+            if (name == AbrivatedTestNames.EGT)
+                Assert.Contains("EGTCFG 3,GDTIMELH,5.25", sent); // the guard time limits reach the instrument
             Assert.Equal(ResultType.Passed, ((IResultData)plan.Find(path).Factory.CreateResultObject(null)).Status);
         }
     
@@ -284,9 +286,14 @@ namespace MT8852BPlugIn.Tests
             Configure(plan, "MT8852B.Bluetooth", form =>
             {
                 Ui.Find<NumericUpDown>(form, "inquiryResponsesNumericUpDown").Value = 7;
+                // the PIN no longer fits its length, but authentication is off: the dialog still saves
+                Ui.Find<CheckBox>(form, "authenticationEnabledCheckBox").Checked = true;
+                Ui.Find<NumericUpDown>(form, "authenticationPinLengthNumericUpDown").Value = 6;
+                Ui.Find<CheckBox>(form, "authenticationEnabledCheckBox").Checked = false;
                 Ui.Click(form, "OK");
             });
             Assert.Equal(7, Host.Instrument(plan).BluetoothConfig.InquiryNumResponses.Value);
+            Assert.Equal(6, Host.Instrument(plan).BluetoothConfig.AuthenticationPinLength.Value);
         }
 
         [Fact]
@@ -363,12 +370,31 @@ namespace MT8852BPlugIn.Tests
         public void J12_ScriptConfigDialogWritesThePowerLevelBack()
         {
             Plan plan = Host.NewPlan(Host.Script3);
+            Action<Form, string> addOffset = (form, offset) =>
+            {
+                Ui.Find<NumberBox>(form, "frequencyNumberBox").Text = "2402";
+                Ui.Find<NumberBox>(form, "offsetNumberBox").Text = offset;
+                Ui.Click(form, "Add");
+            };
             Configure(plan, Host.Script3, form =>
             {
                 Ui.Find<NumberBox>(form, "powerLevelNumberBox").Text = "-30";
+                // a second offset at the same frequency takes the first one's place
+                addOffset(form, "-1");
+                addOffset(form, "-2");
                 Ui.Click(form, "OK");
             });
             Assert.Equal(-30.0, Host.Instrument(plan)[2].PowerConfig.PowerLevelAtEUT.Value);
+            Script.PathLossTable table = Host.Instrument(plan).PathLossTable(0);
+            Assert.Equal(-2.0, table.Table.Single().Offset.Value);
+
+            // an offset replaced and then cancelled leaves the instrument's table as it was
+            Ui.Drive(() => plan.Find(Host.Script3).Factory.CreateConfigureObject().ShowConfig(plan.Find(Host.Script3).Config), form =>
+            {
+                addOffset(form, "-5");
+                Ui.Click(form, "Cancel");
+            });
+            Assert.Equal(-2.0, table.Table.Single().Offset.Value);
         }
 
         [Fact]
