@@ -7,7 +7,7 @@ namespace MT8852BPlugIn
     /// COntains a byte string.  The number of bytes in the string is defined by minimumLength and maximum length.
     /// </summary>
      [Serializable]
-    public class StringParameter : lStringParameter, IToCommandString
+    public class StringParameter : IStringParameter, IToCommandString
     {
         string value;
         int minimumLength;
