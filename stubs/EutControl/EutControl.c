@@ -1,6 +1,6 @@
 /*
  * Stand-in for a vendor's EUT-control package: the native library that the plug-in binds by
- * export name (002 DUTControlInterface, 004 Calibration.DUTController). Written from the callers
+ * export name (DUTControlInterface, Calibration.DUTController). Written from the callers
  * and shared/docs/eut-control.md sections 2 and 7; it exports only the functions the plug-in calls.
  *
  * Built with gcc as a shared library named EutControl.dll (the registration dialog filters *.dll).
@@ -22,7 +22,7 @@
 #define EXPORT __attribute__((visibility("default")))
 typedef int BOOL;
 
-/* Status values of 002 DUTControlInterface.CustomCalStatus; step types of Calibration/Task.cs. */
+/* Status values of DUTControlInterface.CustomCalStatus; step types of Calibration/Task.cs. */
 enum { CAL_RUNNING, CAL_STOPPED, CAL_ERROR, CAL_COMPLETE };
 enum { STEP_WAIT, STEP_POWER, STEP_FREQUENCY };
 

@@ -1,5 +1,5 @@
 // Stand-in for the event types of the VISA library's C# wrapper (visa32cs): not the real library. Only the
-// members 003/NIVisa.cs uses (shared/docs/instrument.md §1).
+// members MT8852BPlugInGPIBComms/src/NIVisa.cs uses (shared/docs/instrument.md §1).
 using System;
 
 namespace visa32cs

@@ -1,5 +1,5 @@
 // Stand-in for the GPIB session class of the VISA library's C# wrapper (visa32cs): not the real library.
-// Only the members 003/NIVisa.cs uses (shared/docs/instrument.md §1); the session talks to the in-process
+// Only the members MT8852BPlugInGPIBComms/src/NIVisa.cs uses (shared/docs/instrument.md §1); the session talks to the in-process
 // MT8852B stand-in (MT8852BStandIn.cs) instead of a GPIB bus.
 using System;
 
