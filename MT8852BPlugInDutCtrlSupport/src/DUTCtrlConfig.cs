@@ -345,11 +345,9 @@ namespace MT8852BPlugIn.DutCtrl.Support
                 // registered module array.
                 DUT_Selection.Items.Clear();
 
-                DUT_Ctrl.DUT_Ctrl_DLL_Data_Struct struct_DUT_Ctrl_DLL_Data = default(DUT_Ctrl.DUT_Ctrl_DLL_Data_Struct);
-                foreach (DUT_Ctrl.DUT_Ctrl_DLL_Data_Struct strct_DUT_Ctrl_DLL_Data in mSettingsStore.Settings.DUT_Ctrl_DLL_Data)
+                foreach (DUT_Ctrl.DUT_Ctrl_DLL_Data_Struct dllData in mSettingsStore.Settings.DUT_Ctrl_DLL_Data)
                 {
-                    struct_DUT_Ctrl_DLL_Data = strct_DUT_Ctrl_DLL_Data;
-                    DUT_Selection.Items.Add(struct_DUT_Ctrl_DLL_Data.DLL_Info.Desc);
+                    DUT_Selection.Items.Add(dllData.DLL_Info.Desc);
                 }
 
                 var matchFound = false;

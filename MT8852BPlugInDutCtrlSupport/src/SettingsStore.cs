@@ -196,9 +196,7 @@ namespace MT8852BPlugIn.DutCtrl.Support
                 reader = new StreamReader(MT8852BDutCtrlSettingsPath);
 
                 // Initiate the deserialization of the settings data.
-                Set_Store_Struct temp;
-                temp = (Set_Store_Struct)x.Deserialize(reader);
-                this.mSettings = temp;
+                this.mSettings = (Set_Store_Struct)x.Deserialize(reader);
 
                 // Close the file stream so as it doesn't lock the settings save file.
                 reader.Close();

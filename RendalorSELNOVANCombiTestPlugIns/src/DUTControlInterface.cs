@@ -245,10 +245,10 @@ namespace Rendalor.SELNOVAN.CombiTest.PlugIns.MT8860x.DUTControl
 
     protected string mDLLFilePath = "";
     /// <summary>
-    /// This table has 75 fixed slots, indexed by FunctionIndex (IndexMax is 75). Any new standard
-    /// function needs both a larger size here and a matching enum member.
+    /// This table has one slot per standard function (75), indexed by FunctionIndex up to
+    /// IndexMax.
     /// </summary>
-    protected FunctionInfo[] mFunctionInfo = new FunctionInfo[75];
+    protected FunctionInfo[] mFunctionInfo = new FunctionInfo[(int)FunctionIndex.IndexMax];
 
     [System.Runtime.InteropServices.DllImport("kernel32.dll", EntryPoint = "FreeLibrary", ExactSpelling = true, CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError = true)]
     public static extern bool FreeLibrary(IntPtr hModule);
@@ -584,9 +584,8 @@ namespace Rendalor.SELNOVAN.CombiTest.PlugIns.MT8860x.DUTControl
       //Copy the extra FunctionInfo items into the FunctionInfo array
       if (extendedFunctionInfo != null)
       {
-        foreach (FunctionInfo tempLoopVar_functionInfo in extendedFunctionInfo)
+        foreach (FunctionInfo functionInfo in extendedFunctionInfo)
         {
-         var functionInfo = tempLoopVar_functionInfo;
           // The array grows by one per item, which reallocates the array each time. This cost is
           // acceptable only because the extended list is short and this runs once.
           Array.Resize(ref mFunctionInfo, mFunctionInfo.Length + 1);
@@ -618,7 +617,7 @@ namespace Rendalor.SELNOVAN.CombiTest.PlugIns.MT8860x.DUTControl
         // whichever is enumerated first.
         System.Reflection.Emit.AssemblyBuilder assemblyBuilder = AppDomain.CurrentDomain.DefineDynamicAssembly(assemblyName, System.Reflection.Emit.AssemblyBuilderAccess.Run);
         System.Reflection.Emit.ModuleBuilder moduleBuilder = assemblyBuilder.DefineDynamicModule("tempModule");
-        for (int i = 0; i <= (int)(mFunctionInfo.Length - 1); i++)
+        for (int i = 0; i <= mFunctionInfo.Length - 1; i++)
         {
           // Each table entry becomes a static stdcall P/Invoke stub bound by name to the library
           // at mDLLFilePath. Binding is lazy, so a name the library does not export fails only
@@ -720,8 +719,7 @@ namespace Rendalor.SELNOVAN.CombiTest.PlugIns.MT8860x.DUTControl
                 // Invoke writes results into the arrays held in paramVals. Callers read outputs
                 // from those arrays, not from the returned value, which is only the native success
                 // flag.
-                var retVal = System.Convert.ToBoolean(methodInfo.Invoke(null, paramVals));
-                return retVal;
+                return System.Convert.ToBoolean(methodInfo.Invoke(null, paramVals));
               }
             }
           }
@@ -932,11 +930,8 @@ namespace Rendalor.SELNOVAN.CombiTest.PlugIns.MT8860x.DUTControl
 
     public void SetDLLTestMode(bool mode)
     {
-      bool temp = default(bool);
-      // The slot is set to a placeholder and then replaced by mode. The call's result is ignored,
-      // and with warnings on, a failure throws instead.
-      object[] paramVals = new object[] { temp };
-      paramVals[0] = mode;
+      // The call's result is ignored, and with warnings on, a failure throws instead.
+      object[] paramVals = new object[] { mode };
       CallDLL(FunctionIndex.DLL_Test_Mode, ref paramVals);
     }
 
@@ -958,7 +953,7 @@ namespace Rendalor.SELNOVAN.CombiTest.PlugIns.MT8860x.DUTControl
     /// </summary>
     public static byte[] TrimArray(ref byte[] array)
     {
-      for (int i = 0; i <= (int)(array.Length - 1); i++)
+      for (int i = 0; i <= array.Length - 1; i++)
       {
         if (array[i] == 0)
         {
