@@ -209,12 +209,12 @@ namespace MT8852BPlugIn.UIControls
         public void SetConfig(bool[] enabledPacketTypes)
         {
             this.enabledPacketTypes = enabledPacketTypes;
-            this.le1leCheckBox.Checked = this.enabledPacketTypes[0];
-            this.le2leCheckBox.Checked = this.enabledPacketTypes[1];
-            this.leblr2CheckBox.Checked = this.enabledPacketTypes[2];
-            this.leblr8CheckBox.Checked = this.enabledPacketTypes[3];
-            this.le1leCTECheckBox.Checked = this.enabledPacketTypes[4];
-            this.le2leCTECheckBox.Checked = this.enabledPacketTypes[5];
+            this.le1leCheckBox.Checked = this.enabledPacketTypes[(int)LEPacketType.LE1Mbps];
+            this.le2leCheckBox.Checked = this.enabledPacketTypes[(int)LEPacketType.LE2Mbps];
+            this.leblr2CheckBox.Checked = this.enabledPacketTypes[(int)LEPacketType.BLR2];
+            this.leblr8CheckBox.Checked = this.enabledPacketTypes[(int)LEPacketType.BLR8];
+            this.le1leCTECheckBox.Checked = this.enabledPacketTypes[(int)LEPacketType.LE1MbpsCTE];
+            this.le2leCTECheckBox.Checked = this.enabledPacketTypes[(int)LEPacketType.LE2MbpsCTE];
         }
 
         /// <summary>
@@ -223,12 +223,12 @@ namespace MT8852BPlugIn.UIControls
         /// </summary>
         public bool[] ReadConfig()
         {
-            this.enabledPacketTypes[0] = this.le1leCheckBox.Checked;
-            this.enabledPacketTypes[1] = this.le2leCheckBox.Checked;
-            this.enabledPacketTypes[2] = this.leblr2CheckBox.Checked;
-            this.enabledPacketTypes[3] = this.leblr8CheckBox.Checked;
-            this.enabledPacketTypes[4] = this.le1leCTECheckBox.Checked;
-            this.enabledPacketTypes[5] = this.le2leCTECheckBox.Checked;
+            this.enabledPacketTypes[(int)LEPacketType.LE1Mbps] = this.le1leCheckBox.Checked;
+            this.enabledPacketTypes[(int)LEPacketType.LE2Mbps] = this.le2leCheckBox.Checked;
+            this.enabledPacketTypes[(int)LEPacketType.BLR2] = this.leblr2CheckBox.Checked;
+            this.enabledPacketTypes[(int)LEPacketType.BLR8] = this.leblr8CheckBox.Checked;
+            this.enabledPacketTypes[(int)LEPacketType.LE1MbpsCTE] = this.le1leCTECheckBox.Checked;
+            this.enabledPacketTypes[(int)LEPacketType.LE2MbpsCTE] = this.le2leCTECheckBox.Checked;
 
             return (this.enabledPacketTypes);
         }

@@ -87,8 +87,8 @@ namespace MT8852BPlugIn.UIControls
             this.enabledSlotDuration = enabledSlotDuration;
 
             // These are independent checkboxes, so both durations can be enabled at once.
-            SlotDuration1usCheckBox.Checked = this.enabledSlotDuration[0];
-            SlotDuration2usCheckBox.Checked = this.enabledSlotDuration[1];
+            SlotDuration1usCheckBox.Checked = this.enabledSlotDuration[(int)LESlotDuration.SLOTDURATION_1US];
+            SlotDuration2usCheckBox.Checked = this.enabledSlotDuration[(int)LESlotDuration.SLOTDURATION_2US];
         }
 
         /// <summary>
@@ -98,8 +98,8 @@ namespace MT8852BPlugIn.UIControls
         public bool[] ReadConfig()
         {
             // SetConfig must be called first, because the array is only assigned there.
-            enabledSlotDuration[0] = SlotDuration1usCheckBox.Checked;
-            enabledSlotDuration[1] = SlotDuration2usCheckBox.Checked;
+            enabledSlotDuration[(int)LESlotDuration.SLOTDURATION_1US] = SlotDuration1usCheckBox.Checked;
+            enabledSlotDuration[(int)LESlotDuration.SLOTDURATION_2US] = SlotDuration2usCheckBox.Checked;
             return enabledSlotDuration;
         }
         #endregion

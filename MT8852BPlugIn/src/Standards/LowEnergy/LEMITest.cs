@@ -77,15 +77,15 @@ namespace MT8852BPlugIn.Standards.LowEnergy
             Collection<string> cmds = new Collection<string>();
             // Index 3 adds the LR8 suffix, index 1 adds 2M, and index 0 adds no suffix. Index 2 is
             // never queried. Results are requested in the order LR8, 2M, then unsuffixed.
-            if (Config.PacketTypes[3])
+            if (Config.PacketTypes[(int)LEPacketType.BLR8])
             {
                 AddAllHopStagesResultsCommands(cmds, AbrivatedTestName.ToString() + "LR8");
             }
-            if (Config.PacketTypes[1])
+            if (Config.PacketTypes[(int)LEPacketType.LE2Mbps])
             {
                 AddAllHopStagesResultsCommands(cmds, AbrivatedTestName.ToString() + "2M");
             }
-            if (Config.PacketTypes[0])
+            if (Config.PacketTypes[(int)LEPacketType.LE1Mbps])
             {
                 AddAllHopStagesResultsCommands(cmds, AbrivatedTestName.ToString());
             }

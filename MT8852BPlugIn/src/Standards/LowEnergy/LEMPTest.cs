@@ -56,13 +56,13 @@ namespace MT8852BPlugIn.Standards.LowEnergy
 
             Collection<string> cmds = new Collection<string>();
             //2Mbps
-            if (Config.PacketTypes[1])
+            if (Config.PacketTypes[(int)LEPacketType.LE2Mbps])
             {
                 AddAllHopStagesResultsCommands(cmds, AbrivatedTestName.ToString() + "2M");
             }
 
             //1Mbps
-            if (Config.PacketTypes[0])
+            if (Config.PacketTypes[(int)LEPacketType.LE1Mbps])
             {
                 AddAllHopStagesResultsCommands(cmds, AbrivatedTestName.ToString());
             }

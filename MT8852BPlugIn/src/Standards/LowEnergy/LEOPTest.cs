@@ -64,23 +64,23 @@ namespace MT8852BPlugIn.Standards.LowEnergy
             {
                 var outputResultsCommands = new Collection<string>();
 
-                if (this.Config.PacketTypes[3])
+                if (this.Config.PacketTypes[(int)LEPacketType.BLR8])
                 {
                     this.AddAllHopStagesResultsCommands(outputResultsCommands, this.AbrivatedTestName + "LR8");
                 }
-                if (this.Config.PacketTypes[1])
+                if (this.Config.PacketTypes[(int)LEPacketType.LE2Mbps])
                 {
                     this.AddAllHopStagesResultsCommands(outputResultsCommands, this.AbrivatedTestName + "2M");
                 }
-                if (this.Config.PacketTypes[0])
+                if (this.Config.PacketTypes[(int)LEPacketType.LE1Mbps])
                 {
                     this.AddAllHopStagesResultsCommands(outputResultsCommands, this.AbrivatedTestName.ToString());
                 }
-                if (this.Config.PacketTypes[4])
+                if (this.Config.PacketTypes[(int)LEPacketType.LE1MbpsCTE])
                 {
                     this.AddAllHopStagesResultsCommands(outputResultsCommands, this.AbrivatedTestName + "BLECTE");
                 }
-                if (this.Config.PacketTypes[5])
+                if (this.Config.PacketTypes[(int)LEPacketType.LE2MbpsCTE])
                 {
                     this.AddAllHopStagesResultsCommands(outputResultsCommands, this.AbrivatedTestName + "2LECTE");
                 }

@@ -66,19 +66,19 @@ namespace MT8852BPlugIn.Standards.LowEnergy
                 return base.GetAllHopStagesResultsCommands();
             }
             Collection<string> cmds = new Collection<string>();
-            if (Config.PacketTypes[3] == true)
+            if (Config.PacketTypes[(int)LEPacketType.BLR8] == true)
             {
                 AddAllHopStagesResultsCommands(cmds, AbrivatedTestName.ToString() + "LR8");
             }
-            if (Config.PacketTypes[2] == true)
+            if (Config.PacketTypes[(int)LEPacketType.BLR2] == true)
             {
                 AddAllHopStagesResultsCommands(cmds, AbrivatedTestName.ToString() + "LR2");
             }
-            if (Config.PacketTypes[1] == true)
+            if (Config.PacketTypes[(int)LEPacketType.LE2Mbps] == true)
             {
                 AddAllHopStagesResultsCommands(cmds, AbrivatedTestName.ToString() + "2M");
             }
-            if (Config.PacketTypes[0] == true)
+            if (Config.PacketTypes[(int)LEPacketType.LE1Mbps] == true)
             {
                 AddAllHopStagesResultsCommands(cmds, AbrivatedTestName.ToString());
             }

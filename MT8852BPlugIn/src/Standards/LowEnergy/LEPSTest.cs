@@ -42,14 +42,14 @@ namespace MT8852BPlugIn.Standards.LowEnergy
             // always cleared and written back to Config.
             if (ScriptNumber == 2)
             {
-                packetTypes = new bool[6];
+                packetTypes = new bool[(int)LEPacketType.Max];
                 // This replaces the new array, so packetTypes refers to the array Config returns
                 // and index 4 needs at least five entries.
                 packetTypes = Config.PacketTypes;
 
-                if (packetTypes[4] == true)
+                if (packetTypes[(int)LEPacketType.LE1MbpsCTE] == true)
                 {
-                    packetTypes[4] = false;
+                    packetTypes[(int)LEPacketType.LE1MbpsCTE] = false;
                     Config.PacketTypes = packetTypes;
                 }
             }
@@ -86,11 +86,11 @@ namespace MT8852BPlugIn.Standards.LowEnergy
                 {
                     // SlotDuration index 0 is the 1us slot and index 1 the 2us slot; both may be
                     // set.
-                    if (Config.SlotDuration[0]) //1us slot
+                    if (Config.SlotDuration[(int)LESlotDuration.SLOTDURATION_1US]) //1us slot
                     {
                         AddAllHopStagesResultsCommands(commands, AbrivatedTestName.ToString() + "BLECTE1US");
                     }
-                    if (Config.SlotDuration[1]) //2us slot
+                    if (Config.SlotDuration[(int)LESlotDuration.SLOTDURATION_2US]) //2us slot
                     {
                         AddAllHopStagesResultsCommands(commands, AbrivatedTestName.ToString() + "BLECTE2US");
                     }
@@ -98,11 +98,11 @@ namespace MT8852BPlugIn.Standards.LowEnergy
 
                 if (Config.PacketTypes[(int)LEPacketType.LE2MbpsCTE])
                 {
-                    if (Config.SlotDuration[0]) //1us slot
+                    if (Config.SlotDuration[(int)LESlotDuration.SLOTDURATION_1US]) //1us slot
                     {
                         AddAllHopStagesResultsCommands(commands, AbrivatedTestName.ToString() + "2LECTE1US");
                     }
-                    if (Config.SlotDuration[1]) //2us slot
+                    if (Config.SlotDuration[(int)LESlotDuration.SLOTDURATION_2US]) //2us slot
                     {
                         AddAllHopStagesResultsCommands(commands, AbrivatedTestName.ToString() + "2LECTE2US");
                     }

@@ -77,7 +77,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.CarrierDrift
             Initialise();
 
             // The constructor loads only four 1 Mbps parameters and leaves out InitialDriftRate;
-            // LoadParameters with PacketTypes[0] set adds it as a fifth.
+            // LoadParameters with PacketTypes[(int)LEPacketType.LE1Mbps] set adds it as a fifth.
             LoadParamaters(new IToCommandString[] { maximumPositive, maximumNegitive, driftRate, drift });
         }
 
@@ -88,7 +88,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.CarrierDrift
         /// </summary>
         public void LoadParameters(Config config)
         {
-            if (config.PacketTypes[0])
+            if (config.PacketTypes[(int)LEPacketType.LE1Mbps])
             {
                 // The LE 1 Mbps and LE 2 Mbps sets use the same command names (MXPOSLIM, MXNEGLIM,
                 // INITDFTBLERATE, DFTBLERATE, DFTBLELIM). Whichever set was loaded last decides
@@ -98,25 +98,25 @@ namespace MT8852BPlugIn.Standards.LowEnergy.CarrierDrift
                 // type that was last loaded here.
                 selectedPacketType = LEPacketType.LE1Mbps;
             }
-            else if (config.PacketTypes[1])
+            else if (config.PacketTypes[(int)LEPacketType.LE2Mbps])
             {
                 // LE 2 Mbps
                 LoadParamaters(new IToCommandString[] { MaxPositiveOffset2Le, MaxNegativeOffset2Le, InitialDriftRate2Le, DriftRate2Le, Drift2Le });
                 selectedPacketType = LEPacketType.LE2Mbps;
             }
-            else if (config.PacketTypes[3])
+            else if (config.PacketTypes[(int)LEPacketType.BLR8])
             {
                 // BLR8 Packet Type (S=8)
                 LoadParamaters(new IToCommandString[] { MaxPositiveOffsetBlr8, MaxNegativeOffsetBlr8, InitialDriftRateBlr8, DriftRateBlr8, DriftBlr8 });
                 selectedPacketType = LEPacketType.BLR8;
             }
-            else if (config.PacketTypes[4])
+            else if (config.PacketTypes[(int)LEPacketType.LE1MbpsCTE])
             {
                 // BLR CTE Packet Type
                 LoadParamaters(new IToCommandString[] { maximumPositiveCTE, maximumNegitiveCTE, driftRateCTE, driftCTE, initialDriftRateCTE });
                 selectedPacketType = LEPacketType.LE1MbpsCTE;
             }
-            else if (config.PacketTypes[5])
+            else if (config.PacketTypes[(int)LEPacketType.LE2MbpsCTE])
             {
                 // 2M BLR CTE Packet Type
                 LoadParamaters(new IToCommandString[] { maximumPositive2CTE, maximumNegitive2CTE, driftRate2CTE, drift2CTE, initialDriftRate2CTE });

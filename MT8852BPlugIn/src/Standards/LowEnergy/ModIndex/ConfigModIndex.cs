@@ -183,16 +183,16 @@ namespace MT8852BPlugIn.Standards.LowEnergy.ModIndex
             {
                 // Ensures the array has six slots before indexing 0, 1 and 3.
                 CreatePacketTypes();
-                commands.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.LE1Mbps, packetTypes[0]));
+                commands.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.LE1Mbps, packetTypes[(int)LEPacketType.LE1Mbps]));
 
                 if (bt52LeSupported)
                 {
-                    commands.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.LE2Mbps, packetTypes[1]));
+                    commands.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.LE2Mbps, packetTypes[(int)LEPacketType.LE2Mbps]));
                 }
 
                 if (bt5BlrSupported)
                 {
-                    commands.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.BLR8, packetTypes[3]));
+                    commands.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.BLR8, packetTypes[(int)LEPacketType.BLR8]));
                 }
 
                 commands.Add("*OPC?");
@@ -214,7 +214,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.ModIndex
                 return false;
             }
 
-            return packetTypes[1];
+            return packetTypes[(int)LEPacketType.LE2Mbps];
         }
 
         /// <summary>
@@ -231,7 +231,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.ModIndex
             }
 
             // Slots 2 and 3 both count as long range packets, so either one enables this.
-            return packetTypes[2] || packetTypes[3];
+            return packetTypes[(int)LEPacketType.BLR2] || packetTypes[(int)LEPacketType.BLR8];
         }
 
         /// <summary>
@@ -272,12 +272,12 @@ namespace MT8852BPlugIn.Standards.LowEnergy.ModIndex
                 return;
             }
 
-            packetTypes[0] = false;
-            packetTypes[1] = false;
-            packetTypes[2] = false;
-            packetTypes[3] = false;
-            packetTypes[4] = false;
-            packetTypes[5] = false;
+            packetTypes[(int)LEPacketType.LE1Mbps] = false;
+            packetTypes[(int)LEPacketType.LE2Mbps] = false;
+            packetTypes[(int)LEPacketType.BLR2] = false;
+            packetTypes[(int)LEPacketType.BLR8] = false;
+            packetTypes[(int)LEPacketType.LE1MbpsCTE] = false;
+            packetTypes[(int)LEPacketType.LE2MbpsCTE] = false;
 
             // The two CTE types clear every slot without selecting any; use SetPacketTypeAdd to
             // turn them on.
@@ -325,23 +325,23 @@ namespace MT8852BPlugIn.Standards.LowEnergy.ModIndex
             // A new array selects slot 0 only, matching the LE1Mbps default in Initialise.
             if (packetTypes == null)
             {
-                packetTypes = new bool[6];
-                packetTypes[0] = true;
-                packetTypes[1] = false;
-                packetTypes[2] = false;
-                packetTypes[3] = false;
-                packetTypes[4] = false;
-                packetTypes[5] = false;
+                packetTypes = new bool[(int)LEPacketType.Max];
+                packetTypes[(int)LEPacketType.LE1Mbps] = true;
+                packetTypes[(int)LEPacketType.LE2Mbps] = false;
+                packetTypes[(int)LEPacketType.BLR2] = false;
+                packetTypes[(int)LEPacketType.BLR8] = false;
+                packetTypes[(int)LEPacketType.LE1MbpsCTE] = false;
+                packetTypes[(int)LEPacketType.LE2MbpsCTE] = false;
             }
             else
             {
                 // Arrays of another length, such as older saved ones with four slots, are resized
                 // to six; Array.Resize keeps the existing values and new slots start false.
-                if (packetTypes.Length != 6)
+                if (packetTypes.Length != (int)LEPacketType.Max)
                 {
-                    Array.Resize<bool>(ref packetTypes, 6);
-                    packetTypes[4] = false;
-                    packetTypes[5] = false;
+                    Array.Resize<bool>(ref packetTypes, (int)LEPacketType.Max);
+                    packetTypes[(int)LEPacketType.LE1MbpsCTE] = false;
+                    packetTypes[(int)LEPacketType.LE2MbpsCTE] = false;
                 }
             }
         }
@@ -369,12 +369,12 @@ namespace MT8852BPlugIn.Standards.LowEnergy.ModIndex
             writer.WriteElementString("ToggleType", toggleType.ToString());
             // Reading through PacketTypes guarantees six slots, so all six elements are always
             // written.
-            writer.WriteElementString("PacketTypeBleSelected", PacketTypes[0].ToString());
-            writer.WriteElementString("PacketType2leSelected", PacketTypes[1].ToString());
-            writer.WriteElementString("PacketTypeBlr2Selected", PacketTypes[2].ToString());
-            writer.WriteElementString("PacketTypeBlr8Selected", PacketTypes[3].ToString());
-            writer.WriteElementString("PacketTypeBleCTESelected", PacketTypes[4].ToString());
-            writer.WriteElementString("PacketType2leCTESelected", PacketTypes[5].ToString());
+            writer.WriteElementString("PacketTypeBleSelected", PacketTypes[(int)LEPacketType.LE1Mbps].ToString());
+            writer.WriteElementString("PacketType2leSelected", PacketTypes[(int)LEPacketType.LE2Mbps].ToString());
+            writer.WriteElementString("PacketTypeBlr2Selected", PacketTypes[(int)LEPacketType.BLR2].ToString());
+            writer.WriteElementString("PacketTypeBlr8Selected", PacketTypes[(int)LEPacketType.BLR8].ToString());
+            writer.WriteElementString("PacketTypeBleCTESelected", PacketTypes[(int)LEPacketType.LE1MbpsCTE].ToString());
+            writer.WriteElementString("PacketType2leCTESelected", PacketTypes[(int)LEPacketType.LE2MbpsCTE].ToString());
         }
 
         #endregion //IXmlSerializable members

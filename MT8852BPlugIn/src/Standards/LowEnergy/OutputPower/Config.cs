@@ -139,22 +139,22 @@ namespace MT8852BPlugIn.Standards.LowEnergy.OutputPower
       if (bt52LeSupported || bt5BlrSupported || Bt5CTESupported)
       {
         CreatePacketTypes();
-        commands.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.LE1Mbps, packetTypes[0]));
+        commands.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.LE1Mbps, packetTypes[(int)LEPacketType.LE1Mbps]));
         if (bt52LeSupported)
         {
-          commands.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.LE2Mbps, packetTypes[1]));
+          commands.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.LE2Mbps, packetTypes[(int)LEPacketType.LE2Mbps]));
         }
         if (bt5BlrSupported)
         {
           // Only BLR8 (index 3) is sent when long range is supported; BLR2 (index 2) isn't sent
           // here.
-          commands.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.BLR8, packetTypes[3]));
+          commands.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.BLR8, packetTypes[(int)LEPacketType.BLR8]));
         }
         // CTE support adds the LE1Mbps CTE and LE2Mbps CTE flags, indexes 4 and 5.
         if (Bt5CTESupported)
         {
-          commands.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.LE1MbpsCTE, packetTypes[4]));
-          commands.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.LE2MbpsCTE, packetTypes[5]));
+          commands.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.LE1MbpsCTE, packetTypes[(int)LEPacketType.LE1MbpsCTE]));
+          commands.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.LE2MbpsCTE, packetTypes[(int)LEPacketType.LE2MbpsCTE]));
         }
 
         commands.Add("*OPC?");
@@ -178,7 +178,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.OutputPower
         return false;
       }
 
-      return packetTypes[1];
+      return packetTypes[(int)LEPacketType.LE2Mbps];
     }
 
     /// <summary>
@@ -194,7 +194,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.OutputPower
         return false;
       }
 
-      return packetTypes[2] || packetTypes[3];
+      return packetTypes[(int)LEPacketType.BLR2] || packetTypes[(int)LEPacketType.BLR8];
     }
 
     /// <summary>
@@ -210,7 +210,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.OutputPower
         return false;
       }
 
-      return packetTypes[4] || packetTypes[5];
+      return packetTypes[(int)LEPacketType.LE1MbpsCTE] || packetTypes[(int)LEPacketType.LE2MbpsCTE];
     }
 
     /// <summary>
@@ -246,12 +246,12 @@ namespace MT8852BPlugIn.Standards.LowEnergy.OutputPower
       }
 
       // Every flag is cleared first so that only the requested packet type stays selected.
-      packetTypes[0] = false;
-      packetTypes[1] = false;
-      packetTypes[2] = false;
-      packetTypes[3] = false;
-      packetTypes[4] = false;
-      packetTypes[5] = false;
+      packetTypes[(int)LEPacketType.LE1Mbps] = false;
+      packetTypes[(int)LEPacketType.LE2Mbps] = false;
+      packetTypes[(int)LEPacketType.BLR2] = false;
+      packetTypes[(int)LEPacketType.BLR8] = false;
+      packetTypes[(int)LEPacketType.LE1MbpsCTE] = false;
+      packetTypes[(int)LEPacketType.LE2MbpsCTE] = false;
         
       packetTypes[(int)packetType] = true;
     }
@@ -306,21 +306,21 @@ namespace MT8852BPlugIn.Standards.LowEnergy.OutputPower
       // A missing array gets the default of only LE1Mbps selected.
       if (packetTypes == null)
       {
-        packetTypes = new bool[6];
-        packetTypes[0] = true;
-        packetTypes[1] = false;
-        packetTypes[2] = false;
-        packetTypes[3] = false;
-        packetTypes[4] = false;
-        packetTypes[5] = false;
+        packetTypes = new bool[(int)LEPacketType.Max];
+        packetTypes[(int)LEPacketType.LE1Mbps] = true;
+        packetTypes[(int)LEPacketType.LE2Mbps] = false;
+        packetTypes[(int)LEPacketType.BLR2] = false;
+        packetTypes[(int)LEPacketType.BLR8] = false;
+        packetTypes[(int)LEPacketType.LE1MbpsCTE] = false;
+        packetTypes[(int)LEPacketType.LE2MbpsCTE] = false;
       }
-      else if (packetTypes.Length != 6)
+      else if (packetTypes.Length != (int)LEPacketType.Max)
       {
         // A shorter array from an old file keeps its existing flags and is padded to six, with the
         // two CTE flags cleared. An array longer than six is cut down to six.
-        Array.Resize<bool>(ref packetTypes, 6);
-        packetTypes[4] = false;
-        packetTypes[5] = false;
+        Array.Resize<bool>(ref packetTypes, (int)LEPacketType.Max);
+        packetTypes[(int)LEPacketType.LE1MbpsCTE] = false;
+        packetTypes[(int)LEPacketType.LE2MbpsCTE] = false;
       }
     }
 
@@ -351,12 +351,12 @@ namespace MT8852BPlugIn.Standards.LowEnergy.OutputPower
     {
       base.WriteXml(writer);
       writer.WriteElementString("NumberOfPackets", numberOfPackets.ToString());
-      writer.WriteElementString("PacketTypeBleSelected", PacketTypes[0].ToString());
-      writer.WriteElementString("PacketType2leSelected", PacketTypes[1].ToString());
-      writer.WriteElementString("PacketTypeBlr2Selected", PacketTypes[2].ToString());
-      writer.WriteElementString("PacketTypeBlr8Selected", PacketTypes[3].ToString());
-      writer.WriteElementString("PacketTypeBleCTESelected", PacketTypes[4].ToString());
-      writer.WriteElementString("PacketType2leCTESelected", PacketTypes[5].ToString());
+      writer.WriteElementString("PacketTypeBleSelected", PacketTypes[(int)LEPacketType.LE1Mbps].ToString());
+      writer.WriteElementString("PacketType2leSelected", PacketTypes[(int)LEPacketType.LE2Mbps].ToString());
+      writer.WriteElementString("PacketTypeBlr2Selected", PacketTypes[(int)LEPacketType.BLR2].ToString());
+      writer.WriteElementString("PacketTypeBlr8Selected", PacketTypes[(int)LEPacketType.BLR8].ToString());
+      writer.WriteElementString("PacketTypeBleCTESelected", PacketTypes[(int)LEPacketType.LE1MbpsCTE].ToString());
+      writer.WriteElementString("PacketType2leCTESelected", PacketTypes[(int)LEPacketType.LE2MbpsCTE].ToString());
     }
     #endregion
   }

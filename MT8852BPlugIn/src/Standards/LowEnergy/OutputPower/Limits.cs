@@ -57,7 +57,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.OutputPower
         /// </summary>
         public void LoadParameters(Config config)
         {
-            if (config.PacketTypes[0])
+            if (config.PacketTypes[(int)LEPacketType.LE1Mbps])
             {
                 this.LoadParamaters(new IToCommandString[]
                 {
@@ -68,7 +68,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.OutputPower
 
                 selectedPacketType = LEPacketType.LE1Mbps;
             }
-            else if (config.PacketTypes[1])
+            else if (config.PacketTypes[(int)LEPacketType.LE2Mbps])
             {
                 this.LoadParamaters(new IToCommandString[]
                 {
@@ -79,7 +79,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.OutputPower
 
                 selectedPacketType = LEPacketType.LE2Mbps;
             }
-            else if (config.PacketTypes[3])
+            else if (config.PacketTypes[(int)LEPacketType.BLR8])
             {
                 this.LoadParamaters(new IToCommandString[]
                 {
@@ -90,7 +90,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.OutputPower
 
                 selectedPacketType = LEPacketType.BLR8;
             }
-            else if (config.PacketTypes[4])
+            else if (config.PacketTypes[(int)LEPacketType.LE1MbpsCTE])
             {
                 // Indices 4 and 5 are the only ones that register the CTE limits, so only the CTE
                 // commands are sent for them.
@@ -103,7 +103,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.OutputPower
 
                 selectedPacketType = LEPacketType.LE1MbpsCTE;
             }
-            else if (config.PacketTypes[5])
+            else if (config.PacketTypes[(int)LEPacketType.LE2MbpsCTE])
             {
                 this.LoadParamaters(new IToCommandString[]
                 {

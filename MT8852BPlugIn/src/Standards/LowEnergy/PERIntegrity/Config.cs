@@ -99,18 +99,18 @@ namespace MT8852BPlugIn.Standards.LowEnergy.PERIntegrity
       // the first one sent.
       if (Bt52LeSupported || Bt5BlrSupported)
       {
-        commands.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.LE1Mbps, PacketTypes[0]));
+        commands.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.LE1Mbps, PacketTypes[(int)LEPacketType.LE1Mbps]));
         if (Bt52LeSupported)
         {
-          commands.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.LE2Mbps, PacketTypes[1]));
+          commands.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.LE2Mbps, PacketTypes[(int)LEPacketType.LE2Mbps]));
         }
 
         if (Bt5BlrSupported)
         {
           // BLR2 and BLR8 are indexes 2 and 3 of PacketTypes and are both sent whenever long range
           // is supported.
-          commands.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.BLR2, PacketTypes[2]));
-          commands.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.BLR8, PacketTypes[3]));
+          commands.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.BLR2, PacketTypes[(int)LEPacketType.BLR2]));
+          commands.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.BLR8, PacketTypes[(int)LEPacketType.BLR8]));
         }
 
         commands.Add("*OPC?");
@@ -155,12 +155,12 @@ namespace MT8852BPlugIn.Standards.LowEnergy.PERIntegrity
 
       // All six packet type flags are written whatever is supported; reading PacketTypes first
       // fills or widens the array to six entries.
-      writer.WriteElementString("PacketTypeBleSelected", PacketTypes[0].ToString());
-      writer.WriteElementString("PacketType2leSelected", PacketTypes[1].ToString());
-      writer.WriteElementString("PacketTypeBlr2Selected", PacketTypes[2].ToString());
-      writer.WriteElementString("PacketTypeBlr8Selected", PacketTypes[3].ToString());
-      writer.WriteElementString("PacketTypeBleCTESelected", PacketTypes[4].ToString());
-      writer.WriteElementString("PacketType2leCTESelected", PacketTypes[5].ToString());
+      writer.WriteElementString("PacketTypeBleSelected", PacketTypes[(int)LEPacketType.LE1Mbps].ToString());
+      writer.WriteElementString("PacketType2leSelected", PacketTypes[(int)LEPacketType.LE2Mbps].ToString());
+      writer.WriteElementString("PacketTypeBlr2Selected", PacketTypes[(int)LEPacketType.BLR2].ToString());
+      writer.WriteElementString("PacketTypeBlr8Selected", PacketTypes[(int)LEPacketType.BLR8].ToString());
+      writer.WriteElementString("PacketTypeBleCTESelected", PacketTypes[(int)LEPacketType.LE1MbpsCTE].ToString());
+      writer.WriteElementString("PacketType2leCTESelected", PacketTypes[(int)LEPacketType.LE2MbpsCTE].ToString());
     }
     #endregion
   }

@@ -277,7 +277,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy.Sensitivity
             if (packetTypes == null)
             {
                 // A new array has only LE1Mbps enabled.
-                packetTypes = new bool[6];
+                packetTypes = new bool[(int)LEPacketType.Max];
                 packetTypes[(int)LEPacketType.LE1Mbps] = true;
                 packetTypes[(int)LEPacketType.LE2Mbps] = false;
                 packetTypes[(int)LEPacketType.BLR2] = false;
@@ -285,11 +285,11 @@ namespace MT8852BPlugIn.Standards.LowEnergy.Sensitivity
                 packetTypes[(int)LEPacketType.LE1MbpsCTE] = false;
                 packetTypes[(int)LEPacketType.LE2MbpsCTE] = false;
             }
-            else if (packetTypes.Length != 6)
+            else if (packetTypes.Length != (int)LEPacketType.Max)
             {
                 // Array.Resize keeps existing entries up to six, so shorter arrays grow with the
                 // CTE entries set to false and longer arrays are truncated.
-                Array.Resize(ref packetTypes, 6);
+                Array.Resize(ref packetTypes, (int)LEPacketType.Max);
                 packetTypes[(int)LEPacketType.LE1MbpsCTE] = false;
                 packetTypes[(int)LEPacketType.LE2MbpsCTE] = false;
             }

@@ -335,12 +335,12 @@ namespace MT8852BPlugIn.Standards.LowEnergy.TxPowerStability
 
             // Leaves exactly one type selected; an older shorter array is resized to six entries first.
             CreatePacketTypes();
-            this.packetTypes[0] = false;
-            this.packetTypes[1] = false;
-            this.packetTypes[2] = false;
-            this.packetTypes[3] = false;
-            this.packetTypes[4] = false;
-            this.packetTypes[5] = false;
+            this.packetTypes[(int)LEPacketType.LE1Mbps] = false;
+            this.packetTypes[(int)LEPacketType.LE2Mbps] = false;
+            this.packetTypes[(int)LEPacketType.BLR2] = false;
+            this.packetTypes[(int)LEPacketType.BLR8] = false;
+            this.packetTypes[(int)LEPacketType.LE1MbpsCTE] = false;
+            this.packetTypes[(int)LEPacketType.LE2MbpsCTE] = false;
 
             this.packetTypes[(int)packetType] = true;
         }
@@ -383,17 +383,17 @@ namespace MT8852BPlugIn.Standards.LowEnergy.TxPowerStability
         {
             if (this.packetTypes == null)
             {
-                this.packetTypes = new bool[6];
-                this.packetTypes[0] = false;
-                this.packetTypes[1] = false;
-                this.packetTypes[2] = false;
-                this.packetTypes[3] = false;
+                this.packetTypes = new bool[(int)LEPacketType.Max];
+                this.packetTypes[(int)LEPacketType.LE1Mbps] = false;
+                this.packetTypes[(int)LEPacketType.LE2Mbps] = false;
+                this.packetTypes[(int)LEPacketType.BLR2] = false;
+                this.packetTypes[(int)LEPacketType.BLR8] = false;
                 this.packetTypes[(int)LEPacketType.LE1MbpsCTE] = true;
                 this.packetTypes[(int)LEPacketType.LE2MbpsCTE] = false;
             }
-            else if (this.packetTypes.Length != 6)
+            else if (this.packetTypes.Length != (int)LEPacketType.Max)
             {
-                Array.Resize<bool>(ref this.packetTypes, 6);
+                Array.Resize<bool>(ref this.packetTypes, (int)LEPacketType.Max);
                 this.packetTypes[(int)LEPacketType.LE1MbpsCTE] = false;
                 this.packetTypes[(int)LEPacketType.LE2MbpsCTE] = false;
             }
@@ -407,9 +407,9 @@ namespace MT8852BPlugIn.Standards.LowEnergy.TxPowerStability
             // New arrays select 2 µs only; an existing array is never resized.
             if (this.slotDuration == null)
             {
-                this.slotDuration = new bool[2];
-                this.slotDuration[0] = false;
-                this.slotDuration[1] = true;
+                this.slotDuration = new bool[(int)LESlotDuration.Max];
+                this.slotDuration[(int)LESlotDuration.SLOTDURATION_1US] = false;
+                this.slotDuration[(int)LESlotDuration.SLOTDURATION_2US] = true;
             }
         }
 
@@ -443,10 +443,10 @@ namespace MT8852BPlugIn.Standards.LowEnergy.TxPowerStability
             writer.WriteElementString("NumberOfPackets", this.numberOfPackets.ToString());
             // Indexes 0 to 3 are written in fixed order, and the element names depend on that
             // order.
-            writer.WriteElementString("PacketTypeBleSelected", this.PacketTypes[0].ToString());
-            writer.WriteElementString("PacketType2leSelected", this.PacketTypes[1].ToString());
-            writer.WriteElementString("PacketTypeBlr2Selected", this.PacketTypes[2].ToString());
-            writer.WriteElementString("PacketTypeBlr8Selected", this.PacketTypes[3].ToString());
+            writer.WriteElementString("PacketTypeBleSelected", this.PacketTypes[(int)LEPacketType.LE1Mbps].ToString());
+            writer.WriteElementString("PacketType2leSelected", this.PacketTypes[(int)LEPacketType.LE2Mbps].ToString());
+            writer.WriteElementString("PacketTypeBlr2Selected", this.PacketTypes[(int)LEPacketType.BLR2].ToString());
+            writer.WriteElementString("PacketTypeBlr8Selected", this.PacketTypes[(int)LEPacketType.BLR8].ToString());
             writer.WriteElementString("PacketTypeBleCTESelected", this.PacketTypes[(int)LEPacketType.LE1MbpsCTE].ToString());
             writer.WriteElementString("PacketType2leCTESelected", this.PacketTypes[(int)LEPacketType.LE2MbpsCTE].ToString());
             // Reads the field directly, so slotDuration must already exist or this will throw.

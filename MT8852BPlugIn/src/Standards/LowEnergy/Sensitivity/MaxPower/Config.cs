@@ -57,10 +57,10 @@ namespace MT8852BPlugIn.Standards.LowEnergy.Sensitivity.MaxPower
 
             if (this.Bt52LeSupported)
             {
-                // PacketTypes[0] is used for the 1 Mbps PHY and PacketTypes[1] for 2 Mbps, so this
+                // PacketTypes[(int)LEPacketType.LE1Mbps] is used for the 1 Mbps PHY and PacketTypes[(int)LEPacketType.LE2Mbps] for 2 Mbps, so this
                 // array needs at least two entries when Bt52LeSupported is true.
-                result.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.LE1Mbps, this.PacketTypes[0]));
-                result.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.LE2Mbps, this.PacketTypes[1]));
+                result.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.LE1Mbps, this.PacketTypes[(int)LEPacketType.LE1Mbps]));
+                result.Add(header + LEPacketTypeCmd.ToCommandString(LEPacketType.LE2Mbps, this.PacketTypes[(int)LEPacketType.LE2Mbps]));
                 // The trailing *OPC? query waits for the instrument to finish the preceding
                 // commands.
                 result.Add("*OPC?");
