@@ -179,7 +179,7 @@ namespace MT8852BPlugIn.Tests
         public static DUT_Ctrl_DLL_Data_Struct RegisterEut()
         {
             DUT_Ctrl_DLL_Data_Struct data;
-            using (var controller = new Calibration.DUTController(0, EutPackage))
+            using (var controller = new Calibration.DUTController(Calibration.DUTController.DUTType.DUT, EutPackage))
                 data = controller.DUTControlDLLData;
             SettingsStore store = new SettingsStore();
             store.LoadSettings();

@@ -911,13 +911,13 @@ namespace MT8852BPlugIn
             bool dutControlIncluded = false;
             // The value -1 is treated as "no script found yet" by GoThroughPlan and by the check
             // below.
-            this.FirstScriptNumber = -1; // = NoFirstScriptFound.
+            this.FirstScriptNumber = NoFirstScriptFound;
 
             this.GoThroughPlan(plan, ref dutControlIncluded);
             
             // FirstScriptFound necessary as tests are now only executed if input from the 
             // execution plan 
-            if ((this.firstScriptNumber == -1) && !dutControlIncluded)
+            if ((this.firstScriptNumber == NoFirstScriptFound) && !dutControlIncluded)
             {
                 // Throw exception so that the Preview tab shows the messagebox and doesn't display preview.
                 throw new InvalidOperationException("No scripts enabled in the test plan. Please add a script to the test plan.");
@@ -943,7 +943,7 @@ namespace MT8852BPlugIn
             {
                 ScriptTaskFactory scriptTaskFactory = plan.Item.TaskFactory as ScriptTaskFactory;
                 // Note the script number on the first script
-                if (FirstScriptNumber == -1)
+                if (FirstScriptNumber == NoFirstScriptFound)
                 {
                     // Only the first script met in depth-first order is recorded.
                     FirstScriptNumber = scriptTaskFactory.Script.ScriptNumber;

@@ -212,13 +212,13 @@ namespace MT8852BPlugIn
                 typeof(BluetoothTaskFactory));
             // Ten scripts, shown as "Script 1" to "Script 10"; index 0 is the quick test and index
             // 1 the full test.
-            Capability[] scriptCaps = new Capability[10];
+            Capability[] scriptCaps = new Capability[MT8852B.Max_Number_of_Scripts];
 
             // Calibration is parented to the plug-in itself, not to the Bluetooth capability, so
             // it sits beside the scripts and stays outside the single-instance pass below.
             InitialiseCalibrationCapabilities(this);
 
-            for (int capsIndex = 0; capsIndex < 10; capsIndex++)
+            for (int capsIndex = 0; capsIndex < MT8852B.Max_Number_of_Scripts; capsIndex++)
             {
                 // Each script is attached to bluetoothCap by the constructor, so the array only
                 // serves to pass the script to the insert helpers.

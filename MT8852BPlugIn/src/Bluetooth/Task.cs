@@ -287,7 +287,7 @@ namespace MT8852BPlugIn.Bluetooth
 			}
 
 			try {
-                this.dutController = new DUTController(0, mt8852b.MT8852BConfig.DUTControlData.DLL_Info.Path);
+                this.dutController = new DUTController(DUTController.DUTType.DUT, mt8852b.MT8852BConfig.DUTControlData.DLL_Info.Path);
 			} catch {
                 this.DiagnosticsMessage = new DiagnosticsMessage(Severity.Error, "Unable to create EUT Controller.");
 			}

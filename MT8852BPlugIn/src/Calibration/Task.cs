@@ -444,7 +444,7 @@ namespace MT8852BPlugIn.Calibration
          }
 
          try {
-            dutController = new DUTController(0, mt8852b.MT8852BConfig.DUTControlData.DLL_Info.Path);
+            dutController = new DUTController(DUTController.DUTType.DUT, mt8852b.MT8852BConfig.DUTControlData.DLL_Info.Path);
          }
          catch {
             LastMessage = new DiagnosticsMessage(Severity.Error, "Unable to create EUT Controller.");

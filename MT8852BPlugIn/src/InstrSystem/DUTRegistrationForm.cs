@@ -232,7 +232,7 @@ namespace MT8852BPlugIn.InstrSystem
             // Any failure while loading or querying the DLL aborts the add with a message, and
             // nothing in the settings changes.
             try {
-                CalislyCtrl = new Calibration.DUTController(0, filePath);
+                CalislyCtrl = new Calibration.DUTController(Calibration.DUTController.DUTType.DUT, filePath);
                 DLLData = CalislyCtrl.DUTControlDLLData;
             } catch (Exception ex) {
                 MessageBox.Show(string.Format("{0}", ex.Message) + "  Verify that the control package has been correctly installed and" + Environment.NewLine + "the DLL is the correct DLL for the control package being registered.", "EUT Control Validation", MessageBoxButtons.OK, MessageBoxIcon.Information);
