@@ -170,11 +170,11 @@ namespace MT8852BPlugIn
             { 
                 // Throws when the factory was made with the parameterless constructor, because
                 // scriptConfigTask is then null.
-                return ((MT8852BPlugIn.Script.Task)scriptConfigTask).Enable; 
+                return scriptConfigTask.Enable; 
             }
             set 
             {
-                ((MT8852BPlugIn.Script.Task)scriptConfigTask).Enable = value;
+                scriptConfigTask.Enable = value;
             }
         }
     }

@@ -315,7 +315,7 @@ namespace MT8852BPlugIn.InstrSystem
             DataGridTextBoxColumn csColumn3 = new DataGridTextBoxColumn();
             csColumn3.MappingName = "EUT";
             csColumn3.HeaderText = "EUT Description";
-            csColumn3.Width = Convert.ToInt32(dataGridWidth / 3);
+            csColumn3.Width = dataGridWidth / 3;
             csColumn3.Alignment = HorizontalAlignment.Center;
             csColumn3.ReadOnly = true;
             csColumn3.TextBox.Enabled = false;
@@ -325,7 +325,7 @@ namespace MT8852BPlugIn.InstrSystem
             DataGridTextBoxColumn csColumn4 = new DataGridTextBoxColumn();
             csColumn4.MappingName = "PNum";
             csColumn4.HeaderText = "DLL Part Number";
-            csColumn4.Width = Convert.ToInt32(dataGridWidth / 3);
+            csColumn4.Width = dataGridWidth / 3;
             csColumn4.Alignment = HorizontalAlignment.Center;
             csColumn4.ReadOnly = true;
             csColumn4.TextBox.Enabled = false;
@@ -335,7 +335,7 @@ namespace MT8852BPlugIn.InstrSystem
             DataGridTextBoxColumn csColumn5 = new DataGridTextBoxColumn();
             csColumn5.MappingName = "VNum";
             csColumn5.HeaderText = "DLL Version";
-            csColumn5.Width = Convert.ToInt32(dataGridWidth / 3);
+            csColumn5.Width = dataGridWidth / 3;
             csColumn5.Alignment = HorizontalAlignment.Center;
             csColumn5.ReadOnly = true;
             csColumn5.TextBox.Enabled = false;

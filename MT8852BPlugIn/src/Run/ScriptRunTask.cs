@@ -128,7 +128,7 @@ namespace MT8852BPlugIn.Run
                 // valid after ConfigureStartOfTest has run in this call.
                 scriptRunningStopWatch.Stop();
                 // The elapsed time covers script selection, the connection wait and the script run.
-                mt8852b.ElapsedTime = new TimeSpan(scriptRunningStopWatch.Elapsed.Ticks);
+                mt8852b.ElapsedTime = scriptRunningStopWatch.Elapsed;
 
                 // An empty message clears the last status text shown to the user.
                 UserMessage(Severity.Information, string.Empty);
@@ -287,8 +287,7 @@ namespace MT8852BPlugIn.Run
             Stopwatch connectionWaitTimer = Stopwatch.StartNew();
             double timeout_seconds;
 
-            MT8852BStatus status0 = mt8852b.InstrumentStatus;
-            connected = status0.Connected;
+            connected = mt8852b.InstrumentStatus.Connected;
             if (!connected)
             {
                 UserMessage(Severity.Information, "Making connection...");

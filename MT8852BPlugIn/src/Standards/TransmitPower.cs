@@ -118,8 +118,7 @@ namespace MT8852BPlugIn.Standards
         {
             // The clamped value equals a bound, and bounds are inclusive, so the range check in
             // the Value setter does not throw.
-            var x = this.Value;
-            if (x.CompareTo(this.Minimum) < 0)
+            if (this.Value.CompareTo(this.Minimum) < 0)
             {
                 this.Value = this.Minimum;
             }

@@ -63,11 +63,9 @@ namespace MT8852BPlugIn.Standards
             }
             set
             {
-                double temp = value;
-
                 // Setting the value throws when out of range rather than clamping. Only a change
                 // to PadOffset clamps.
-                if (IsInRange(temp))
+                if (IsInRange(value))
                 {
                     base.Value = value;
                 }
@@ -103,9 +101,7 @@ namespace MT8852BPlugIn.Standards
         /// </summary>
         private void ConstrainValue()
         {
-            double temp = Value;
-            
-            if (temp.CompareTo(Minimum) < 0)
+            if (Value.CompareTo(Minimum) < 0)
             {
                 Value = Minimum;
             }

@@ -86,9 +86,7 @@ namespace MT8852BPlugIn.Standards
         /// </summary>
         private void ConstrainValue()
         {
-            double val = Value;
-
-            if (val.CompareTo(this.Minimum) < 0)
+            if (Value.CompareTo(this.Minimum) < 0)
                 this.Value = Minimum;
             else if (this.Value.CompareTo(this.Maximum) > 0)
                 this.Value = Maximum;

@@ -46,10 +46,9 @@ namespace MT8852BPlugIn.Standards.BasicRate
                 {
                     // For example, a stage HopOffL with code 1 gives "XResult EPC,HopOffL,1",
                     // where the test name is the enum's ToString.
-                    string cmd = String.Format("XResult {0},{1},{2}", 
+                    cmds.Add(String.Format("XResult {0},{1},{2}", 
                         this.AbrivatedTestName.ToString(),
-                        hoppping.ToString(), extensionCode);
-                    cmds.Add(cmd);
+                        hoppping.ToString(), extensionCode));
                 }
             }
 

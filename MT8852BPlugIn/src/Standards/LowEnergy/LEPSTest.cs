@@ -123,7 +123,7 @@ namespace MT8852BPlugIn.Standards.LowEnergy
             foreach (var hop in Stages)
             {
                 result = string.Format("XResult {0},{1}{2}",
-                    testName.ToString(),
+                    testName,
                     hop.ToString(),
                     ExtensionCode > 0 ? "," + ExtensionCode : string.Empty
                     );

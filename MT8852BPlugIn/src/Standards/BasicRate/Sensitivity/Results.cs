@@ -32,11 +32,9 @@ namespace MT8852BPlugIn.Standards.BasicRate.Sensitivity
             // Nine is the field count handed to the base parser for this result type.
             Parse(result, 9);
 
-            bool parse = ParseBeginningParts();
-
             // When the leading parts do not parse, every value stays at its previous content, zero
             // on a new object.
-            if (parse)
+            if (ParseBeginningParts())
             {
                 GetNext(out overallBER);
                 GetNext(out overallFER);

@@ -54,7 +54,7 @@ namespace MT8852BPlugIn.Standards.EnhancedDataRate.Sensitivity.Threshold.Dirty
             bool success = true;
             try
             {
-                test.Config.Hopping = (Hopping)this.hoppingComboBox.Choice;
+                test.Config.Hopping = this.hoppingComboBox.Choice;
                 test.Config.PacketCountMethod = this.packetCountMethodTypeComboBox.Choice;
                 // Each parse throws on bad text; the catches below turn those exceptions into a
                 // false result.
