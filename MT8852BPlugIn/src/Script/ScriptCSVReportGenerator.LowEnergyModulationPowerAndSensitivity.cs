@@ -112,12 +112,8 @@ namespace MT8852BPlugIn.Script
                                 frequencyDriftAvgName   = string.Format("{0}{1} {2}", resultName, testLECFODAverageDrift, unitskHz);
                                 initialCarrierDriftName = string.Format("{0}{1} {2}", resultName, testLECFODInitialCarrierDrift, unitskHz);
 
-                                // The limit keys look crossed over. The "min" limit key uses the
-                                // max offset label, and the "max" limit key uses the min offset
-                                // label. The headers and outputs below use them with that same
-                                // pairing, so header and value stay matched.
-                                freqOffsetMinLimitName  = string.Format("{0}{1} {2}", resultName, testLECFODMaxFrequencyOffset, testLimits);
-                                freqOffsetMaxLimitName  = string.Format("{0}{1} {2}", resultName, testLECFODMinFrequencyOffset, testLimits);
+                                freqOffsetMaxLimitName  = string.Format("{0}{1} {2}", resultName, testLECFODMaxFrequencyOffset, testLimits);
+                                freqOffsetMinLimitName  = string.Format("{0}{1} {2}", resultName, testLECFODMinFrequencyOffset, testLimits);
                                 driftRateLimitName      = string.Format("{0}{1} {2}", resultName, testLECFODDriftRate, testLimits);
                                 freqDriftLimitName      = string.Format("{0}{1} {2}", resultName, testLECFODMaxDrift, testLimits);
 
@@ -137,9 +133,9 @@ namespace MT8852BPlugIn.Script
                                         // column it bounds. AddHeaderLimit receives rootKey and
                                         // testName so that it can take the per-test limits setting
                                         // into account.
-                                        AddHeaderLimit(freqOffsetMinLimitName, string.Format("\"{0}{1}{2}\"", testLimits, newLine, unitskHz), rootKey, testName);
-                                        AddHeader(frequencyOffsetMinName);
                                         AddHeaderLimit(freqOffsetMaxLimitName, string.Format("\"{0}{1}{2}\"", testLimits, newLine, unitskHz), rootKey, testName);
+                                        AddHeader(frequencyOffsetMinName);
+                                        AddHeaderLimit(freqOffsetMinLimitName, string.Format("\"{0}{1}{2}\"", testLimits, newLine, unitskHz), rootKey, testName);
                                         AddHeader(driftRateName);
                                         // The drift rate limit header shows kHz per 50
                                         // microseconds as its unit.
@@ -180,8 +176,8 @@ namespace MT8852BPlugIn.Script
                                         // Limit values are written for every result. The limits
                                         // come from the package, so all results of this test show
                                         // the same limits.
-                                        AddOutputLimit(freqOffsetMinLimitName, string.Format("\"<= {0}\"", results.Limits.MaxPositiveOffset), rootKey, testName);
-                                        AddOutputLimit(freqOffsetMaxLimitName, string.Format("\"<= {0}\"", results.Limits.MaxNegativeOffset), rootKey, testName);
+                                        AddOutputLimit(freqOffsetMaxLimitName, string.Format("\"<= {0}\"", results.Limits.MaxPositiveOffset), rootKey, testName);
+                                        AddOutputLimit(freqOffsetMinLimitName, string.Format("\"<= {0}\"", results.Limits.MaxNegativeOffset), rootKey, testName);
                                         AddOutputLimit(driftRateLimitName, string.Format("\"<= {0}\"", results.Limits.DriftRate), rootKey, testName);
                                         AddOutputLimit(freqDriftLimitName, string.Format("\"<= {0}\"", results.Limits.Drift), rootKey, testName);
                                         AddOutputResult(resultStatusName, string.Format("\"{0}\"", GetTestPassFailStatus(result.Passed)), rootKey, testName);
