@@ -23,7 +23,7 @@ namespace MT8852BPlugIn.Script
             MT8852BPlugIn.Standards.EnhancedDataRate.CarrierFreqAndMod.DHxResults tempResult = null;
             DataRates dataRate = DataRates.MBPS1;
 
-            string testNameWithoutWhiteSpace = string.Empty;
+            string testNameReadable = string.Empty;
             string testTemp = string.Empty;
             string testOutput1 = string.Empty;
             string testOutput2 = string.Empty;
@@ -49,7 +49,7 @@ namespace MT8852BPlugIn.Script
 
             // This readable name is the key into exportSettings and the start of every column key.
             // Two tests with the same readable name share one setting.
-            testNameWithoutWhiteSpace = GetReadableTestName(finalTestResult.TestName);
+            testNameReadable = GetReadableTestName(finalTestResult.TestName);
 
             #region Parse Options
 
@@ -59,11 +59,11 @@ namespace MT8852BPlugIn.Script
                 // default. Duplicate names are skipped, so several packages of the same test share
                 // one setting.
                 case ScriptCSVReportGenerator.ParseOption.Settings:
-                    if (!exportSettings[rootKey].Children.ContainsKey(testNameWithoutWhiteSpace))
+                    if (!exportSettings[rootKey].Children.ContainsKey(testNameReadable))
                     {
-                        exportSettings[rootKey].AddChild(testNameWithoutWhiteSpace, true);
-                        exportSettings[rootKey].Children[testNameWithoutWhiteSpace].AddChild(testIncludeLimits, true);
-                        exportSettings[rootKey].Children[testNameWithoutWhiteSpace].AddChild(testIncludeStatus, true);
+                        exportSettings[rootKey].AddChild(testNameReadable, true);
+                        exportSettings[rootKey].Children[testNameReadable].AddChild(testIncludeLimits, true);
+                        exportSettings[rootKey].Children[testNameReadable].AddChild(testIncludeStatus, true);
                     }
 
                     break;
@@ -71,12 +71,12 @@ namespace MT8852BPlugIn.Script
                 case ScriptCSVReportGenerator.ParseOption.Output:
                     // A test that was not registered in the Settings pass is left out of the
                     // report entirely. Settings must therefore run before Header and Output.
-                    if (!exportSettings[rootKey].Children.ContainsKey(testNameWithoutWhiteSpace))
+                    if (!exportSettings[rootKey].Children.ContainsKey(testNameReadable))
                     {
                         return true;
                     }
 
-                    if (!exportSettings[rootKey].Children[testNameWithoutWhiteSpace].Enabled)
+                    if (!exportSettings[rootKey].Children[testNameReadable].Enabled)
                     {
                         return true;
                     }
@@ -113,7 +113,7 @@ namespace MT8852BPlugIn.Script
                                         // headers. For example, a test name T, hop state H,
                                         // separator S and rate R give "T⏎(HSR)⏎" wrapped in
                                         // quotes.
-                                        testTemp = string.Format("\"{0}{1}({2}{3}{4}){5}\"", testNameWithoutWhiteSpace, newLine, GetHoppingState(tresults.HopStage), listSeparator, GetReadableDataRate(dataRate), newLine);
+                                        testTemp = string.Format("\"{0}{1}({2}{3}{4}){5}\"", testNameReadable, newLine, GetHoppingState(tresults.HopStage), listSeparator, GetReadableDataRate(dataRate), newLine);
 
                                         testOutput1 = string.Format("{0}{1} {2}", testTemp, testEDRCFSMAInitialFrequencyError, unitskHz);
                                         testOutput2 = string.Format("{0}{1} {2}", testTemp, testEDRCFSMAFrequencyError, unitskHz);
@@ -143,23 +143,23 @@ namespace MT8852BPlugIn.Script
                                                 // unit on two lines inside one quoted cell. The
                                                 // quotes let the newline and the separator stay in a
                                                 // single CSV field.
-                                                AddHeaderLimit(testLimits1, string.Format("\"{0}{1}{2}\"", testLimits, this.newLine, unitskHz), rootKey, testNameWithoutWhiteSpace);
+                                                AddHeaderLimit(testLimits1, string.Format("\"{0}{1}{2}\"", testLimits, this.newLine, unitskHz), rootKey, testNameReadable);
                                                 AddHeader(testOutput2);
-                                                AddHeaderLimit(testLimits2, string.Format("\"{0}{1}{2}\"", testLimits, this.newLine, unitskHz), rootKey, testNameWithoutWhiteSpace);
+                                                AddHeaderLimit(testLimits2, string.Format("\"{0}{1}{2}\"", testLimits, this.newLine, unitskHz), rootKey, testNameReadable);
                                                 AddHeader(testOutput3);
-                                                AddHeaderLimit(testLimits3, string.Format("\"{0}{1}{2}\"", testLimits, this.newLine, unitskHz), rootKey, testNameWithoutWhiteSpace);
+                                                AddHeaderLimit(testLimits3, string.Format("\"{0}{1}{2}\"", testLimits, this.newLine, unitskHz), rootKey, testNameReadable);
                                                 AddHeader(testOutput4);
-                                                AddHeaderLimit(testLimits4, testLimits, rootKey, testNameWithoutWhiteSpace);
+                                                AddHeaderLimit(testLimits4, testLimits, rootKey, testNameReadable);
                                                 AddHeader(testOutput5);
-                                                AddHeaderLimit(testLimits5, testLimits, rootKey, testNameWithoutWhiteSpace);
+                                                AddHeaderLimit(testLimits5, testLimits, rootKey, testNameReadable);
                                                 AddHeader(testOutput6);
-                                                AddHeaderLimit(testLimits6, string.Format("\"{0}{1}{2}\"", testLimits, this.newLine, unitsPercentageSymbols), rootKey, testNameWithoutWhiteSpace);
+                                                AddHeaderLimit(testLimits6, string.Format("\"{0}{1}{2}\"", testLimits, this.newLine, unitsPercentageSymbols), rootKey, testNameReadable);
                                                 AddHeader(testOutput7);
                                                 // AddHeaderLimit and AddHeaderResult take rootKey
                                                 // and the test name. They can consult the
                                                 // include-limits and include-status options that
                                                 // were registered in the Settings pass.
-                                                AddHeaderResult(testResult1, testResultStatus, rootKey, testNameWithoutWhiteSpace);
+                                                AddHeaderResult(testResult1, testResultStatus, rootKey, testNameReadable);
 
                                                 break;
                                             case ScriptCSVReportGenerator.ParseOption.Output:
@@ -177,19 +177,19 @@ namespace MT8852BPlugIn.Script
                                                 // measured symbol between the lower and upper
                                                 // values, not as a number. For example, lower -75
                                                 // and upper 75 give "(-75 < wi < 75)".
-                                                AddOutputLimit(testLimits1, string.Format("\"({0} < {1} < {2})\"", finalTestResult.Limits.FreqLimits(UpperLowerLimitTypes.Lower).InitFreqErrorLimit.Value, "wi", finalTestResult.Limits.FreqLimits(UpperLowerLimitTypes.Upper).InitFreqErrorLimit.Value), rootKey, testNameWithoutWhiteSpace);
-                                                AddOutputLimit(testLimits2, string.Format("\"({0} < {1} < {2})\"", finalTestResult.Limits.FreqLimits(UpperLowerLimitTypes.Lower).FreqErrorLimit.Value, "w0", finalTestResult.Limits.FreqLimits(UpperLowerLimitTypes.Upper).FreqErrorLimit.Value), rootKey, testNameWithoutWhiteSpace);
-                                                AddOutputLimit(testLimits3, string.Format("\"({0} < {1} < {2})\"", finalTestResult.Limits.FreqLimits(UpperLowerLimitTypes.Lower).BlockFreqErrorLimit.Value, "wi+w0", finalTestResult.Limits.FreqLimits(UpperLowerLimitTypes.Upper).BlockFreqErrorLimit.Value), rootKey, testNameWithoutWhiteSpace);
+                                                AddOutputLimit(testLimits1, string.Format("\"({0} < {1} < {2})\"", finalTestResult.Limits.FreqLimits(UpperLowerLimitTypes.Lower).InitFreqErrorLimit.Value, "wi", finalTestResult.Limits.FreqLimits(UpperLowerLimitTypes.Upper).InitFreqErrorLimit.Value), rootKey, testNameReadable);
+                                                AddOutputLimit(testLimits2, string.Format("\"({0} < {1} < {2})\"", finalTestResult.Limits.FreqLimits(UpperLowerLimitTypes.Lower).FreqErrorLimit.Value, "w0", finalTestResult.Limits.FreqLimits(UpperLowerLimitTypes.Upper).FreqErrorLimit.Value), rootKey, testNameReadable);
+                                                AddOutputLimit(testLimits3, string.Format("\"({0} < {1} < {2})\"", finalTestResult.Limits.FreqLimits(UpperLowerLimitTypes.Lower).BlockFreqErrorLimit.Value, "wi+w0", finalTestResult.Limits.FreqLimits(UpperLowerLimitTypes.Upper).BlockFreqErrorLimit.Value), rootKey, testNameReadable);
                                                 // The EVM limits depend on the data rate, unlike the
                                                 // frequency limits above, which are the same for
                                                 // every rate.
-                                                AddOutputLimit(testLimits4, string.Format("\"<= {0}\"", finalTestResult.Limits.EVMLimits(dataRate).RMS), rootKey, testNameWithoutWhiteSpace);
-                                                AddOutputLimit(testLimits5, string.Format("\"<= {0}\"", finalTestResult.Limits.EVMLimits(dataRate).Peak), rootKey, testNameWithoutWhiteSpace);
-                                                AddOutputLimit(testLimits6, string.Format("\"<= {0}\"", finalTestResult.Limits.EVMLimits(dataRate).Packets), rootKey, testNameWithoutWhiteSpace);
+                                                AddOutputLimit(testLimits4, string.Format("\"<= {0}\"", finalTestResult.Limits.EVMLimits(dataRate).RMS), rootKey, testNameReadable);
+                                                AddOutputLimit(testLimits5, string.Format("\"<= {0}\"", finalTestResult.Limits.EVMLimits(dataRate).Peak), rootKey, testNameReadable);
+                                                AddOutputLimit(testLimits6, string.Format("\"<= {0}\"", finalTestResult.Limits.EVMLimits(dataRate).Packets), rootKey, testNameReadable);
 
                                                 // The status text comes from the DHxResults Passed
                                                 // flag for this rate, not from the whole package.
-                                                AddOutputResult(testResult1, string.Format("\"{0}\"", GetTestPassFailStatus(tempResult.Passed)), rootKey, testNameWithoutWhiteSpace);
+                                                AddOutputResult(testResult1, string.Format("\"{0}\"", GetTestPassFailStatus(tempResult.Passed)), rootKey, testNameReadable);
 
                                                 break;
                                         }
@@ -220,7 +220,7 @@ namespace MT8852BPlugIn.Script
             MT8852BPlugIn.Standards.EnhancedDataRate.GuardTime.DHxResults tempResult = null;
             DataRates dataRate = DataRates.MBPS1;
 
-            string testNameWithoutWhiteSpace = string.Empty;
+            string testNameReadable = string.Empty;
             string testTemp = string.Empty;
             string testOutput1 = string.Empty;
             string testOutput2 = string.Empty;
@@ -237,7 +237,7 @@ namespace MT8852BPlugIn.Script
                 return true;
             }
 
-            testNameWithoutWhiteSpace = GetReadableTestName(finalTestResult.TestName);
+            testNameReadable = GetReadableTestName(finalTestResult.TestName);
 
             #region Parse Options
 
@@ -245,23 +245,23 @@ namespace MT8852BPlugIn.Script
             {
                 case ScriptCSVReportGenerator.ParseOption.Settings:
                     // This registers the test once, with limits and status enabled by default.
-                    if (!exportSettings[rootKey].Children.ContainsKey(testNameWithoutWhiteSpace))
+                    if (!exportSettings[rootKey].Children.ContainsKey(testNameReadable))
                     {
-                        exportSettings[rootKey].AddChild(testNameWithoutWhiteSpace, true);
-                        exportSettings[rootKey].Children[testNameWithoutWhiteSpace].AddChild(testIncludeLimits, true);
-                        exportSettings[rootKey].Children[testNameWithoutWhiteSpace].AddChild(testIncludeStatus, true);
+                        exportSettings[rootKey].AddChild(testNameReadable, true);
+                        exportSettings[rootKey].Children[testNameReadable].AddChild(testIncludeLimits, true);
+                        exportSettings[rootKey].Children[testNameReadable].AddChild(testIncludeStatus, true);
                     }
 
                     break;
                 case ScriptCSVReportGenerator.ParseOption.Header:
                 case ScriptCSVReportGenerator.ParseOption.Output:
                     // Tests that are not registered or not enabled add no columns in either pass.
-                    if (!exportSettings[rootKey].Children.ContainsKey(testNameWithoutWhiteSpace))
+                    if (!exportSettings[rootKey].Children.ContainsKey(testNameReadable))
                     {
                         return true;
                     }
 
-                    if (!exportSettings[rootKey].Children[testNameWithoutWhiteSpace].Enabled)
+                    if (!exportSettings[rootKey].Children[testNameReadable].Enabled)
                     {
                         return true;
                     }
@@ -285,7 +285,7 @@ namespace MT8852BPlugIn.Script
                                     {
                                         // This is the shared key prefix for this hop state and
                                         // rate. It must be identical in both passes.
-                                        testTemp = string.Format("\"{0}{1}({2}{3}{4}){5}\"", testNameWithoutWhiteSpace, this.newLine, GetHoppingState(tresults.HopStage), this.listSeparator, GetReadableDataRate(dataRate), this.newLine);
+                                        testTemp = string.Format("\"{0}{1}({2}{3}{4}){5}\"", testNameReadable, this.newLine, GetHoppingState(tresults.HopStage), this.listSeparator, GetReadableDataRate(dataRate), this.newLine);
 
                                         testOutput1 = string.Format("{0}{1} {2}", testTemp, testEDRGuardTimeMaxGuardTime, unitsMicroSeconds);
                                         testOutput2 = string.Format("{0}{1} {2}", testTemp, testEDRGuardTimeMinGuardTime, unitsMicroSeconds);
@@ -305,13 +305,13 @@ namespace MT8852BPlugIn.Script
                                         {
                                             case ScriptCSVReportGenerator.ParseOption.Header:
                                                 AddHeader(testOutput1);
-                                                AddHeaderLimit(testLimits1, string.Format("\"{0}{1}{2}\"", testLimits, this.newLine, unitsMicroSeconds), rootKey, testNameWithoutWhiteSpace);
+                                                AddHeaderLimit(testLimits1, string.Format("\"{0}{1}{2}\"", testLimits, this.newLine, unitsMicroSeconds), rootKey, testNameReadable);
                                                 AddHeader(testOutput2);
-                                                AddHeaderLimit(testLimits2, string.Format("\"{0}{1}{2}\"", testLimits, this.newLine, unitsMicroSeconds), rootKey, testNameWithoutWhiteSpace);
+                                                AddHeaderLimit(testLimits2, string.Format("\"{0}{1}{2}\"", testLimits, this.newLine, unitsMicroSeconds), rootKey, testNameReadable);
                                                 AddHeader(testOutput3);
                                                 AddHeader(testOutput4);
-                                                AddHeaderLimit(testLimits3, string.Format("\"{0}{1}{2}\"", testLimits, this.newLine, unitsPercentage), rootKey, testNameWithoutWhiteSpace);
-                                                AddHeaderResult(testResult1, testResultStatus, rootKey, testNameWithoutWhiteSpace);
+                                                AddHeaderLimit(testLimits3, string.Format("\"{0}{1}{2}\"", testLimits, this.newLine, unitsPercentage), rootKey, testNameReadable);
+                                                AddHeaderResult(testResult1, testResultStatus, rootKey, testNameReadable);
 
                                                 break;
                                             case ScriptCSVReportGenerator.ParseOption.Output:
@@ -325,15 +325,15 @@ namespace MT8852BPlugIn.Script
                                                 // The maximum guard time is shown against the upper
                                                 // limit as a strict bound. For example, an upper
                                                 // limit of 5.3 prints "(< 5.3)".
-                                                AddOutputLimit(testLimits1, string.Format("\"(< {0})\"", finalTestResult.Limits.UpperLimit), rootKey, testNameWithoutWhiteSpace);
+                                                AddOutputLimit(testLimits1, string.Format("\"(< {0})\"", finalTestResult.Limits.UpperLimit), rootKey, testNameReadable);
                                                 // The minimum guard time is shown against the lower
                                                 // limit as a strict bound.
-                                                AddOutputLimit(testLimits2, string.Format("\"(> {0})\"", finalTestResult.Limits.LowerLimit), rootKey, testNameWithoutWhiteSpace);
+                                                AddOutputLimit(testLimits2, string.Format("\"(> {0})\"", finalTestResult.Limits.LowerLimit), rootKey, testNameReadable);
                                                 // The percentage limit is an inclusive floor. For
                                                 // example, 99 prints "(>= 99)".
-                                                AddOutputLimit(testLimits3, string.Format("\"(>= {0})\"", finalTestResult.Limits.PercentOfPackets), rootKey, testNameWithoutWhiteSpace);
+                                                AddOutputLimit(testLimits3, string.Format("\"(>= {0})\"", finalTestResult.Limits.PercentOfPackets), rootKey, testNameReadable);
 
-                                                AddOutputResult(testResult1, string.Format("\"{0}\"", GetTestPassFailStatus(tempResult.Passed)), rootKey, testNameWithoutWhiteSpace);
+                                                AddOutputResult(testResult1, string.Format("\"{0}\"", GetTestPassFailStatus(tempResult.Passed)), rootKey, testNameReadable);
 
                                                 break;
                                         }
@@ -358,7 +358,7 @@ namespace MT8852BPlugIn.Script
             MT8852BPlugIn.Standards.EnhancedDataRate.SyncSeqAndTrailer.DHxResults tempResult = null;
             DataRates dataRate = DataRates.MBPS1;
 
-            string testNameWithoutWhiteSpace = string.Empty;
+            string testNameReadable = string.Empty;
             string testTemp = string.Empty;
             string testOutput1 = string.Empty;
             string testOutput2 = string.Empty;
@@ -376,7 +376,7 @@ namespace MT8852BPlugIn.Script
                 return true;
             }
 
-            testNameWithoutWhiteSpace = GetReadableTestName(finalTestResult.TestName);
+            testNameReadable = GetReadableTestName(finalTestResult.TestName);
 
             #region Parse Options
 
@@ -384,23 +384,23 @@ namespace MT8852BPlugIn.Script
             {
                 case ScriptCSVReportGenerator.ParseOption.Settings:
                     // This registers the test once, with limits and status enabled by default.
-                    if (!exportSettings[rootKey].Children.ContainsKey(testNameWithoutWhiteSpace))
+                    if (!exportSettings[rootKey].Children.ContainsKey(testNameReadable))
                     {
-                        exportSettings[rootKey].AddChild(testNameWithoutWhiteSpace, true);
-                        exportSettings[rootKey].Children[testNameWithoutWhiteSpace].AddChild(testIncludeLimits, true);
-                        exportSettings[rootKey].Children[testNameWithoutWhiteSpace].AddChild(testIncludeStatus, true);
+                        exportSettings[rootKey].AddChild(testNameReadable, true);
+                        exportSettings[rootKey].Children[testNameReadable].AddChild(testIncludeLimits, true);
+                        exportSettings[rootKey].Children[testNameReadable].AddChild(testIncludeStatus, true);
                     }
 
                     break;
                 case ScriptCSVReportGenerator.ParseOption.Header:
                 case ScriptCSVReportGenerator.ParseOption.Output:
                     // Unregistered or disabled tests contribute no columns.
-                    if (!exportSettings[rootKey].Children.ContainsKey(testNameWithoutWhiteSpace))
+                    if (!exportSettings[rootKey].Children.ContainsKey(testNameReadable))
                     {
                         return true;
                     }
 
-                    if (!exportSettings[rootKey].Children[testNameWithoutWhiteSpace].Enabled)
+                    if (!exportSettings[rootKey].Children[testNameReadable].Enabled)
                     {
                         return true;
                     }
@@ -424,7 +424,7 @@ namespace MT8852BPlugIn.Script
                                     {
                                         // This is the shared key prefix for this hop state and
                                         // rate.
-                                        testTemp = string.Format("\"{0}{1}({2}{3}{4}){5}\"", testNameWithoutWhiteSpace, this.newLine, GetHoppingState(tresults.HopStage), this.listSeparator, GetReadableDataRate(dataRate), this.newLine);
+                                        testTemp = string.Format("\"{0}{1}({2}{3}{4}){5}\"", testNameReadable, this.newLine, GetHoppingState(tresults.HopStage), this.listSeparator, GetReadableDataRate(dataRate), this.newLine);
 
                                         testOutput1 = string.Format("{0}{1}", testTemp, testEDRSyncSeqAndTrailerSyncSequenceBitsReceived);
                                         testOutput2 = string.Format("{0}{1}", testTemp, testEDRSyncSeqAndTrailerSyncSequenceBitsInError);
@@ -445,15 +445,15 @@ namespace MT8852BPlugIn.Script
                                                 AddHeader(testOutput2);
                                                 // The sync-sequence limit column is placed right
                                                 // after the sync bits-in-error column it bounds.
-                                                AddHeaderLimit(testLimits1, string.Format("\"{0}{1}{2}\"", testLimits, this.newLine, unitsPercentage), rootKey, testNameWithoutWhiteSpace);
+                                                AddHeaderLimit(testLimits1, string.Format("\"{0}{1}{2}\"", testLimits, this.newLine, unitsPercentage), rootKey, testNameReadable);
                                                 AddHeader(testOutput3);
                                                 AddHeader(testOutput4);
                                                 AddHeader(testOutput5);
                                                 // The trailer limit column is placed right after the
                                                 // trailer bits-in-error column.
-                                                AddHeaderLimit(testLimits2, string.Format("\"{0}{1}{2}\"", testLimits, this.newLine, unitsPercentage), rootKey, testNameWithoutWhiteSpace);
+                                                AddHeaderLimit(testLimits2, string.Format("\"{0}{1}{2}\"", testLimits, this.newLine, unitsPercentage), rootKey, testNameReadable);
                                                 AddHeader(testOutput6);
-                                                AddHeaderResult(testResult1, testResultStatus, rootKey, testNameWithoutWhiteSpace);
+                                                AddHeaderResult(testResult1, testResultStatus, rootKey, testNameReadable);
 
                                                 break;
                                             case ScriptCSVReportGenerator.ParseOption.Output:
@@ -470,10 +470,10 @@ namespace MT8852BPlugIn.Script
 
                                                 // The limit is an inclusive ceiling. For example, 1
                                                 // prints "(<= 1)".
-                                                AddOutputLimit(testLimits1, string.Format("\"(<= {0})\"", finalTestResult.Limits.SyncSeqBitsError2Mbps), rootKey, testNameWithoutWhiteSpace);
-                                                AddOutputLimit(testLimits2, string.Format("\"(<= {0})\"", finalTestResult.Limits.TrailerBitsError2Mbps), rootKey, testNameWithoutWhiteSpace);
+                                                AddOutputLimit(testLimits1, string.Format("\"(<= {0})\"", finalTestResult.Limits.SyncSeqBitsError2Mbps), rootKey, testNameReadable);
+                                                AddOutputLimit(testLimits2, string.Format("\"(<= {0})\"", finalTestResult.Limits.TrailerBitsError2Mbps), rootKey, testNameReadable);
 
-                                                AddOutputResult(testResult1, string.Format("\"{0}\"", GetTestPassFailStatus(tempResult.Passed)), rootKey, testNameWithoutWhiteSpace);
+                                                AddOutputResult(testResult1, string.Format("\"{0}\"", GetTestPassFailStatus(tempResult.Passed)), rootKey, testNameReadable);
 
                                                 break;
                                         }
@@ -500,7 +500,7 @@ namespace MT8852BPlugIn.Script
             MT8852BPlugIn.Standards.EnhancedDataRate.DiffPhaseEncoding.DHxResults tempResult = null;
             DataRates dataRate = DataRates.MBPS1;
 
-            string testNameWithoutWhiteSpace = string.Empty;
+            string testNameReadable = string.Empty;
             string testTemp = string.Empty;
             string testOutput1 = string.Empty;
             string testOutput2 = string.Empty;
@@ -517,7 +517,7 @@ namespace MT8852BPlugIn.Script
                 return true;
             }
 
-            testNameWithoutWhiteSpace = GetReadableTestName(finalTestResult.TestName);
+            testNameReadable = GetReadableTestName(finalTestResult.TestName);
 
             #region Parse Options
 
@@ -525,23 +525,23 @@ namespace MT8852BPlugIn.Script
             {
                 case ScriptCSVReportGenerator.ParseOption.Settings:
                     // This registers the test once, with limits and status enabled by default.
-                    if (!exportSettings[rootKey].Children.ContainsKey(testNameWithoutWhiteSpace))
+                    if (!exportSettings[rootKey].Children.ContainsKey(testNameReadable))
                     {
-                        exportSettings[rootKey].AddChild(testNameWithoutWhiteSpace, true);
-                        exportSettings[rootKey].Children[testNameWithoutWhiteSpace].AddChild(testIncludeLimits, true);
-                        exportSettings[rootKey].Children[testNameWithoutWhiteSpace].AddChild(testIncludeStatus, true);
+                        exportSettings[rootKey].AddChild(testNameReadable, true);
+                        exportSettings[rootKey].Children[testNameReadable].AddChild(testIncludeLimits, true);
+                        exportSettings[rootKey].Children[testNameReadable].AddChild(testIncludeStatus, true);
                     }
 
                     break;
                 case ScriptCSVReportGenerator.ParseOption.Header:
                 case ScriptCSVReportGenerator.ParseOption.Output:
                     // Unregistered or disabled tests contribute no columns.
-                    if (!exportSettings[rootKey].Children.ContainsKey(testNameWithoutWhiteSpace))
+                    if (!exportSettings[rootKey].Children.ContainsKey(testNameReadable))
                     {
                         return true;
                     }
 
-                    if (!exportSettings[rootKey].Children[testNameWithoutWhiteSpace].Enabled)
+                    if (!exportSettings[rootKey].Children[testNameReadable].Enabled)
                     {
                         return true;
                     }
@@ -567,7 +567,7 @@ namespace MT8852BPlugIn.Script
                                     {
                                         // This is the shared key prefix for this hop state and
                                         // rate.
-                                        testTemp = string.Format("\"{0}{1}({2}{3}{4}){5}\"", testNameWithoutWhiteSpace, this.newLine, GetHoppingState(tresults.HopStage), this.listSeparator, GetReadableDataRate(dataRate), this.newLine);
+                                        testTemp = string.Format("\"{0}{1}({2}{3}{4}){5}\"", testNameReadable, this.newLine, GetHoppingState(tresults.HopStage), this.listSeparator, GetReadableDataRate(dataRate), this.newLine);
 
                                         testOutput1 = string.Format("{0}{1}", testTemp, testEDRDPEPacketsReceived);
                                         // The literal labels here form part of the column key.
@@ -590,11 +590,11 @@ namespace MT8852BPlugIn.Script
                                                 AddHeader(testOutput3);
                                                 // The limit column follows the Percentage column it
                                                 // bounds.
-                                                AddHeaderLimit(testLimits1, string.Format("\"{0}{1}{2}\"", testLimits, this.newLine, unitsPercentage), rootKey, testNameWithoutWhiteSpace);
+                                                AddHeaderLimit(testLimits1, string.Format("\"{0}{1}{2}\"", testLimits, this.newLine, unitsPercentage), rootKey, testNameReadable);
                                                 AddHeader(testOutput4);
                                                 AddHeader(testOutput5);
                                                 AddHeader(testOutput6);
-                                                AddHeaderResult(testResult1, testResultStatus, rootKey, testNameWithoutWhiteSpace);
+                                                AddHeaderResult(testResult1, testResultStatus, rootKey, testNameReadable);
 
                                                 break;
                                             case ScriptCSVReportGenerator.ParseOption.Output:
@@ -611,10 +611,10 @@ namespace MT8852BPlugIn.Script
 
                                                 // Unlike the other limits, this one is written as a
                                                 // bare value with no comparison text.
-                                                AddOutputLimit(testLimits1, string.Format("\"{0}\"", finalTestResult.Limits.PercentOfPackets), rootKey, testNameWithoutWhiteSpace);
+                                                AddOutputLimit(testLimits1, string.Format("\"{0}\"", finalTestResult.Limits.PercentOfPackets), rootKey, testNameReadable);
 
                                                 // The status comes from this rate's Passed flag.
-                                                AddOutputResult(testResult1, string.Format("\"{0}\"", GetTestPassFailStatus(tempResult.Passed)), rootKey, testNameWithoutWhiteSpace);
+                                                AddOutputResult(testResult1, string.Format("\"{0}\"", GetTestPassFailStatus(tempResult.Passed)), rootKey, testNameReadable);
 
                                                 break;
                                         }
