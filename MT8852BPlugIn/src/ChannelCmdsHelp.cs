@@ -14,13 +14,13 @@ namespace MT8852BPlugIn
     public static Collection<string> ChannelCmds(TestType testType, TXorRXTestType TxOrRx, string header, Channel[] channels)
     {
       Collection<string> cmds = new Collection<string>();
-      string eut;
-      string eutNshort;
+      string channelTypeName;
+      string channelTypeInitial;
       foreach (ChannelType ChannelType in System.Enum.GetValues(typeof(ChannelType)))
       {
-        eut = Enum.GetName(typeof(ChannelType), ChannelType);
+        channelTypeName = Enum.GetName(typeof(ChannelType), ChannelType);
         // The frequency-select command takes only the first letter of the channel type name.
-        eutNshort = eut.Substring(0, 1);
+        channelTypeInitial = channelTypeName.Substring(0, 1);
 
         // For any test type other than TxMode or NonSignaling, only the FREQSEL command is added
         // for each channel.
@@ -38,7 +38,7 @@ namespace MT8852BPlugIn
         }
 
         // This command is added for every channel type, whatever the test type.
-        cmds.Add(header + string.Format("{0}FREQSEL,{1}", eutNshort, channels[(int)ChannelType].Enabled ? "ON" : "OFF"));
+        cmds.Add(header + string.Format("{0}FREQSEL,{1}", channelTypeInitial, channels[(int)ChannelType].Enabled ? "ON" : "OFF"));
 
       }
 

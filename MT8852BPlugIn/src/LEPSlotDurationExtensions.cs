@@ -5,23 +5,23 @@ namespace MT8852BPlugIn
         /// <summary>
         /// Any value other than the two known durations is shown as "2US".
         /// </summary>
-        public static string ToDisplayName(this LESlotDuration packetType)
+        public static string ToDisplayName(this LESlotDuration slotDuration)
         {
-            string slotDuration;
-            switch (packetType)
+            string displayName;
+            switch (slotDuration)
             {
                 case LESlotDuration.SLOTDURATION_1US:
-                    slotDuration = "1US";
+                    displayName = "1US";
                     break;
                 case LESlotDuration.SLOTDURATION_2US:
-                    slotDuration = "2US";
+                    displayName = "2US";
                     break;
                 default:
-                    slotDuration = "2US";
+                    displayName = "2US";
                     break;
 
             }
-            return slotDuration;
+            return displayName;
         }
     }
 }

@@ -252,7 +252,7 @@ namespace MT8852BPlugIn
                 AbrivatedTestNames.ERP, AbrivatedTestNames.ECM, AbrivatedTestNames.EDP, AbrivatedTestNames.EBS, AbrivatedTestNames.EFS,
                 AbrivatedTestNames.EMP, AbrivatedTestNames.EGT, AbrivatedTestNames.EST);
 
-            Capability loe = InsertCapabilities(script[scriptNumber], "Low Energy", typeof(LowEnergyTaskFactory), scriptNumber == 1,
+            Capability lowEnergy = InsertCapabilities(script[scriptNumber], "Low Energy", typeof(LowEnergyTaskFactory), scriptNumber == 1,
                 AbrivatedTestNames.LEOP, AbrivatedTestNames.LEICD, AbrivatedTestNames.LEMI, AbrivatedTestNames.LEPS, AbrivatedTestNames.LESS,
                 AbrivatedTestNames.LEPRI, AbrivatedTestNames.LEMP);
 
@@ -263,7 +263,7 @@ namespace MT8852BPlugIn
                 SetAutoChildren(script[scriptNumber]);
                 // Set after SetAutoChildren so low energy stays off by default while its test
                 // items are still created.
-                loe.EnabledDefault = false;
+                lowEnergy.EnabledDefault = false;
             }
         }
 
@@ -283,9 +283,9 @@ namespace MT8852BPlugIn
             InsertCapabilities(script[scriptNumber], "Enhanced Data Rate", typeof(EnhancedDataRateTaskFactory), true,
                 AbrivatedTestNames.ERP, AbrivatedTestNames.ECM, AbrivatedTestNames.EDP, AbrivatedTestNames.EBS);
 
-            Capability loe = InsertCapabilities(script[scriptNumber], "Low Energy", typeof(LowEnergyTaskFactory), true,
+            Capability lowEnergy = InsertCapabilities(script[scriptNumber], "Low Energy", typeof(LowEnergyTaskFactory), true,
                 AbrivatedTestNames.LEOP, AbrivatedTestNames.LEICD, AbrivatedTestNames.LEMI, AbrivatedTestNames.LESS);
-            loe.EnabledDefault = false;
+            lowEnergy.EnabledDefault = false;
 
             SetAutoChildren(script[scriptNumber]);
         }

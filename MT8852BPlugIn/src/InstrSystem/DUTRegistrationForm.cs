@@ -56,18 +56,17 @@ namespace MT8852BPlugIn.InstrSystem
         internal System.Windows.Forms.DataGridTextBoxColumn DataGridTextBoxColumn3;
         private System.Windows.Forms.DataGrid withEventsField_RegisteredDUTsDataGrid;
         /// <summary>
-        /// The grid's MouseUp event is wired to RegisteredDUTsDataGrid_MouseDown, so row selection
-        /// happens on release despite the handler's name.
+        /// Row selection happens on release of the mouse (MouseUp).
         /// </summary>
         internal System.Windows.Forms.DataGrid RegisteredDUTsDataGrid {
             get { return withEventsField_RegisteredDUTsDataGrid; }
             set {
                 if (withEventsField_RegisteredDUTsDataGrid != null) {
-                    withEventsField_RegisteredDUTsDataGrid.MouseUp -= RegisteredDUTsDataGrid_MouseDown;
+                    withEventsField_RegisteredDUTsDataGrid.MouseUp -= RegisteredDUTsDataGrid_MouseUp;
                 }
                 withEventsField_RegisteredDUTsDataGrid = value;
                 if (withEventsField_RegisteredDUTsDataGrid != null) {
-                    withEventsField_RegisteredDUTsDataGrid.MouseUp += RegisteredDUTsDataGrid_MouseDown;
+                    withEventsField_RegisteredDUTsDataGrid.MouseUp += RegisteredDUTsDataGrid_MouseUp;
                 }
             }
         }
@@ -227,20 +226,20 @@ namespace MT8852BPlugIn.InstrSystem
         /// </summary>
         private void AddNewDLL(string filePath)
         {
-            Calibration.DUTController CalislyCtrl = null;
+            Calibration.DUTController dutController = null;
             DUT_Ctrl.DUT_Ctrl_DLL_Data_Struct DLLData = null;
             // Any failure while loading or querying the DLL aborts the add with a message, and
             // nothing in the settings changes.
             try {
-                CalislyCtrl = new Calibration.DUTController(Calibration.DUTController.DUTType.DUT, filePath);
-                DLLData = CalislyCtrl.DUTControlDLLData;
+                dutController = new Calibration.DUTController(Calibration.DUTController.DUTType.DUT, filePath);
+                DLLData = dutController.DUTControlDLLData;
             } catch (Exception ex) {
                 MessageBox.Show(string.Format("{0}", ex.Message) + "  Verify that the control package has been correctly installed and" + Environment.NewLine + "the DLL is the correct DLL for the control package being registered.", "EUT Control Validation", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             } finally {
-                if (CalislyCtrl != null) {
-                    CalislyCtrl.Dispose();
-                    CalislyCtrl = null;
+                if (dutController != null) {
+                    dutController.Dispose();
+                    dutController = null;
                 }
             }
 
@@ -357,7 +356,7 @@ namespace MT8852BPlugIn.InstrSystem
         /// A click on a cell selects the whole row so CurrentRowIndex matches what Remove acts on;
         /// clicks on headers or empty space change nothing.
         /// </summary>
-        private void RegisteredDUTsDataGrid_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+        private void RegisteredDUTsDataGrid_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             Point DataGridPoint = new Point();
             DataGrid.HitTestInfo hit = null;

@@ -95,8 +95,8 @@ namespace MT8852BPlugIn.Script
                 // is a CSV configuration; anything else throws.
                 ReportExportSettingsControl reportExportSettings = (ReportExportSettingsControl)exportSettings;
                 CSVReportExporterConfiguration config = (CSVReportExporterConfiguration)exportConfiguration;
-                Dictionary<string, IScriptCSVReportExportSettings> probeResultsExportSettings = (Dictionary<string, IScriptCSVReportExportSettings>)reportExportSettings.Settings;
-                ScriptCSVReportGenerator csvExport = new ScriptCSVReportGenerator(resultsCollection, failuresOnly, probeResultsExportSettings, config);
+                Dictionary<string, IScriptCSVReportExportSettings> scriptExportSettings = (Dictionary<string, IScriptCSVReportExportSettings>)reportExportSettings.Settings;
+                ScriptCSVReportGenerator csvExport = new ScriptCSVReportGenerator(resultsCollection, failuresOnly, scriptExportSettings, config);
                 if (csvExport.ConfigureHeader())
                 {
                     StringBuilder indexingHeader = csvExport.IndexingHeader;
@@ -105,7 +105,7 @@ namespace MT8852BPlugIn.Script
                     // The settings and indexing header are kept in UserData under fixed keys so
                     // ExportReport can get them back. ExportReport must run after this method on
                     // the same settings object.
-                    userData.Add(keyCSVReportExportSettings, probeResultsExportSettings);
+                    userData.Add(keyCSVReportExportSettings, scriptExportSettings);
                     userData.Add(keyCSVIndexingHeader, indexingHeader);
                     exportSettings.UserData = userData;
                     return outputHeader.ToString();
@@ -126,7 +126,7 @@ namespace MT8852BPlugIn.Script
             if (exporterType == typeof(CSVReportExporter))
             {
                 CSVReportExporterConfiguration config = (CSVReportExporterConfiguration)exportConfiguration;
-                Dictionary<string, IScriptCSVReportExportSettings> probeResultsExportSettings = null;
+                Dictionary<string, IScriptCSVReportExportSettings> scriptExportSettings = null;
                 StringBuilder indexingHeader = null;
                 // Without UserData from ExportReportHeader no output is produced.
                 if (exportSettings.UserData != null)
@@ -134,9 +134,9 @@ namespace MT8852BPlugIn.Script
                     try
                     {
                         Dictionary<string, object> userData = (Dictionary<string, object>)exportSettings.UserData;
-                        probeResultsExportSettings = (Dictionary<string, IScriptCSVReportExportSettings>)userData[keyCSVReportExportSettings];
+                        scriptExportSettings = (Dictionary<string, IScriptCSVReportExportSettings>)userData[keyCSVReportExportSettings];
                         indexingHeader = (StringBuilder)userData[keyCSVIndexingHeader];
-                        ScriptCSVReportGenerator csvExport = new ScriptCSVReportGenerator(results, failuresOnly, probeResultsExportSettings, indexingHeader, config);
+                        ScriptCSVReportGenerator csvExport = new ScriptCSVReportGenerator(results, failuresOnly, scriptExportSettings, indexingHeader, config);
                         if (csvExport.ConfigureOutput())
                         {
                             StringBuilder output = csvExport.Output;

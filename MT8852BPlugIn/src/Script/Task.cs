@@ -242,12 +242,12 @@ namespace MT8852BPlugIn.Script
         internal bool CheckMt8852bSupportsBleUsb2Wire(MT8852B mt8852b)
         {
             // Version(5,0,1) corresponds to firmware 5.00.001, the minimum for USB BLE 2-wire.
-            Version firmwareVersionPriorToBleUsb2Wire = new Version(5,0,1);
+            Version minFirmwareVersionForBleUsb2Wire = new Version(5,0,1);
 
             // Return false if we are on a version of firmware previous to 5.00.001
-            if (!this.mt8852b.CheckMinVersion(firmwareVersionPriorToBleUsb2Wire))
+            if (!this.mt8852b.CheckMinVersion(minFirmwareVersionForBleUsb2Wire))
             {
-                DiagnosticsMessage = new DiagnosticsMessage(Severity.Error, string.Format("Address Source USB BLE 2-Wire requires MT8852B firmware version {0}.{1}.{2} or later",firmwareVersionPriorToBleUsb2Wire.Major,firmwareVersionPriorToBleUsb2Wire.Minor,firmwareVersionPriorToBleUsb2Wire.Build));
+                DiagnosticsMessage = new DiagnosticsMessage(Severity.Error, string.Format("Address Source USB BLE 2-Wire requires MT8852B firmware version {0}.{1}.{2} or later",minFirmwareVersionForBleUsb2Wire.Major,minFirmwareVersionForBleUsb2Wire.Minor,minFirmwareVersionForBleUsb2Wire.Build));
                 return false;
             }
 
@@ -260,11 +260,11 @@ namespace MT8852BPlugIn.Script
         /// </summary>
         internal void CheckMt8852bSupportsBlrTxPower(MT8852B mt8852b)
         {
-            Version firmwareVersion5001018 = new Version(5, 0, 19);
+            Version minFirmwareVersionForBlrTxPower = new Version(5, 0, 19);
 
-            if (!this.mt8852b.CheckMinVersion(firmwareVersion5001018))
+            if (!this.mt8852b.CheckMinVersion(minFirmwareVersionForBlrTxPower))
             {
-                DiagnosticsMessage = new DiagnosticsMessage(Severity.Error, string.Format("The LE sensitivity tests for BLR2/BLR8 packet types use the BLE/2LE TX power setting when the MT8852B firmware version is 5.00.018 or earlier.", firmwareVersion5001018.Major, firmwareVersion5001018.Minor, firmwareVersion5001018.Build - 1));
+                DiagnosticsMessage = new DiagnosticsMessage(Severity.Error, string.Format("The LE sensitivity tests for BLR2/BLR8 packet types use the BLE/2LE TX power setting when the MT8852B firmware version is 5.00.018 or earlier.", minFirmwareVersionForBlrTxPower.Major, minFirmwareVersionForBlrTxPower.Minor, minFirmwareVersionForBlrTxPower.Build - 1));
                 // No return false as this is just a warning 
             }
         }

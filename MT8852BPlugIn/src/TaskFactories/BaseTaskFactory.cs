@@ -22,11 +22,11 @@ namespace MT8852BPlugIn.TaskFactories
         {
             if (selectedTaskFactory != null)
             {
-                IMT8852BInstrument mt8852bl = selectedTaskFactory as IMT8852BInstrument;
+                IMT8852BInstrument selectedInstrument = selectedTaskFactory as IMT8852BInstrument;
                 
-                if (mt8852bl != null)
+                if (selectedInstrument != null)
                 {
-                    mt8852b = mt8852bl.MT8852BInstrument;
+                    mt8852b = selectedInstrument.MT8852BInstrument;
                 }
             }
 

@@ -43,11 +43,11 @@ namespace MT8852BPlugIn.TaskFactories
             // plug-in's single instance is used.
             if (selectedTaskFactory != null)
             {
-                IMT8852BInstrument task = selectedTaskFactory as IMT8852BInstrument;
+                IMT8852BInstrument selectedInstrument = selectedTaskFactory as IMT8852BInstrument;
 
-                if (task != null)
+                if (selectedInstrument != null)
                 {
-                    mt8852b = task.MT8852BInstrument;
+                    mt8852b = selectedInstrument.MT8852BInstrument;
                 }
             }
 

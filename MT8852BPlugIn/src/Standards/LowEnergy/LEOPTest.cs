@@ -96,8 +96,8 @@ namespace MT8852BPlugIn.Standards.LowEnergy
             {
                 // One request per stage, for example "XResult LEOP2M,HopOffL". The extension code
                 // is added only when it is positive.
-                var script = string.Format("XResult {0},{1}{2}", testName, hopStage.ToString(), this.ExtensionCode > 0 ? "," + this.ExtensionCode : string.Empty);
-                cmds.Add(script);
+                var command = string.Format("XResult {0},{1}{2}", testName, hopStage.ToString(), this.ExtensionCode > 0 ? "," + this.ExtensionCode : string.Empty);
+                cmds.Add(command);
             }
         }
         #endregion
