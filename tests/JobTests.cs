@@ -18,7 +18,7 @@ using Xunit;
 
 namespace MT8852BPlugIn.Tests
 {
-    /// <summary>One test per job of shared/docs/jobs.md, through the example host.</summary>
+    /// <summary>One test per job the plug-in offers, through the example host.</summary>
     public class JobTests
     {
         private static readonly string OP = Host.TestPath(AbrivatedTestNames.OP);
@@ -32,7 +32,7 @@ namespace MT8852BPlugIn.Tests
         }
 
         [Fact]
-        public void J01_LoadBuildsTheWholeCapabilityTree()
+        public void LoadBuildsTheWholeCapabilityTree()
         {
             var paths = new List<string>();
             Walk(Host.Entry, Host.Entry.Name, paths);
@@ -50,7 +50,7 @@ namespace MT8852BPlugIn.Tests
         }
 
         [Fact]
-        public void J02_APlanIsSavedReopenedAndAnOlderPlanUpgraded()
+        public void APlanIsSavedReopenedAndAnOlderPlanUpgraded()
         {
             Collection<Type> types = Host.Entry.ObjectTypes();
             // all but the comms driver, which the instrument keeps out of the plan ([NonSerialized])
@@ -74,7 +74,7 @@ namespace MT8852BPlugIn.Tests
         }
 
         [Fact]
-        public void J04_InstrumentConfigDialogWritesTheGpibAddressBack()
+        public void InstrumentConfigDialogWritesTheGpibAddressBack()
         {
             Plan plan = Host.NewPlan();
             IConfigure configure = plan.Nodes[0].Factory.CreateConfigureObject();
@@ -89,7 +89,7 @@ namespace MT8852BPlugIn.Tests
         }
 
         [Fact]
-        public void J05_PreviewNeedsAScriptAndMarksTheTestsInThePlan()
+        public void PreviewNeedsAScriptAndMarksTheTestsInThePlan()
         {
             bool ran;
             string log;
@@ -114,7 +114,7 @@ namespace MT8852BPlugIn.Tests
         }
 
         [Fact]
-        public void J06_ValidateRefusesLowEnergyTestsWithInquiry()
+        public void ValidateRefusesLowEnergyTestsWithInquiry()
         {
             Plan plan = Host.NewPlan(Host.TestPath(AbrivatedTestNames.LEOP));
             bool ran;
@@ -128,7 +128,7 @@ namespace MT8852BPlugIn.Tests
         }
 
         [Fact]
-        public void J07_InitializeStartsTheInstrumentAndFinalizeReleasesIt()
+        public void InitializeStartsTheInstrumentAndFinalizeReleasesIt()
         {
             Plan plan = Host.NewPlan();
             IInitialize init = plan.Nodes[0].Factory.CreateInitializeObject();
@@ -141,7 +141,7 @@ namespace MT8852BPlugIn.Tests
         }
 
         [Fact]
-        public void J15_J16_ScriptRunsAndItsHtmlReportShowsTheResults()
+        public void ScriptRunsAndItsHtmlReportShowsTheResults()
         {
             Plan plan = Host.NewPlan(OP, IC);
             bool ran = false;
@@ -176,11 +176,11 @@ namespace MT8852BPlugIn.Tests
             return test.Channels.SelectMany(c => new[] { c.EUTTx.Value, c.EUTRx.Value }).ToArray();
         }
 
-        /// <summary>J18-J41: the test's dialog writes a changed frequency back, the run sends it to the
+        /// <summary>Each test item: its dialog writes a changed frequency back, the run sends it to the
         /// instrument and the test's results are read and parsed.</summary>
         [Theory]
         [MemberData(nameof(TestNames))]
-        public void J18_J41_TestItemIsConfiguredRunAndItsResultsRead(AbrivatedTestNames name)
+        public void TestItemIsConfiguredRunAndItsResultsRead(AbrivatedTestNames name)
         {
             string path = Host.TestPath(name);
             Plan plan = Host.NewPlan(path);
@@ -215,7 +215,7 @@ namespace MT8852BPlugIn.Tests
         }
     
         [Fact]
-        public void J03_RegisteredEutsDialogAddsListsAndRemovesThePackage()
+        public void RegisteredEutsDialogAddsListsAndRemovesThePackage()
         {
             Host.KeepingEutSettings(() =>
             {
@@ -280,7 +280,7 @@ namespace MT8852BPlugIn.Tests
         }
 
         [Fact]
-        public void J08_BluetoothConfigDialogWritesBack()
+        public void BluetoothConfigDialogWritesBack()
         {
             Plan plan = Host.NewPlan("MT8852B.Bluetooth");
             Configure(plan, "MT8852B.Bluetooth", form =>
@@ -297,7 +297,7 @@ namespace MT8852BPlugIn.Tests
         }
 
         [Fact]
-        public void J09_BluetoothStartPromptsForTheAddressAndStartsTheEutPackage()
+        public void BluetoothStartPromptsForTheAddressAndStartsTheEutPackage()
         {
             Host.KeepingEutSettings(() =>
             {
@@ -323,7 +323,7 @@ namespace MT8852BPlugIn.Tests
         }
 
         [Fact]
-        public void J10_BluetoothNodeFindsTheEutByInquiryAndTheUserPicksOneOfSeveral()
+        public void BluetoothNodeFindsTheEutByInquiryAndTheUserPicksOneOfSeveral()
         {
             Plan plan = Host.NewPlan(OP);
             bool ran;
@@ -346,7 +346,7 @@ namespace MT8852BPlugIn.Tests
         }
 
         [Fact]
-        public void J11_BluetoothScriptAndCalibrationNodesValidateTheEutPackage()
+        public void BluetoothScriptAndCalibrationNodesValidateTheEutPackage()
         {
             Host.KeepingEutSettings(() =>
             {
@@ -367,7 +367,7 @@ namespace MT8852BPlugIn.Tests
         }
 
         [Fact]
-        public void J12_ScriptConfigDialogWritesThePowerLevelBack()
+        public void ScriptConfigDialogWritesThePowerLevelBack()
         {
             Plan plan = Host.NewPlan(Host.Script3);
             Action<Form, string> addOffset = (form, offset) =>
@@ -398,7 +398,7 @@ namespace MT8852BPlugIn.Tests
         }
 
         [Fact]
-        public void J13_UntickingAStandardKeepsItsTestsOffTheInstrument()
+        public void UntickingAStandardKeepsItsTestsOffTheInstrument()
         {
             Plan plan = Host.NewPlan(OP, Host.TestPath(AbrivatedTestNames.EDP));
             plan.Find(Host.Script3 + ".Enhanced Data Rate").Factory.Enable = false;
@@ -416,7 +416,7 @@ namespace MT8852BPlugIn.Tests
         }
 
         [Fact]
-        public void J14_ScriptStartWritesTheScriptConfig()
+        public void ScriptStartWritesTheScriptConfig()
         {
             Plan plan = Host.NewPlan(OP);
             bool ran;
@@ -429,7 +429,7 @@ namespace MT8852BPlugIn.Tests
         }
 
         [Fact]
-        public void J17_ScriptResultsAreExportedAsCsv()
+        public void ScriptResultsAreExportedAsCsv()
         {
             Plan plan = Host.NewPlan(OP);
             bool ran;
@@ -443,7 +443,7 @@ namespace MT8852BPlugIn.Tests
         }
 
         [Fact]
-        public void J42_CalibrationGroupValidatesTheEutPackage()
+        public void CalibrationGroupValidatesTheEutPackage()
         {
             Host.KeepingEutSettings(() =>
             {
@@ -456,7 +456,7 @@ namespace MT8852BPlugIn.Tests
         }
 
         [Fact]
-        public void J43_VendorSpecificCalibrationRunsThroughTheEutPackage()
+        public void VendorSpecificCalibrationRunsThroughTheEutPackage()
         {
             Host.KeepingEutSettings(() =>
             {
@@ -492,9 +492,9 @@ namespace MT8852BPlugIn.Tests
         /// instrument's serial and still writes the Bluetooth config (here a manual EUT address); the
         /// second, seeing the same serial, writes neither.</summary>
         [Fact]
-        public void J44_OptimizeSwitchSkipsConfigWritesAndKeepsTheSerial()
+        public void OptimizeSwitchSkipsConfigWritesAndKeepsTheSerial()
         {
-            string folder = Path.Combine(Host.Temp, "j44-" + Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(Host.Temp, "optimize-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             Plan plan = Host.NewPlan(OP);
             Host.Instrument(plan).BluetoothConfig.AddressSource = AddressSource.Manual;
