@@ -282,7 +282,17 @@ namespace MT8852BPlugIn.Tests
             Assert.Throws<IndexOutOfRangeException>(() => CommsHelp.ErrorStatus(comms));
             TableComms.Replies["ERRLST"] = " ";
             Assert.Throws<InvalidOperationException>(() => CommsHelp.ErrorStatus(comms));
+
+            // after a run, a DSP error alone fails the script and is reported
+            MT8852B mt = StartWithTable("X,MT8852B,1,5.00.019");
+            Type runType = typeof(MT8852B).Assembly.GetType("MT8852BPlugIn.Run.ScriptRunTask");
+            var run = (IDiagnostics)Activator.CreateInstance(runType, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { mt, 3 }, null);
+            MethodInfo check = runType.GetMethod("CheckErrorStatus", BindingFlags.NonPublic | BindingFlags.Instance);
+            TableComms.Replies["ERRLST"] = "00000000" + "0" + "10" + "0" + "00" + "!!!!";
+            Assert.False((bool)check.Invoke(run, null));
+            Assert.Equal("DSP error: 0xA Invalid Payload", run.LastMessage.Message);
             TableComms.Replies.Clear();
+            Assert.True((bool)check.Invoke(run, null));
         }
 
         private static DUT_Ctrl_DLL_Data_Struct Eut(string description, bool valid)

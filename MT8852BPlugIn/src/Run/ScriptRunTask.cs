@@ -223,7 +223,7 @@ namespace MT8852BPlugIn.Run
                     DisplayedScriptNumber + ". Please check script configuration is compatible with EUT.");
             }
             // This can change a Complete status to Aborted when the instrument reports an HCI
-            // error after the run.
+            // or DSP error after the run.
             if (!CheckErrorStatus())
             {
                 // UI will not be programmatically setting running status, better to set explicitly
@@ -371,7 +371,8 @@ namespace MT8852BPlugIn.Run
             MT8852BErrorStatus errorStatus = CommsHelp.ErrorStatus(CommsInterface);
             if (errorStatus.HciCommStatus != HCICommStatus.OK ||
                 errorStatus.EutHciError != 0 ||
-                errorStatus.InternalHciError != 0)
+                errorStatus.InternalHciError != 0 ||
+                errorStatus.DSPStatus != 0)
             {
                 if (errorStatus.HciCommStatus != HCICommStatus.OK)
                 {
