@@ -598,8 +598,8 @@ namespace MT8852BPlugIn.Standards.BasicRate.CarrierDrift
 
 		private void defaultButton_Click(object sender, EventArgs e)
 		{
-			// Resets the test to defaults and shows them again; nothing is committed until OK is
-			// pressed.
+			// Resets the test itself to defaults and shows them again, so the defaults stay even if
+			// the dialog is then cancelled.
 			test.Initialise();
 			WriteConfig();
 		}

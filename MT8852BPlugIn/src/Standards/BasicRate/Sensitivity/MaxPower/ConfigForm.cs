@@ -127,8 +127,8 @@ namespace MT8852BPlugIn.Standards.BasicRate.Sensitivity.MaxPower
 
     private void defaultButton_Click(object sender, EventArgs e)
     {
-      // Resets the test to its defaults and refreshes the controls; nothing is committed until OK
-      // is pressed.
+      // Resets the test itself to its defaults and refreshes the controls, so the defaults stay
+      // even if the dialog is then cancelled.
       this.test.Initialise();
       this.WriteConfig();
     }
